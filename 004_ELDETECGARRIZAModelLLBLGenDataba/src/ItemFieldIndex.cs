@@ -1,0 +1,32 @@
+///////////////////////////////////////////////////////////////
+// This is generated code. 
+//////////////////////////////////////////////////////////////
+// Code is generated using LLBLGen Pro version: 2.9.1
+// Code is generated on: 
+// Code is generated using templates: SD.TemplateBindings.SharedTemplates
+// Templates vendor: Solutions Design.
+///////////////////////////////////////////////////////////////
+
+namespace ELDETEC.GARRIZA.Model.LLBLGen.Database
+{
+	/// <summary>Enum definition for field index enumeration for ItemEntity.</summary>
+	// __LLBLGENPRO_USER_CODE_REGION_START AdditionalInterfaces
+	// __LLBLGENPRO_USER_CODE_REGION_END
+	public enum ItemFieldIndex
+	{
+		///<summary>Id. </summary>
+		Id,
+		///<summary>FatherId. </summary>
+		FatherId,
+		///<summary>DictionaryId. </summary>
+		DictionaryId,
+		///<summary>Key. </summary>
+		Key,
+		///<summary>Value. </summary>
+		Value,
+		///<summary>Flywight. </summary>
+		Flywight,
+		/// <summary>AmountOfFields. 6 fields are present in the enum.</summary>
+		AmountOfFields
+	}
+}

@@ -1,0 +1,30 @@
+///////////////////////////////////////////////////////////////
+// This is generated code. 
+//////////////////////////////////////////////////////////////
+// Code is generated using LLBLGen Pro version: 2.9.1
+// Code is generated on: 
+// Code is generated using templates: SD.TemplateBindings.SharedTemplates
+// Templates vendor: Solutions Design.
+///////////////////////////////////////////////////////////////
+
+namespace ELDETEC.GARRIZA.Model.LLBLGen.Database
+{
+	/// <summary>Enum definition for field index enumeration for MetaDocumentEntity.</summary>
+	// __LLBLGENPRO_USER_CODE_REGION_START AdditionalInterfaces
+	// __LLBLGENPRO_USER_CODE_REGION_END
+	public enum MetaDocumentFieldIndex
+	{
+		///<summary>Id. </summary>
+		Id,
+		///<summary>RootId. </summary>
+		RootId,
+		///<summary>PrimaryType. </summary>
+		PrimaryType,
+		///<summary>SecondaryType. </summary>
+		SecondaryType,
+		///<summary>Priority. </summary>
+		Priority,
+		/// <summary>AmountOfFields. 5 fields are present in the enum.</summary>
+		AmountOfFields
+	}
+}

@@ -1,0 +1,30 @@
+///////////////////////////////////////////////////////////////
+// This is generated code. 
+//////////////////////////////////////////////////////////////
+// Code is generated using LLBLGen Pro version: 2.9.1
+// Code is generated on: 
+// Code is generated using templates: SD.TemplateBindings.SharedTemplates
+// Templates vendor: Solutions Design.
+///////////////////////////////////////////////////////////////
+
+namespace ELDETEC.GARRIZA.Model.LLBLGen.Database
+{
+	/// <summary>Enum definition for field index enumeration for RelationEdgeEntity.</summary>
+	// __LLBLGENPRO_USER_CODE_REGION_START AdditionalInterfaces
+	// __LLBLGENPRO_USER_CODE_REGION_END
+	public enum RelationEdgeFieldIndex
+	{
+		///<summary>Id. </summary>
+		Id,
+		///<summary>RelationEdgePrototypeId. </summary>
+		RelationEdgePrototypeId,
+		///<summary>Active. </summary>
+		Active,
+		///<summary>Passive. </summary>
+		Passive,
+		///<summary>Date. </summary>
+		Date,
+		/// <summary>AmountOfFields. 5 fields are present in the enum.</summary>
+		AmountOfFields
+	}
+}

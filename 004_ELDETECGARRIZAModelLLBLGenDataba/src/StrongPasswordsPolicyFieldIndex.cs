@@ -1,0 +1,26 @@
+///////////////////////////////////////////////////////////////
+// This is generated code. 
+//////////////////////////////////////////////////////////////
+// Code is generated using LLBLGen Pro version: 2.9.1
+// Code is generated on: 
+// Code is generated using templates: SD.TemplateBindings.SharedTemplates
+// Templates vendor: Solutions Design.
+///////////////////////////////////////////////////////////////
+
+namespace ELDETEC.GARRIZA.Model.LLBLGen.Database
+{
+	/// <summary>Enum definition for field index enumeration for StrongPasswordsPolicyEntity.</summary>
+	// __LLBLGENPRO_USER_CODE_REGION_START AdditionalInterfaces
+	// __LLBLGENPRO_USER_CODE_REGION_END
+	public enum StrongPasswordsPolicyFieldIndex
+	{
+		///<summary>Id. </summary>
+		Id,
+		///<summary>PreviousForceStrongPasswordsValue. </summary>
+		PreviousForceStrongPasswordsValue,
+		///<summary>ForceStrongPasswordsModificationDate. </summary>
+		ForceStrongPasswordsModificationDate,
+		/// <summary>AmountOfFields. 3 fields are present in the enum.</summary>
+		AmountOfFields
+	}
+}

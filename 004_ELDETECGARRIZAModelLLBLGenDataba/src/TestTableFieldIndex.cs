@@ -1,0 +1,28 @@
+///////////////////////////////////////////////////////////////
+// This is generated code. 
+//////////////////////////////////////////////////////////////
+// Code is generated using LLBLGen Pro version: 2.9.1
+// Code is generated on: 
+// Code is generated using templates: SD.TemplateBindings.SharedTemplates
+// Templates vendor: Solutions Design.
+///////////////////////////////////////////////////////////////
+
+namespace ELDETEC.GARRIZA.Model.LLBLGen.Database
+{
+	/// <summary>Enum definition for field index enumeration for TestTableEntity.</summary>
+	// __LLBLGENPRO_USER_CODE_REGION_START AdditionalInterfaces
+	// __LLBLGENPRO_USER_CODE_REGION_END
+	public enum TestTableFieldIndex
+	{
+		///<summary>Id. </summary>
+		Id,
+		///<summary>TestField1. </summary>
+		TestField1,
+		///<summary>TestField2. </summary>
+		TestField2,
+		///<summary>TestField3. </summary>
+		TestField3,
+		/// <summary>AmountOfFields. 4 fields are present in the enum.</summary>
+		AmountOfFields
+	}
+}
