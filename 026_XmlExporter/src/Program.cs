@@ -193,7 +193,7 @@ namespace XmlExporter
                 }
                 else if(table.TableName == "File" && column.ColumnName == "Data")
                 {
-                  FileStream fileStream = new FileStream(row["ID"] + "__" + row["Name"], FileMode.CreateNew);
+                  FileStream fileStream = new FileStream(row["ID"] + "__" + row["Name"], FileMode.Create);
                   fileStream.Write((byte[])row[column], 0, ((byte[])row[column]).Length);
                   fileStream.Close();
                 }
