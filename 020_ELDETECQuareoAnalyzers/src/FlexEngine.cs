@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using Lucene.Net.Index;
 using Lucene.Net.Search;
+using Lucene.Net.Store;
 using Pwp.Utils.Configuration;
 
 namespace ELDETEC.Quareo.Analyzers
@@ -19,12 +20,12 @@ namespace ELDETEC.Quareo.Analyzers
         {
             // The index is expected in an "indexdir" folder under the configured bin path; the
             // searcher stays open for the life of the engine.
-            searcher = new IndexSearcher(Path.Combine(BaseConfiguration.BinPath, "indexdir"));
+            searcher = new IndexSearcher(DirectoryReader.Open(FSDirectory.Open(Path.Combine(BaseConfiguration.BinPath, "indexdir"))));
         }
 
         public FlexEngine(string flexIndexDir)
         {
-            searcher = new IndexSearcher(flexIndexDir);
+            searcher = new IndexSearcher(DirectoryReader.Open(FSDirectory.Open(flexIndexDir)));
         }
 
         #region ISynonymEngine Members
@@ -48,11 +49,11 @@ namespace ELDETEC.Quareo.Analyzers
 
             // The lookup is an exact term match, so the word must already be in the form the index
             // was built with, for example lowercased by the analyzer.
-            var hits = searcher.Search(new TermQuery(new Term("LUC_SYN", word)));
+            var hits = searcher.Search(new TermQuery(new Term("LUC_SYN", word)), int.MaxValue);
 
-            for (int i = 0; i < hits.Length(); i++)
+            for (int i = 0; i < hits.ScoreDocs.Length; i++)
             {
-                Lucene.Net.Documents.Document doc = hits.Doc(i);
+                Lucene.Net.Documents.Document doc = searcher.Doc(hits.ScoreDocs[i].Doc);
                 var data = doc.GetValues("LUC_SYN");
 
                 // Forms from all matching documents are appended in hit order with no

@@ -2,7 +2,10 @@ using System;
 using System.Collections;
 using System.IO;
 using Lucene.Net.Analysis;
+using Lucene.Net.Analysis.Core;
 using Lucene.Net.Analysis.Standard;
+using Lucene.Net.Analysis.Util;
+using Lucene.Net.Util;
 
 namespace ELDETEC.Quareo.Analyzers
 {
@@ -160,7 +163,7 @@ namespace ELDETEC.Quareo.Analyzers
         /// The initial empty table is always replaced by both constructors, which build the set
         /// from the word list.
         /// </summary>
-        private readonly Hashtable stopSet = new Hashtable();
+        private readonly CharArraySet stopSet = CharArraySet.EMPTY_SET;
 
         /// <summary>
         /// Without an engine the analyzer only tokenizes, lowercases and drops stop words; no extra
@@ -168,7 +171,7 @@ namespace ELDETEC.Quareo.Analyzers
         /// </summary>
         public PolishAnalyzer()
         {
-            stopSet = StopFilter.MakeStopSet(POLISH_STOP_WORDS);
+            stopSet = StopFilter.MakeStopSet(LuceneVersion.LUCENE_48, POLISH_STOP_WORDS);
         }
 
         /// <summary>
@@ -177,7 +180,7 @@ namespace ELDETEC.Quareo.Analyzers
         /// </summary>
         public PolishAnalyzer(ISynonymEngine engine)
         {
-            stopSet = StopFilter.MakeStopSet(POLISH_STOP_WORDS);
+            stopSet = StopFilter.MakeStopSet(LuceneVersion.LUCENE_48, POLISH_STOP_WORDS);
             this.engine = engine;
         }
 
@@ -189,12 +192,16 @@ namespace ELDETEC.Quareo.Analyzers
         /// lowercased terms and stop words get no forms added.
         /// </summary>
         [CLSCompliant(false)]
-        public override TokenStream TokenStream(string fieldName, TextReader reader)
+        protected override TokenStreamComponents CreateComponents(string fieldName, TextReader reader)
         {
-            TokenStream stream = new StandardTokenizer(reader);
-            stream = new StandardFilter(stream);
-            stream = new LowerCaseFilter(stream);
-            stream = new StopFilter(stream, stopSet);
+            // The classic tokenizer and filter are the grammar the old StandardTokenizer and
+            // StandardFilter had. Stop words leave no gap in positions, as in the old StopFilter.
+            Tokenizer source = new ClassicTokenizer(LuceneVersion.LUCENE_48, reader);
+            TokenStream stream = new ClassicFilter(source);
+            stream = new LowerCaseFilter(LuceneVersion.LUCENE_48, stream);
+            StopFilter stopFilter = new StopFilter(LuceneVersion.LUCENE_43, stream, stopSet);
+            stopFilter.SetEnablePositionIncrements(false);
+            stream = stopFilter;
 
             // When the same analyzer is used both for indexing and for queries, forms are added on
             // both sides; a different analyzer on either side changes what matches.
@@ -203,7 +210,7 @@ namespace ELDETEC.Quareo.Analyzers
                 stream = new SynonymFilter(stream, engine);
             }
 
-            return stream;
+            return new TokenStreamComponents(source, stream);
         }
 
         #endregion

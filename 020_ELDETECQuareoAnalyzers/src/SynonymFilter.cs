@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Lucene.Net.Analysis;
+using Lucene.Net.Analysis.TokenAttributes;
 
 namespace ELDETEC.Quareo.Analyzers
 {
@@ -15,7 +16,11 @@ namespace ELDETEC.Quareo.Analyzers
         /// Holds the forms still to be emitted for the last input token; it must be empty before
         /// the next input token is read.
         /// </summary>
-        private readonly Stack<Token> synonymStack = new Stack<Token>();
+        private readonly Stack<string> synonymStack = new Stack<string>();
+        private readonly ICharTermAttribute termAtt;
+        private readonly IPositionIncrementAttribute posIncrAtt;
+        private readonly ITypeAttribute typeAtt;
+        private State current;
 
         public SynonymFilter(TokenStream input, ISynonymEngine engine)
             : base(input)
@@ -25,17 +30,19 @@ namespace ELDETEC.Quareo.Analyzers
                 throw new ArgumentNullException("input");
             }
 
-            this.input = input;
             this.engine = engine;
+            termAtt = AddAttribute<ICharTermAttribute>();
+            posIncrAtt = AddAttribute<IPositionIncrementAttribute>();
+            typeAtt = AddAttribute<ITypeAttribute>();
         }
 
         /// <summary>
         /// Each form gets the original token's character offsets, so highlighting marks the source
         /// word, and the type "SYNONYM".
         /// </summary>
-        private void AddAliasesToStack(Token token)
+        private void AddAliasesToStack(string word)
         {
-            IList<string> synonyms = engine.GetSynonyms(token.TermText());
+            IList<string> synonyms = engine.GetSynonyms(word);
 
             if (synonyms == null)
             {
@@ -44,39 +51,40 @@ namespace ELDETEC.Quareo.Analyzers
 
             foreach (string synonym in synonyms)
             {
-                var synToken = new Token(synonym, token.StartOffset(), token.EndOffset(), "SYNONYM");
-                // A position increment of zero puts the form at the same position as the original,
-                // so phrase queries still match through either form.
-                synToken.SetPositionIncrement(0);
                 // Because a stack is used, the forms come out in the reverse of the order the
                 // engine returned them.
-                synonymStack.Push(synToken);
+                synonymStack.Push(synonym);
             }
         }
 
         #region TokenStream Members
 
-        public override Token Next()
+        public sealed override bool IncrementToken()
         {
             // Pending forms are drained before the input advances, so every form directly follows
             // its own word.
             if (synonymStack.Count > 0)
             {
-                return synonymStack.Pop();
+                RestoreState(current);
+                termAtt.SetEmpty().Append(synonymStack.Pop());
+                typeAtt.Type = "SYNONYM";
+                // A position increment of zero puts the form at the same position as the original,
+                // so phrase queries still match through either form.
+                posIncrAtt.PositionIncrement = 0;
+                return true;
             }
 
             // The original token is returned before its forms, so the first token at each position
             // keeps a non-zero increment.
-            Token token = input.Next();
-
-            if (token == null)
+            if (!m_input.IncrementToken())
             {
-                return null;
+                return false;
             }
 
-            AddAliasesToStack(token);
+            AddAliasesToStack(termAtt.ToString());
+            current = CaptureState();
 
-            return token;
+            return true;
         }
 
         #endregion
