@@ -4,8 +4,10 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using Lucene.Net.Documents;
 using Lucene.Net.Analysis;
+using Lucene.Net.Analysis.TokenAttributes;
 using Lucene.Net.Index;
 using Lucene.Net.Search;
+using Lucene.Net.Util;
 using System.IO;
 using ELDETEC.Quareo.Analyzers;
 
@@ -120,7 +122,7 @@ namespace ELDETEC.Quareo.Engine
 
             // The id is stored untokenized, so the exact-term delete in RemoveDocument matches the
             // whole id.
-            document.Add(new Field(ID_FIELD, id, Field.Store.YES, Field.Index.UN_TOKENIZED));
+            document.Add(new Field(ID_FIELD, id, Field.Store.YES, Field.Index.NOT_ANALYZED));
 
             // For a key with several values, the NameValueCollection indexer returns them joined
             // by commas as one string.
@@ -131,7 +133,7 @@ namespace ELDETEC.Quareo.Engine
                 if (key == CONTENT_FIELD)
                 {
                     //Należy je zaindeksować
-                    document.Add(new Field(CONTENT_FIELD, content[key], Field.Store.YES, Field.Index.TOKENIZED));
+                    document.Add(new Field(CONTENT_FIELD, content[key], Field.Store.YES, Field.Index.ANALYZED));
                 }
                 else
                 {
@@ -148,23 +150,24 @@ namespace ELDETEC.Quareo.Engine
         /// </summary>
         protected virtual Query GetSimilarQuery(string query)
         {
-            TokenStream tokenStream = new PolishAnalyzer(new FlexEngine()).TokenStream(CONTENT_FIELD, new StringReader(query));
-            Token token;
+            TokenStream tokenStream = new PolishAnalyzer(new FlexEngine()).GetTokenStream(CONTENT_FIELD, new StringReader(query));
+            ICharTermAttribute token = tokenStream.AddAttribute<ICharTermAttribute>();
+            tokenStream.Reset();
 
             BooleanQuery bq = new BooleanQuery();
             Hashtable userTerms = new Hashtable();
-            while ((token = tokenStream.Next()) != null)
+            while (tokenStream.IncrementToken())
             {
-                string word = token.TermText();
+                string word = token.ToString();
                 if (!userTerms.ContainsKey(word))
                 {
                     userTerms.Add(word, null);
                     TermQuery tq = new TermQuery(new Term(CONTENT_FIELD, word));
                     try
                     {
-                        bq.Add(tq, BooleanClause.Occur.SHOULD);
+                        bq.Add(tq, Occur.SHOULD);
                     }
-                    catch (BooleanQuery.TooManyClauses)
+                    catch (BooleanQuery.TooManyClausesException)
                     {
                         break;
                     }
@@ -216,7 +219,7 @@ namespace ELDETEC.Quareo.Engine
                 if (_operatingMode == OperatingMode.Modify || _operatingMode == OperatingMode.Default)
                 {
                     // The order matters here: any document with the same id is deleted through a
-                    // reader, and that reader is closed before the writer opens. This turns Add
+                    // writer, and that writer is closed before the next one opens. This turns Add
                     // into a replace in Modify and Default modes.
                     RemoveDocument(documentId);
                     OpenWriterIndex();
@@ -273,7 +276,7 @@ namespace ELDETEC.Quareo.Engine
             try
             {
                 OpenWriterIndex();
-                _indexWriter.Optimize();
+                _indexWriter.ForceMerge(1);
                 CloseWriterIndex();
             }
             catch (Exception ex)
@@ -312,22 +315,22 @@ namespace ELDETEC.Quareo.Engine
                     _indexSearcher = new IndexSearcher(_indexReader);
                 }
 
-                Hits hits = SearchGetHit(query);
+                TopDocs hits = SearchGetHit(query);
 
                 List<Hit> result = new List<Hit>();
                 // The loop stops at whichever is smaller: the number of hits or maxResultsCount.
                 // Hits keep Lucene's ranking order.
-                for (int hit = 0; hit < hits.Length() && hit < maxResultsCount; hit++)
+                for (int hit = 0; hit < hits.ScoreDocs.Length && hit < maxResultsCount; hit++)
                 {
                     Hit item;
-                    item.id = hits.Doc(hit).GetField(ID_FIELD).StringValue();
-                    item.score = hits.Score(hit);
+                    item.id = Doc(hits.ScoreDocs[hit].Doc).GetField(ID_FIELD).GetStringValue();
+                    item.score = hits.ScoreDocs[hit].Score;
                     result.Add(item);
                 }
 
                 if (_operatingMode == OperatingMode.Default)
                 {
-                    _indexSearcher.Close();
+                    _indexSearcher = null;
                     CloseReaderIndex();
                 }
 
@@ -339,7 +342,7 @@ namespace ELDETEC.Quareo.Engine
             }
         }
 
-        public Hits SearchGetHit(string query)
+        public TopDocs SearchGetHit(string query)
         {
             if (String.IsNullOrEmpty(query))
             {
@@ -357,13 +360,21 @@ namespace ELDETEC.Quareo.Engine
             }
             try
             {
-                Hits hits = _indexSearcher.Search(GetSimilarQuery(query));
+                TopDocs hits = _indexSearcher.Search(GetSimilarQuery(query), int.MaxValue);
                 return hits;
             }
             catch (Exception ex)
             {
                 throw new InvalidOperationException(@"Błąd wyszukiwania.", ex);
             }
+        }
+
+        /// <summary>
+        /// The stored document of a hit from SearchGetHit, while the searcher is open.
+        /// </summary>
+        public Document Doc(int doc)
+        {
+            return _indexSearcher.Doc(doc);
         }
 
         /// <summary>
@@ -392,20 +403,20 @@ namespace ELDETEC.Quareo.Engine
                     _indexSearcher = new IndexSearcher(_indexReader);
                 }
 
-                Hits hits = SearchGetHit(query);
+                TopDocs hits = SearchGetHit(query);
 
                 List<Hit> result = new List<Hit>();
-                for (int hit = 0; hit < hits.Length() && hit < maxResultsCount; hit++)
+                for (int hit = 0; hit < hits.ScoreDocs.Length && hit < maxResultsCount; hit++)
                 {
                     Hit item;
-                    item.id = hits.Doc(hit).GetField(ID_FIELD).StringValue();
-                    item.score = hits.Score(hit);
+                    item.id = Doc(hits.ScoreDocs[hit].Doc).GetField(ID_FIELD).GetStringValue();
+                    item.score = hits.ScoreDocs[hit].Score;
                     result.Add(item);
                 }
 
                 if (_operatingMode == OperatingMode.Default)
                 {
-                    _indexSearcher.Close();
+                    _indexSearcher = null;
                     CloseReaderIndex();
                 }
 
@@ -417,7 +428,7 @@ namespace ELDETEC.Quareo.Engine
             }
         }
 
-        public Hits SearchGetHit(NameValueCollection query)
+        public TopDocs SearchGetHit(NameValueCollection query)
         {
             if (query == null)
             {
@@ -433,7 +444,7 @@ namespace ELDETEC.Quareo.Engine
             }
             try
             {
-                Hits hits = _indexSearcher.Search(GetSimilarQuery(query));
+                TopDocs hits = _indexSearcher.Search(GetSimilarQuery(query), int.MaxValue);
                 return hits;
             }
             catch (Exception ex)
@@ -502,9 +513,9 @@ namespace ELDETEC.Quareo.Engine
         {
             CanNotSearch();
 
-            OpenReaderIndex();
-            _indexReader.DeleteDocuments(new Term(ID_FIELD, id));
-            CloseReaderIndex();
+            OpenWriterIndex();
+            _indexWriter.DeleteDocuments(new Term(ID_FIELD, id));
+            CloseWriterIndex();
         }
 
         /// <summary>
@@ -515,14 +526,14 @@ namespace ELDETEC.Quareo.Engine
         {
             if (_indexWriter != null)
             {
-                _indexWriter.Close();
+                _indexWriter.Dispose();
                 _indexWriter = null;
             }
         }
 
         private void OpenWriterIndex()
         {
-            _indexWriter = new IndexWriter(IndexDirectory, new PolishAnalyzer(), false);
+            _indexWriter = new IndexWriter(Lucene.Net.Store.FSDirectory.Open(IndexDirectory), new IndexWriterConfig(LuceneVersion.LUCENE_48, new PolishAnalyzer()) { OpenMode = OpenMode.APPEND });
         }
 
         private void OpenBulkIndex()
@@ -538,9 +549,9 @@ namespace ELDETEC.Quareo.Engine
 
             try
             {
-                // The third argument, true, makes Lucene create a new empty index. OpenWriterIndex
-                // passes false instead, which requires an index to already exist.
-                _indexWriter = new IndexWriter(IndexDirectory, new PolishAnalyzer(), true);
+                // OpenMode.CREATE makes Lucene create a new empty index. OpenWriterIndex
+                // passes APPEND instead, which requires an index to already exist.
+                _indexWriter = new IndexWriter(Lucene.Net.Store.FSDirectory.Open(IndexDirectory), new IndexWriterConfig(LuceneVersion.LUCENE_48, new PolishAnalyzer()) { OpenMode = OpenMode.CREATE });
             }
             catch (Exception ex)
             {
@@ -558,8 +569,8 @@ namespace ELDETEC.Quareo.Engine
 
             try
             {
-                _indexWriter.Optimize();
-                _indexWriter.Close();
+                _indexWriter.ForceMerge(1);
+                _indexWriter.Dispose();
                 _indexWriter = null;
             }
             catch (Exception ex)
@@ -575,14 +586,14 @@ namespace ELDETEC.Quareo.Engine
         {
             if (_indexReader != null)
             {
-                _indexReader.Close();
+                _indexReader.Dispose();
                 _indexReader = null;
             }
         }
 
         private void OpenReaderIndex()
         {
-            _indexReader = IndexReader.Open(IndexDirectory);
+            _indexReader = DirectoryReader.Open(Lucene.Net.Store.FSDirectory.Open(IndexDirectory));
         }
 
         #endregion
@@ -609,7 +620,7 @@ namespace ELDETEC.Quareo.Engine
                 // closes the searcher it opened.
                 if (_operatingMode == OperatingMode.Search && _indexSearcher != null)
                 {
-                    _indexSearcher.Close();
+                    _indexSearcher = null;
                 }
                 CloseReaderIndex();
                 CloseWriterIndex();
