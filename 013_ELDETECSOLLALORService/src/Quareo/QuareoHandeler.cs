@@ -5,7 +5,7 @@ using System.Linq;
 using ELDETEC.SOLLALOR.Utils;
 using ELDETEC.SOLLALOR.Utils.Exceptions;
 using ELDETEC.SOLLALOR.Utils.Configuration;
-using Lucene.Net.QueryParsers;
+using Lucene.Net.QueryParsers.Classic;
 using Lucene.Net.Search;
 using Lucene.Net.Documents;
 using System.Text.RegularExpressions;
@@ -92,7 +92,7 @@ namespace ELDETEC.SOLLALOR.Service.Quareo
                 sollalorIndex = null;
                 try
                 {
-                    sollalorIndex = new SollalorDocumentIndexer(IndexDirectory, OperatingMode.OPMODE__MAIN__WRITEONLY);
+                    sollalorIndex = new SollalorDocumentIndexer(IndexDirectory, OperatingMode.Modify);
                     sollalorIndex.Remove(Convert.ToString(id));
                 }
                 catch (Exception ex)
@@ -117,7 +117,7 @@ namespace ELDETEC.SOLLALOR.Service.Quareo
                 sollalorIndex = null;
                 try
                 {
-                    sollalorIndex = new SollalorDocumentIndexer(IndexDirectory, OperatingMode.OPMODE__MAIN__WRITEONLY);
+                    sollalorIndex = new SollalorDocumentIndexer(IndexDirectory, OperatingMode.Modify);
                     System.Collections.Specialized.NameValueCollection url = new System.Collections.Specialized.NameValueCollection();
                     // Every field begins with the same token that Search puts in front of queries.
                     // The token must stay identical in both places, or wrapped queries match
@@ -186,10 +186,10 @@ namespace ELDETEC.SOLLALOR.Service.Quareo
                     {
 
                         List<DocumentIndexer.Hit> docs = new List<DocumentIndexer.Hit>();
-                        sollalorIndex = new SollalorDocumentIndexer(IndexDirectory, OperatingMode.OPMODE__READONLY);
+                        sollalorIndex = new SollalorDocumentIndexer(IndexDirectory, OperatingMode.Search);
 
                         var hitInfo = sollalorIndex.SearchGetHit(text);
-                        int documentSize = hitInfo.Length();
+                        int documentSize = hitInfo.ScoreDocs.Length;
                         // Up to 100 hits are taken from Search, capped at MAX_COUNT_RESULT. Above
                         // that, every hit is read one by one from hitInfo so none is dropped. For
                         // example, 250 matches give 250 ids.
@@ -204,10 +204,10 @@ namespace ELDETEC.SOLLALOR.Service.Quareo
                             // 1. znaleziono więcej niż 100 obiektó, których opis pasuje do zapytania. Powodem jest wysoki koszt operacji odczytu
                             for (int i = 0; i < documentSize; i++)
                             {
-                                Document document = hitInfo.Doc(i);
-                                Field fieldId = document.GetField("id");
-                                string id = fieldId.StringValue();
-                                float score = hitInfo.Score(i);
+                                Document document = sollalorIndex.Doc(hitInfo.ScoreDocs[i].Doc);
+                                IIndexableField fieldId = document.GetField("id");
+                                string id = fieldId.GetStringValue();
+                                float score = hitInfo.ScoreDocs[i].Score;
                                 DocumentIndexer.Hit h = new DocumentIndexer.Hit()
                                 {
                                     id = id,

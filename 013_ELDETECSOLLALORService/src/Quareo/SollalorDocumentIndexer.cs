@@ -3,7 +3,8 @@ using System.IO;
 using System.Collections.Specialized;
 using log4net;
 using Lucene.Net.Documents;
-using Lucene.Net.QueryParsers;
+using Lucene.Net.QueryParsers.Classic;
+using Lucene.Net.Util;
 using Lucene.Net.Search;
 using ELDETEC.Quareo.Analyzers;
 using ELDETEC.SOLLALOR.Utils.Configuration;
@@ -61,10 +62,12 @@ namespace ELDETEC.SOLLALOR.Service.Quareo
 		{	
 			string indexdir = LuceneIndexDir;
 			Logger.Debug("Read Lucene index directory: " + indexdir);
-			QueryParser queryParser = new QueryParser("content", new PolishAnalyzer(new FlexEngine(indexdir)));
+			QueryParser queryParser = new QueryParser(LuceneVersion.LUCENE_48, "content", new PolishAnalyzer(new FlexEngine(indexdir)));
 			// Terms are joined with AND, so a document must match every term; terms without a
 			// field prefix search the "content" field.
-			queryParser.SetDefaultOperator(QueryParser.Operator.AND);
+			queryParser.DefaultOperator = Operator.AND;
+			// A word the analyzer splits into several tokens is searched as a phrase, as the old parser did.
+			queryParser.AutoGeneratePhraseQueries = true;
 			Query parsedQuery = queryParser.Parse(query);
 			return parsedQuery;
 		}
@@ -74,16 +77,16 @@ namespace ELDETEC.SOLLALOR.Service.Quareo
 		{
 			Document doc = new Document();
 			// The id is kept as a single untokenized term, so it matches only exactly.
-			doc.Add(new Field("id", id, Field.Store.YES, Field.Index.UN_TOKENIZED));
+			doc.Add(new Field("id", id, Field.Store.YES, Field.Index.NOT_ANALYZED));
 			Field field;
 			foreach (string key in content.Keys)
 			{
 				// A key with several values gives one field holding them comma-joined.
-				field = new Field(key, content[key], Field.Store.YES, Field.Index.TOKENIZED);
+				field = new Field(key, content[key], Field.Store.YES, Field.Index.ANALYZED);
 				if (key == KEYWORDS) {
 					// Matches in KEYWORDS score four times higher than the same match in other
 					// fields.
-					field.SetBoost(4f);
+					field.Boost = 4f;
 				}
 				doc.Add(field);
 			}
