@@ -1,0 +1,161 @@
+using System;
+using System.Collections.Specialized;
+using System.IO;
+using System.Linq;
+using ELDETEC.Quareo.Analyzers;
+using ELDETEC.Quareo.Engine;
+using Lucene.Net.Analysis.Core;
+using Lucene.Net.Documents;
+using Lucene.Net.Index;
+using Lucene.Net.QueryParsers.Classic;
+using Lucene.Net.Search;
+using Lucene.Net.Util;
+using Pwp.Utils.Configuration;
+using Xunit;
+
+namespace Backend.Tests.Quareo
+{
+    public class DocumentIndexerTests : IDisposable
+    {
+        private const string Token = "aUJO63IsHTc7";
+        private readonly string root = Path.Combine(Path.GetTempPath(), "quareo-" + Guid.NewGuid().ToString("N"));
+        private string IndexDir { get { return Path.Combine(root, "SOLLALORIndex"); } }
+        private string FlexDir { get { return Path.Combine(root, "indexdir"); } }
+
+        /// <summary>Parses queries as 013's SollalorDocumentIndexer does.</summary>
+        private class ParsingIndexer : DocumentIndexer
+        {
+            private readonly string flexDir;
+            public ParsingIndexer(string directory, OperatingMode mode, string flexDir) : base(directory, mode) { this.flexDir = flexDir; }
+
+            protected override Query GetSimilarQuery(string query)
+            {
+                var parser = new QueryParser(LuceneVersion.LUCENE_48, CONTENT_FIELD, new PolishAnalyzer(new FlexEngine(flexDir)));
+                parser.DefaultOperator = Operator.AND;
+                parser.AutoGeneratePhraseQueries = true;
+                return parser.Parse(query);
+            }
+        }
+
+        public void Dispose()
+        {
+            if (Directory.Exists(root)) Directory.Delete(root, true);
+        }
+
+        /// <summary>The synonym index as FlexEngine reads it: one document per word, its forms in LUC_SYN.</summary>
+        private static void BuildFlexIndex(string dir, params string[][] words)
+        {
+            var config = new IndexWriterConfig(LuceneVersion.LUCENE_48, new KeywordAnalyzer());
+            using (var writer = new IndexWriter(Lucene.Net.Store.FSDirectory.Open(dir), config))
+            {
+                foreach (var forms in words)
+                {
+                    var doc = new Document();
+                    foreach (var form in forms) doc.Add(new StringField("LUC_SYN", form, Field.Store.YES));
+                    writer.AddDocument(doc);
+                }
+            }
+        }
+
+        /// <summary>Adds a document with the fields 013's QuareoHandeler.Add gives it.</summary>
+        private void Add(DocumentIndexer indexer, long id, string text, string title = "", string keywords = "")
+        {
+            var fields = new NameValueCollection();
+            fields["content"] = Token + " " + text + " " + title + " " + keywords;
+            fields["TITLE"] = Token + " " + title;
+            fields["KEYWORDS"] = Token + " " + keywords;
+            indexer.Add(id.ToString(), fields);
+        }
+
+        private void IndexSamples()
+        {
+            BuildFlexIndex(FlexDir, new[] { "dom", "domu", "domem" });
+            DocumentIndexer.CreateIndex(IndexDir);
+            using (var indexer = new DocumentIndexer(IndexDir, OperatingMode.Modify))
+            {
+                Add(indexer, 1, "Umowa najmu lokalu w Gdańsku");
+                Add(indexer, 2, "Sprzedaż domu w Gdyni");
+                Add(indexer, 3, "Umowa sprzedaży samochodu");
+            }
+        }
+
+        private string Ids(string query)
+        {
+            using (var indexer = new ParsingIndexer(IndexDir, OperatingMode.Search, FlexDir))
+            {
+                return string.Join(",", indexer.Search(query, 100).Select(h => h.id).OrderBy(id => id));
+            }
+        }
+
+        [Fact]
+        public void CreatesIndexAddsReplacesAndRemovesADocument()
+        {
+            BuildFlexIndex(FlexDir);
+            DocumentIndexer.CreateIndex(IndexDir);
+            using (var indexer = new DocumentIndexer(IndexDir, OperatingMode.Modify))
+            {
+                Add(indexer, 7, "Stara treść", "Tytuł", "klucz");
+                Add(indexer, 7, "Uchwała rady miasta", "Uchwała nr 5", "rada");
+            }
+            Assert.Equal("", Ids("stara"));
+            Assert.Equal("7", Ids("uchwała AND rady"));
+            using (var indexer = new ParsingIndexer(IndexDir, OperatingMode.Search, FlexDir))
+            {
+                var hits = indexer.SearchGetHit("rady");
+                Assert.Equal(Token + " Uchwała nr 5", indexer.Doc(hits.ScoreDocs.Single().Doc).Get("TITLE"));
+            }
+
+            using (var indexer = new DocumentIndexer(IndexDir, OperatingMode.Modify)) indexer.Remove("7");
+            Assert.Equal("", Ids("uchwała"));
+        }
+
+        [Fact]
+        public void SearchReturnsIdsOfDocumentsHoldingAnyWordOrAnotherFormOfIt()
+        {
+            // The base indexer looks forms up in "indexdir" beside the running program.
+            string binFlexDir = Path.Combine(BaseConfiguration.BinPath, "indexdir");
+            IndexSamples();
+            BuildFlexIndex(binFlexDir, new[] { "dom", "domu", "domem" });
+            try
+            {
+                using (var indexer = new DocumentIndexer(IndexDir, OperatingMode.Default))
+                {
+                    Assert.Equal(new[] { "1", "2" }, indexer.Search("domem lokalu", 10).Select(h => h.id).OrderBy(id => id));
+                }
+            }
+            finally
+            {
+                Directory.Delete(binFlexDir, true);
+            }
+        }
+
+        [Fact]
+        public void ParsedQueriesFollowAndNotPhrasePrefixAndSynonyms()
+        {
+            IndexSamples();
+            Assert.Equal("3", Ids(Token + " AND  (umowa AND sprzedaży) "));
+            Assert.Equal("2", Ids(Token + " NOT umowa"));
+            Assert.Equal("3", Ids(Token + " AND  (umowa NOT najmu) "));
+            Assert.Equal("1", Ids("\"najmu lokalu\""));
+            Assert.Equal("", Ids("\"lokalu najmu\""));
+            Assert.Equal("1,3", Ids("Umo*"));
+            Assert.Equal("2", Ids("dom"));
+            // The forms stand at the word's position, and stop words leave no gap.
+            Assert.Equal("2", Ids("\"sprzedaż domem gdyni\""));
+        }
+
+        [Fact]
+        public void RejectsALeadingWildcardAndUnbalancedQuotes()
+        {
+            IndexSamples();
+            using (var indexer = new ParsingIndexer(IndexDir, OperatingMode.Search, FlexDir))
+            {
+                foreach (var query in new[] { "*owa", "\"umowa najmu" })
+                {
+                    var error = Assert.Throws<InvalidOperationException>(() => indexer.SearchGetHit(query));
+                    Assert.IsType<ParseException>(error.InnerException);
+                }
+            }
+        }
+    }
+}
