@@ -6,7 +6,7 @@ namespace ELDETEC.GARRIZA.VO
     /// <summary>
     /// Enumeration class - generic.
     /// </summary>
-    public class Enums
+    namespace Enums
     {
 
         public class NotToken
@@ -245,7 +245,16 @@ namespace ELDETEC.GARRIZA.VO
             /// <summary>
             /// Wszystkie dostępne funkcje
             /// </summary>
-            All = 5
+            All = 5,
+            // Post-expiry behaviours (License.IsExpired) and the product tiers that licence files and 003 name.
+            Undefined = 6,
+            Accepted = 7,
+            Warning = 8,
+            DEMO = 9,
+            OPB = 10,
+            SPB = 11,
+            OPBING9 = 12,
+            SPBING9 = 13
         }
 
         /// <summary>
@@ -269,7 +278,7 @@ namespace ELDETEC.GARRIZA.VO
         /// </summary>
         public enum PrototypeMetadata
         {
-            DefinedFields = 0,
+            PrototypeDefinedFields = 0,
             PublicationField1 = 1,
             PublicationField2 = 2,
             PublicationField3 = 3,
@@ -409,8 +418,8 @@ namespace ELDETEC.GARRIZA.VO
         [Serializable]
         public enum DualDateType
         {
-            Start,
-            End
+            From,
+            To
         }
 
         /// <summary>
@@ -580,121 +589,121 @@ namespace ELDETEC.GARRIZA.VO
             /// <summary>
             /// Nazwa pola wartości 1 (np. krótka nazwa wydziału)
             /// </summary>
-            FieldName1,
+            Field1FieldName,
             /// <summary>
             /// Typ pola wartości 1
             /// </summary>
-            FieldType1,
+            Field1FieldType,
             /// <summary>
             /// 1-sze pole wartości miejsca publikacji - od jakiego numeru ma rozpoczynać numerowanie?
             /// </summary>
-            AutoCountFrom1,
+            Field1AutoincrementCountFrom,
             /// <summary>
             /// 1-sze pole wartości miejsca publikacji czy ma uzupełniać zerami (jeśli będzie nadawany numer)?
             /// </summary>
-            AutoCompleteValueWithZeros1,
+            Field1AutoincrementCompleteValueWithZeros,
             /// <summary>
             /// 1-sze pole wartości miejsca publikacji - liczba cyfr.
             /// </summary>
-            AutoPositionsCount1,
+            Field1AutoincrementPositionsCount,
             /// <summary>
             /// 1-sze pole wartości miejsca publikacji - czy numery usuniętych dokumentów są blokowane?
             /// </summary>
-            BlocValuesForDeletedDoc1,
+            Field1BlocValuesForDeletedDocumnets,
             /// <summary>
             /// 1-sze pole wartości miejsca publikacji - czy wartość nadana automatycznie może być edytowana?
             /// </summary>
-            AllowEditAutoFieldValue1,
+            Field1AllowEditAutoincrementFieldValue,
             /// <summary>
             /// 1-sze pole wartości miejsca publikacji - nazwa pierwszego pola odniesienia.
             /// </summary>
-            PrimaryReferenceFieldName1,
+            Field1PrimaryReferenceFieldName,
             /// <summary>
             /// 1-sze pole wartości miejsca publikacji - nazwa drugiego pola odniesienia.
             /// </summary>
-            SecondaryReferenceFieldName1,
+            Field1SecondaryReferenceFieldName,
 
             /// <summary>
             /// Nazwa pola wartości 2 (np. rok publikacji)
             /// </summary>
-            FieldName2,
+            Field2FieldName,
             /// <summary>
             /// Typ pola wartości 2
             /// </summary>
-            FieldType2,
+            Field2FieldType,
             /// <summary>
             /// 2-ge pole wartości miejsca publikacji - od jakiego numeru ma rozpoczynać numerowanie?
             /// </summary>
-            AutoCountFrom2,
+            Field2AutoincrementCountFrom,
             /// <summary>
             /// 2-ge pole wartości miejsca publikacji - czy ma uzupełniać zerami (jeśli będzie nadawany numer)?
             /// </summary>
-            AutoCompleteValueWithZeros2,
+            Field2AutoincrementCompleteValueWithZeros,
             /// <summary>
             /// 2-ge pole wartości miejsca publikacji - liczba cyfr.
             /// </summary>
-            AutoPositionsCount2,
+            Field2AutoincrementPositionsCount,
             /// <summary>
             /// 2-ge pole wartości miejsca publikacji - czy numery usuniętych dokumentów są blokowane?
             /// </summary>
-            BlocValuesForDeletedDoc2,
+            Field2BlocValuesForDeletedDocumnets,
             /// <summary>
             /// 2-ge pole wartości miejsca publikacji - czy wartość nadana automatycznie może być edytowana?
             /// </summary>
-            AllowEditAutoFieldValue2,
+            Field2AllowEditAutoincrementFieldValue,
             /// <summary>
             /// 2-ge pole wartości miejsca publikacji - nazwa pierwszego pola odniesienia.
             /// </summary>
-            PrimaryReferenceFieldName2,
+            Field2PrimaryReferenceFieldName,
             /// <summary>
             /// 2-ge pole wartości miejsca publikacji - nazwa drugiego pola odniesienia.
             /// </summary>
-            SecondaryReferenceFieldName2,
+            Field2SecondaryReferenceFieldName,
 
 
 
-            FieldName3,
-            FieldType3,
-            AutoCountFrom3,
-            AutoCompleteValueWithZeros3,
-            AutoPositionsCount3,
-            BlocValuesForDeletedDoc3,
-            AllowEditAutoFieldValue3,
-            PrimaryReferenceFieldName3,
-            SecondaryReferenceFieldName3,
+            Field3FieldName,
+            Field3FieldType,
+            Field3AutoincrementCountFrom,
+            Field3AutoincrementCompleteValueWithZeros,
+            Field3AutoincrementPositionsCount,
+            Field3BlocValuesForDeletedDocumnets,
+            Field3AllowEditAutoincrementFieldValue,
+            Field3PrimaryReferenceFieldName,
+            Field3SecondaryReferenceFieldName,
 
-            FieldName4,
-            FieldType4,
-            AutoCountFrom4,
-            AutoCompleteValueWithZeros4,
-            AutoPositionsCount4,
-            BlocValuesForDeletedDoc4,
-            AllowEditAutoFieldValue4,
-            PrimaryReferenceFieldName4,
-            SecondaryReferenceFieldName4,
+            Field4FieldName,
+            Field4FieldType,
+            Field4AutoincrementCountFrom,
+            Field4AutoincrementCompleteValueWithZeros,
+            Field4AutoincrementPositionsCount,
+            Field4BlocValuesForDeletedDocumnets,
+            Field4AllowEditAutoincrementFieldValue,
+            Field4PrimaryReferenceFieldName,
+            Field4SecondaryReferenceFieldName,
 
-            FieldName5,
-            FieldType5,
-            AutoCountFrom5,
-            AutoCompleteValueWithZeros5,
-            AutoPositionsCount5,
-            BlocValuesForDeletedDoc5,
-            AllowEditAutoFieldValue5,
-            PrimaryReferenceFieldName5,
-            SecondaryReferenceFieldName5,
+            Field5FieldName,
+            Field5FieldType,
+            Field5AutoincrementCountFrom,
+            Field5AutoincrementCompleteValueWithZeros,
+            Field5AutoincrementPositionsCount,
+            Field5BlocValuesForDeletedDocumnets,
+            Field5AllowEditAutoincrementFieldValue,
+            Field5PrimaryReferenceFieldName,
+            Field5SecondaryReferenceFieldName,
 
-            FieldName6,
-            FieldType6,
-            AutoCountFrom6,
-            AutoCompleteValueWithZeros6,
-            AutoPositionsCount6,
-            BlocValuesForDeletedDoc6,
-            AllowEditAutoFieldValue6,
-            PrimaryReferenceFieldName6,
-            SecondaryReferenceFieldName6,
+            Field6FieldName,
+            Field6FieldType,
+            Field6AutoincrementCountFrom,
+            Field6AutoincrementCompleteValueWithZeros,
+            Field6AutoincrementPositionsCount,
+            Field6BlocValuesForDeletedDocumnets,
+            Field6AllowEditAutoincrementFieldValue,
+            Field6PrimaryReferenceFieldName,
+            Field6SecondaryReferenceFieldName,
 
-            PrimarySeparator,
-            SecondarySeparator,
+            Separator1,
+            Separator2,
             Separator3,
             Separator4,
             Separator5,
@@ -711,7 +720,8 @@ namespace ELDETEC.GARRIZA.VO
         {
             Free,
             Reserved,
-            Used
+            Used,
+            Invalid
         }
 
         /// <summary>
@@ -720,13 +730,13 @@ namespace ELDETEC.GARRIZA.VO
         [Serializable]
         public enum PublicationPlaceType
         {
-            FieldValue1,
-            FieldValue2,
-            FieldValue3,
-            FieldValue4,
-            FieldValue5,
-            FieldValue6,
-            Prototype
+            K1,
+            K2,
+            K3,
+            K4,
+            K5,
+            K6,
+            Id
         }
 
         /// <summary>

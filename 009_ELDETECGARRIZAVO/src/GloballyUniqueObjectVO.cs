@@ -1,6 +1,7 @@
 using System;
+using ELDETEC.Savant.Service.VO;
 
-namespace ELDETEC.GARRIZA.VO
+namespace ELDETEC.SOLLALOR.Service.VO
 {
     /// <summary>
     /// Obiekt VO, dowolny typ posiadajacy swoj unikalny ID.

@@ -28,10 +28,10 @@ namespace ELDETEC.SOLLALOR.Utils
                     // accepted, so "sollalor" is rejected.
                     string typeString = AppConfigManager.GetValueByKeyOrTwrowException(SollalorConfigParamsKeys.APPLICATION_TYPE_KEY).Trim();
                     if (typeString=="SOLLALOR")
-                        _type = ApplicationType.Sollalor;
+                        _type = ApplicationType.SOLLALOR;
                     else 
                         if (typeString=="BIP")
-                        _type = ApplicationType.Bip;
+                        _type = ApplicationType.BIP;
                     else {
                         // When the value is not recognized, _type stays null. Every later access
                         // reads and throws again instead of caching the failure.

@@ -123,7 +123,7 @@ namespace ELDETEC.GARRIZA.VO.Extensions
             return result;
         }
 
-        public static string CollectionToString(ICollection collection)
+        public static string CollectionToString(this ICollection collection)
         {
             if (collection != null)
             {

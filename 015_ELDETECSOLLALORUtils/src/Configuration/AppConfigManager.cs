@@ -61,7 +61,7 @@ namespace ELDETEC.SOLLALOR.Utils.Configuration
         #region Keys w/o validation
 
         private static ELDETEC.GARRIZA.VO.Enums.ApplicationType _applicationTypeKeyValue =
-            ELDETEC.GARRIZA.VO.Enums.ApplicationType.WWW;
+            ELDETEC.GARRIZA.VO.Enums.ApplicationType.NotSet;
 
         private static string _homePageViewKeyValue = string.Empty;
         private static int _defaultLoginTimeKeyValue = 3600;
@@ -1784,7 +1784,7 @@ namespace ELDETEC.SOLLALOR.Utils.Configuration
 
         /// <summary>
         /// Must run before the BIP connection string validators, which check their strings only
-        /// when the application type is HIS.
+        /// when the application type is BIP.
         /// </summary>
         public static SollalorConfigParamsKeys.WebConfigKeyErrorMessage Validate_APPLICATION_TYPE_KEY()
         {
@@ -2186,10 +2186,10 @@ namespace ELDETEC.SOLLALOR.Utils.Configuration
 
         public static SollalorConfigParamsKeys.WebConfigKeyErrorMessage Validate_LOCAL_BIP_CONNECTION_STRING_KEY()
         {
-            // BIP connection strings are required only for the HIS application type, so this
+            // BIP connection strings are required only for the BIP application type, so this
             // depends on Validate_APPLICATION_TYPE_KEY having already set
             // _applicationTypeKeyValue.
-            if (_applicationTypeKeyValue != ApplicationType.HIS)
+            if (_applicationTypeKeyValue != ApplicationType.BIP)
             {
                 return SollalorConfigParamsKeys.WebConfigKeyErrorMessage.Valid;
             }
@@ -2454,7 +2454,7 @@ namespace ELDETEC.SOLLALOR.Utils.Configuration
 
         public static SollalorConfigParamsKeys.WebConfigKeyErrorMessage Validate_PRIMARY_BIP_CONNECTION_STRING_KEY()
         {
-            if (_applicationTypeKeyValue != ApplicationType.HIS)
+            if (_applicationTypeKeyValue != ApplicationType.BIP)
             {
                 return SollalorConfigParamsKeys.WebConfigKeyErrorMessage.Valid;
             }
@@ -2660,7 +2660,7 @@ namespace ELDETEC.SOLLALOR.Utils.Configuration
 
         public static SollalorConfigParamsKeys.WebConfigKeyErrorMessage Validate_SECONDARY_BIP_CONNECTION_STRING_KEY()
         {
-            if (_applicationTypeKeyValue != ApplicationType.HIS)
+            if (_applicationTypeKeyValue != ApplicationType.BIP)
             {
                 return SollalorConfigParamsKeys.WebConfigKeyErrorMessage.Valid;
             }

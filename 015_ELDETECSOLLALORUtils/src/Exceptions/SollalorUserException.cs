@@ -14,13 +14,13 @@ namespace ELDETEC.SOLLALOR.Utils.Exceptions
     public const string DOCUMENTS_WITH_THE_SAME_PUBLICATION_PLACE = "Documents have the same publication place";
 
     /// <summary>
-    /// The message format is "USER|error|text", and the trailing '|' is kept even when no text is
+    /// The message format is "USER_ERROR|error|text", and the trailing '|' is kept even when no text is
     /// given.
     /// </summary>
-    public SollalorUserException(ErrorMessage error): base(ErrorType.USER + "|" + error.ToString() + "|")
+    public SollalorUserException(ErrorMessage error): base(ErrorType.USER_ERROR + "|" + error.ToString() + "|")
     { }
 
-    public SollalorUserException(ErrorMessage error, string text) : base(ErrorType.USER + "|" + error.ToString() + "|" + text)
+    public SollalorUserException(ErrorMessage error, string text) : base(ErrorType.USER_ERROR + "|" + error.ToString() + "|" + text)
     { }
 
     /// <summary>

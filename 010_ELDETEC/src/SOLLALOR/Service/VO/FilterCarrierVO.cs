@@ -40,7 +40,7 @@ namespace ELDETEC.SOLLALOR.Service.VO
       : base()
     {
       OrderByFieldName = "Miejsce publikacji";
-      SortOrder = SortOrder.ASC;
+      SortOrder = SortOrder.Ascending;
       DocumentsPerPage = 20;
       CurrentPageNumber = 0;
       string applicationType = AppConfigManager.GetValueByKey(SollalorConfigParamsKeys.APPLICATION_TYPE_KEY);

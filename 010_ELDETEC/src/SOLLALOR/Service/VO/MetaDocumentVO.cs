@@ -173,13 +173,13 @@ namespace ELDETEC.SOLLALOR.Service.VO
         public EffectStatus GetDocumentStatus(Savant.Service.VO.DateVO date)
         {
             //Zaswiadczenie
-            if (Type.PrimaryType == MetaDocumentType.GarrizaCertificate)
+            if (Type.PrimaryType == MetaDocumentType.SollalorDocument)
             {
                 // Only certificates can be marked inestimable. For other types the field is not
                 // consulted.
                 bool? isCedrtificateInestimable = IsDocumentInestimable();
                 if (isCedrtificateInestimable != null && (bool)isCedrtificateInestimable)
-                    return EffectStatus.Inestimable;
+                    return EffectStatus.Unknown;
             }
             
             //Kasacja
@@ -195,7 +195,7 @@ namespace ELDETEC.SOLLALOR.Service.VO
             bool? isArchive = IsDocumentArchive();
 
             //Projekt
-            if (Type.PrimaryType == MetaDocumentType.Project)
+            if (Type.PrimaryType == MetaDocumentType.SollalorProject)
             {
                 if (isArchive != null && (bool)isArchive)
                 {
@@ -205,7 +205,7 @@ namespace ELDETEC.SOLLALOR.Service.VO
                 // dates are.
                 if (isCanceled == null || (bool)!isCanceled)
                 {
-                    return EffectStatus.Valid;
+                    return EffectStatus.InEffect;
                 }
             }
             else
@@ -224,7 +224,7 @@ namespace ELDETEC.SOLLALOR.Service.VO
             //Zaswiadczenie ujednolicone
             if (IsDocumentUnificated())
             {
-                return EffectStatus.Inestimable;
+                return EffectStatus.Unknown;
             }
 
             // An empty date means "today". The status is then computed against the current local
@@ -269,13 +269,13 @@ namespace ELDETEC.SOLLALOR.Service.VO
                     // Dokument w trakcie obowiązywania.
                     if (start.WildCardCompareTo(now) != 1 && now.WildCardCompareTo(end) != 1)
                     {
-                        return EffectStatus.Valid;
+                        return EffectStatus.InEffect;
                     }
 
                     // Nie osiągnine daty obowiązywania.
                     if (start.WildCardCompareTo(now) == 1)
                     {
-                        return EffectStatus.Invalid;
+                        return EffectStatus.Awating;
                     }
                 }
 
@@ -294,18 +294,18 @@ namespace ELDETEC.SOLLALOR.Service.VO
             else
             {
                 // A document without an effect interval cannot be assessed.
-                return EffectStatus.Inestimable;
+                return EffectStatus.Unknown;
             }
 
         }
 
         /// <summary>
-        /// EffectStatus.Any matches every document without computing the status, so it never throws
+        /// EffectStatus.All matches every document without computing the status, so it never throws
         /// from GetDocumentStatus.
         /// </summary>
         public bool IsDocumentInStatus(EffectStatus status, Savant.Service.VO.DateVO date)
         {
-            if (status == EffectStatus.Any)
+            if (status == EffectStatus.All)
             {
                 return true;
             }
@@ -343,7 +343,7 @@ namespace ELDETEC.SOLLALOR.Service.VO
         /// </summary>
         public bool IsDocumentUnificated()
         {
-            if (Type.PrimaryType == MetaDocumentType.GarrizaCertificate)
+            if (Type.PrimaryType == MetaDocumentType.SollalorDocument)
             {
                 List<RelationEdgeVO> allRelation = GetDocumentRelations();
                 for (int i = 0; i < allRelation.Count; i++)
@@ -565,61 +565,61 @@ namespace ELDETEC.SOLLALOR.Service.VO
 
                         switch (fieldType)
                         {
-                            case DefinedFieldType.AuthorsList:
+                            case DefinedFieldType.ModificationDate:
                                 return simple(a, b);
 
-                            case DefinedFieldType.DocumentNumber:
+                            case DefinedFieldType.CreationDate:
                                 return simple(a, b);
 
                             case DefinedFieldType.Date:
                                 return simple(a, b);
 
-                            case DefinedFieldType.DateInterval:
+                            case DefinedFieldType.DualDate:
                                 return simple(a, b);
 
                             case DefinedFieldType.PublicationPlace:
                                 return simple(a, b);
                                 
-                            case DefinedFieldType.XmlKrs:
+                            case DefinedFieldType.SequentialNumber:
                                 return simple(a, b);
 
-                            case DefinedFieldType.RichText:
+                            case DefinedFieldType.Boolean:
                                 return simple(a, b);
 
-                            case DefinedFieldType.DefaultString:
+                            case DefinedFieldType.MultilineText:
                                 return stringAsInt(a, b);
 
-                            case DefinedFieldType.LongText:
+                            case DefinedFieldType.Text:
                                 return stringAsInt(a, b);
 
-                            case DefinedFieldType.MultiWord:
+                            case DefinedFieldType.IntelligentText:
                                 return stringAsInt(a, b);
 
-                            case DefinedFieldType.IntLong:
+                            case DefinedFieldType.ModificationUser:
                                 return stringAsInt(a, b);
 
-                            case DefinedFieldType.IntList:
+                            case DefinedFieldType.CreationUser:
                                 return stringAsInt(a, b);
 
-                            case DefinedFieldType.Files:
+                            case DefinedFieldType.File:
                                 return files(a, b);
 
-                            case DefinedFieldType.Phrases:
+                            case DefinedFieldType.RoleList:
                                 return simpleList(a, b);
 
-                            case DefinedFieldType.List:
+                            case DefinedFieldType.TextList:
                                 return simpleList(a, b);
 
-                            case DefinedFieldType.WordsList:
+                            case DefinedFieldType.IntelligentTextList:
                                 return simpleList(a, b);
 
-                            case DefinedFieldType.FilesList:
+                            case DefinedFieldType.FileList:
                                 return simpleList(a, b);
 
-                            case DefinedFieldType.MultiPhrase:
+                            case DefinedFieldType.RelationList:
                                 return simpleList(a, b);
 
-                            case DefinedFieldType.MultiXmlDocumentReference:
+                            case DefinedFieldType.AccessList:
                                 return simpleList(a, b);
 
                             default:
@@ -637,25 +637,25 @@ namespace ELDETEC.SOLLALOR.Service.VO
 
                 };
 
-            return sortByDocumentPrototypePriority ? prototypePriority : ((fieldType == DefinedFieldType.AuthorsList) ? simple :
-                                  (fieldType == DefinedFieldType.DocumentNumber) ? simple :
+            return sortByDocumentPrototypePriority ? prototypePriority : ((fieldType == DefinedFieldType.ModificationDate) ? simple :
+                                  (fieldType == DefinedFieldType.CreationDate) ? simple :
                                   (fieldType == DefinedFieldType.Date) ? simple :
-                                  (fieldType == DefinedFieldType.DateInterval) ? simple :
+                                  (fieldType == DefinedFieldType.DualDate) ? simple :
                                   (fieldType == DefinedFieldType.PublicationPlace) ? simple :
-                                  (fieldType == DefinedFieldType.XmlKrs) ? simple :
-                                  (fieldType == DefinedFieldType.RichText) ? simple :
-                                  (fieldType == DefinedFieldType.DefaultString) ? stringAsInt :
-                                  (fieldType == DefinedFieldType.LongText) ? stringAsInt :
-                                  (fieldType == DefinedFieldType.MultiWord) ? stringAsInt :
-                                  (fieldType == DefinedFieldType.IntLong) ? stringAsInt :
-                                  (fieldType == DefinedFieldType.IntList) ? stringAsInt :
-                                  (fieldType == DefinedFieldType.Files) ? files :
-                                  (fieldType == DefinedFieldType.Phrases) ? simpleList :
-                                  (fieldType == DefinedFieldType.List) ? simpleList :
-                                  (fieldType == DefinedFieldType.WordsList) ? simpleList :
-                                  (fieldType == DefinedFieldType.FilesList) ? simpleList :
-                                  (fieldType == DefinedFieldType.MultiPhrase) ? simpleList :
-                                  (fieldType == DefinedFieldType.MultiXmlDocumentReference) ? simpleList :
+                                  (fieldType == DefinedFieldType.SequentialNumber) ? simple :
+                                  (fieldType == DefinedFieldType.Boolean) ? simple :
+                                  (fieldType == DefinedFieldType.MultilineText) ? stringAsInt :
+                                  (fieldType == DefinedFieldType.Text) ? stringAsInt :
+                                  (fieldType == DefinedFieldType.IntelligentText) ? stringAsInt :
+                                  (fieldType == DefinedFieldType.ModificationUser) ? stringAsInt :
+                                  (fieldType == DefinedFieldType.CreationUser) ? stringAsInt :
+                                  (fieldType == DefinedFieldType.File) ? files :
+                                  (fieldType == DefinedFieldType.RoleList) ? simpleList :
+                                  (fieldType == DefinedFieldType.TextList) ? simpleList :
+                                  (fieldType == DefinedFieldType.IntelligentTextList) ? simpleList :
+                                  (fieldType == DefinedFieldType.FileList) ? simpleList :
+                                  (fieldType == DefinedFieldType.RelationList) ? simpleList :
+                                  (fieldType == DefinedFieldType.AccessList) ? simpleList :
                                   throw new Exception("Field type is not sortable"));
         }
 
@@ -704,19 +704,19 @@ namespace ELDETEC.SOLLALOR.Service.VO
             if (Type != null)
             {
                 result = "";
-                if (Type.PrimaryType == MetaDocumentType.GarrizaCertificate)
+                if (Type.PrimaryType == MetaDocumentType.SollalorDocument)
                 {
                     long? nextNumber = GetDocumentNextNumber();
                     result += "Dokument GARRIZA[Numer wewnętrzny dokumentu = " + (nextNumber != null ? nextNumber.ToString() : "\"\"") + "]";
                 }
                 else
-                    if (Type.PrimaryType == MetaDocumentType.Project)
+                    if (Type.PrimaryType == MetaDocumentType.SollalorProject)
                     {
                         long? nextNumber = GetDocumentNextProjectNumber();
                         result += "Wersja robocza GARRIZA[Numer wewnętrzny wersji roboczej = " + (nextNumber != null ? nextNumber.ToString() : "\"\"") + "]";
                     }
                     else
-                        if (Type.PrimaryType == MetaDocumentType.LexCertificate)
+                        if (Type.PrimaryType == MetaDocumentType.LexDocument)
                         {
                             string lexPublicationPlace = GetLexPublicationPlace();
                             result += "Dokument LEX[Publikator LEX = " + (lexPublicationPlace != null ? lexPublicationPlace : "\"\"") + "]";
@@ -768,7 +768,7 @@ namespace ELDETEC.SOLLALOR.Service.VO
                                 }
                                 break;
 
-                            case DefinedFieldType.DateInterval:
+                            case DefinedFieldType.DualDate:
                                 try
                                 {
                                     if (field.Value is IntervalVO)
@@ -800,7 +800,7 @@ namespace ELDETEC.SOLLALOR.Service.VO
                                 }
                                 break;
 
-                            case DefinedFieldType.DefaultString:
+                            case DefinedFieldType.MultilineText:
                                 try
                                 {
                                     documentText.Append(field.Value);
@@ -811,7 +811,7 @@ namespace ELDETEC.SOLLALOR.Service.VO
                                 } 
                                 break;
                             
-                            case DefinedFieldType.List:
+                            case DefinedFieldType.TextList:
                                 try
                                 {
                                     if ( field.AssignedDefinedField != null && field.AssignedDefinedField.Prototype != null )
@@ -846,7 +846,7 @@ namespace ELDETEC.SOLLALOR.Service.VO
                                 } 
                                 break;
                                 
-                            case DefinedFieldType.LongText:
+                            case DefinedFieldType.Text:
                                 try
                                 {
                                     if (field.AssignedDefinedField != null && field.AssignedDefinedField.Prototype!=null && field.AssignedDefinedField.Prototype.Name == "Tytuł")
@@ -860,7 +860,7 @@ namespace ELDETEC.SOLLALOR.Service.VO
                                 } 
                                 break;
 
-                            case DefinedFieldType.MultiWord:
+                            case DefinedFieldType.IntelligentText:
                                 try
                                 {
                                     documentText.Append(((WordVO)field.Value).ShortName);
@@ -883,7 +883,7 @@ namespace ELDETEC.SOLLALOR.Service.VO
                                 } 
                                 break;
 
-                            case DefinedFieldType.WordsList:
+                            case DefinedFieldType.IntelligentTextList:
                                 try
                                 {
                                     foreach (WordVO data in (List<WordVO>) field.Value)
@@ -916,7 +916,7 @@ namespace ELDETEC.SOLLALOR.Service.VO
                                 } 
                                 break;
 
-                            case DefinedFieldType.XmlKrs:
+                            case DefinedFieldType.SequentialNumber:
                                 try
                                 {
                                     documentText.Append(field.Value);
@@ -1277,8 +1277,8 @@ namespace ELDETEC.SOLLALOR.Service.VO
                 foreach (DefinedFieldVO field in Fields)
                 {
                     if (field.Value != null && field.AssignedDefinedField != null && field.AssignedDefinedField.Prototype != null 
-                        && (field.AssignedDefinedField.Prototype.Type == DefinedFieldType.Files ||
-                         field.AssignedDefinedField.Prototype.Type == DefinedFieldType.FilesList) &&
+                        && (field.AssignedDefinedField.Prototype.Type == DefinedFieldType.File ||
+                         field.AssignedDefinedField.Prototype.Type == DefinedFieldType.FileList) &&
                         field.AssignedDefinedField.Prototype.Name != "Treść dokumentu" && 
                         field.AssignedDefinedField.Prototype.Name != "Załączniki")
                     {
