@@ -10,7 +10,6 @@ using ELDETEC.GARRIZA.Model.LLBLGen.Database.DaoClasses;
 using ELDETEC.GARRIZA.Model.LLBLGen.Database.RelationClasses;
 using ELDETEC.GARRIZA.Model.LLBLGen.Database.EntityClasses;
 using ELDETEC.GARRIZA.Model.LLBLGen.Database.HelperClasses;
-using ELDETEC.GARRIZA.Model.LLBLGen.Database.ValidatorClasses;
 using ELDETEC.GARRIZA.Model.LLBLGen.Database.CollectionClasses;
 
 namespace ELDETEC.GARRIZA.Model.LLBLGen.Database.CollectionClasses

@@ -206,9 +206,9 @@ namespace ELDETEC.GARRIZA.Model.LLBLGen.Database.DaoClasses
 			if(originalDocumentInstance!=null)
 			{
 				// The parent is cast to MetaDocumentEntity, so passing any other entity type
-				// throws InvalidCastException. Rows match when their DocumentId equals the
+				// throws InvalidCastException. Rows match when their RootId equals the
 				// parent's Id, which makes this a self-reference within the same table.
-				filter.Add(new FieldCompareValuePredicate(fieldsToReturn[(int)MetaDocumentFieldIndex.DocumentId], ComparisonOperator.Equal, ((MetaDocumentEntity)originalDocumentInstance).Id));
+				filter.Add(new FieldCompareValuePredicate(fieldsToReturn[(int)MetaDocumentFieldIndex.RootId], ComparisonOperator.Equal, ((MetaDocumentEntity)originalDocumentInstance).Id));
 			}
 
 			// An empty expression here means no WHERE restriction, so callers must not treat null
