@@ -82,7 +82,8 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 		private string _containingFieldName;
 
 		protected EntityCollectionBase2(IEntityFactory2 entityFactoryToUse) { _factory = entityFactoryToUse; }
-		protected EntityCollectionBase2(IList<TEntity> initialContents) { if(initialContents != null) { foreach(TEntity e in initialContents) { Add(e); } } }
+		/// <summary>The optional parameter leaves base(null) to the factory constructor, as its callers mean.</summary>
+		protected EntityCollectionBase2(IList<TEntity> initialContents, bool addContents = true) { if(initialContents != null && addContents) { foreach(TEntity e in initialContents) { Add(e); } } }
 		protected EntityCollectionBase2(SerializationInfo info, StreamingContext context)
 		{
 			_items = (List<TEntity>)info.GetValue("_items", typeof(List<TEntity>));

@@ -290,7 +290,7 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 		public virtual IEntity Create() { return null; }
 		public virtual IEntity Create(IEntityFields fields) { return null; }
 		public abstract IEntity CreateEntityFromEntityTypeValue(int entityTypeValue);
-		public abstract IEntityCollection CreateEntityCollection();
+		public virtual IEntityCollection CreateEntityCollection() { return null; }
 		public abstract IEntityFields CreateFields();
 		public abstract IEntityFactory GetEntityFactory(object[] fieldValues, Dictionary<string, int> entityFieldStartIndexesPerEntity);
 		public abstract IRelationCollection CreateHierarchyRelations(string objectAlias);
@@ -303,7 +303,7 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 		public virtual IEntity2 Create() { return null; }
 		public virtual IEntity2 Create(IEntityFields2 fields) { return null; }
 		public abstract IEntity2 CreateEntityFromEntityTypeValue(int entityTypeValue);
-		public abstract IEntityCollection2 CreateEntityCollection();
+		public virtual IEntityCollection2 CreateEntityCollection() { return null; }
 		public abstract IEntityFields2 CreateFields();
 		public abstract IEntityFactory2 GetEntityFactory(object[] fieldValues, Dictionary<string, int> entityFieldStartIndexesPerEntity);
 		public abstract IRelationCollection CreateHierarchyRelations(string objectAlias);

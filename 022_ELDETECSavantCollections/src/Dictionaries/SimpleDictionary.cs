@@ -48,7 +48,7 @@ namespace ELDETEC.Savant.Collections.Dictionaries
 		/// </summary>
 		private void WriteNode(XmlDocument xmlDocument, XmlNode root)
 		{
-			Dictionary<TKey, TValue> temp = ToDictionary();
+			System.Collections.Generic.Dictionary<TKey, TValue> temp = ToDictionary();
 
 			foreach(KeyValuePair<TKey, TValue> kvp in temp)
 			{
