@@ -105,15 +105,15 @@ namespace ELDETEC.GARRIZA.Model.LLBLGen.Database.EntityClasses
 			_customProperties = new Dictionary<string, string>();
 			_fieldsCustomProperties = new Dictionary<string, Dictionary<string, string>>();
 			Dictionary<string, string> fieldHashtable;
-			fieldHashtable = new Dictionary<string, string>();
+			fieldHashtable = new System.Collections.Generic.Dictionary<string, string>();
 			_fieldsCustomProperties.Add("Id", fieldHashtable);
-			fieldHashtable = new Dictionary<string, string>();
+			fieldHashtable = new System.Collections.Generic.Dictionary<string, string>();
 			_fieldsCustomProperties.Add("Title", fieldHashtable);
-			fieldHashtable = new Dictionary<string, string>();
+			fieldHashtable = new System.Collections.Generic.Dictionary<string, string>();
 			_fieldsCustomProperties.Add("ContentText", fieldHashtable);
-			fieldHashtable = new Dictionary<string, string>();
+			fieldHashtable = new System.Collections.Generic.Dictionary<string, string>();
 			_fieldsCustomProperties.Add("Type", fieldHashtable);
-			fieldHashtable = new Dictionary<string, string>();
+			fieldHashtable = new System.Collections.Generic.Dictionary<string, string>();
 			_fieldsCustomProperties.Add("IsUsed", fieldHashtable);
 		}
 #endregion

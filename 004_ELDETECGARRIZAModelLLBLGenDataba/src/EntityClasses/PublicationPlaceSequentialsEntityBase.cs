@@ -105,19 +105,19 @@ namespace ELDETEC.GARRIZA.Model.LLBLGen.Database.EntityClasses
 			_customProperties = new Dictionary<string, string>();
 			_fieldsCustomProperties = new Dictionary<string, Dictionary<string, string>>();
 			Dictionary<string, string> fieldHashtable;
-			fieldHashtable = new Dictionary<string, string>();
+			fieldHashtable = new System.Collections.Generic.Dictionary<string, string>();
 			_fieldsCustomProperties.Add("Id", fieldHashtable);
-			fieldHashtable = new Dictionary<string, string>();
+			fieldHashtable = new System.Collections.Generic.Dictionary<string, string>();
 			_fieldsCustomProperties.Add("PublicationPlacePrototypeName", fieldHashtable);
-			fieldHashtable = new Dictionary<string, string>();
+			fieldHashtable = new System.Collections.Generic.Dictionary<string, string>();
 			_fieldsCustomProperties.Add("PublicationPlacePrototypeShortcut", fieldHashtable);
-			fieldHashtable = new Dictionary<string, string>();
+			fieldHashtable = new System.Collections.Generic.Dictionary<string, string>();
 			_fieldsCustomProperties.Add("PublicationPlaceAutoincrementFieldName", fieldHashtable);
-			fieldHashtable = new Dictionary<string, string>();
+			fieldHashtable = new System.Collections.Generic.Dictionary<string, string>();
 			_fieldsCustomProperties.Add("IndexCondition", fieldHashtable);
-			fieldHashtable = new Dictionary<string, string>();
+			fieldHashtable = new System.Collections.Generic.Dictionary<string, string>();
 			_fieldsCustomProperties.Add("IndexValue", fieldHashtable);
-			fieldHashtable = new Dictionary<string, string>();
+			fieldHashtable = new System.Collections.Generic.Dictionary<string, string>();
 			_fieldsCustomProperties.Add("IndexValueState", fieldHashtable);
 		}
 #endregion

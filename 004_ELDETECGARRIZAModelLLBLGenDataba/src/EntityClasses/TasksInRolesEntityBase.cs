@@ -479,10 +479,14 @@ namespace ELDETEC.GARRIZA.Model.LLBLGen.Database.EntityClasses
 			_fieldsCustomProperties = new Dictionary<string, Dictionary<string, string>>();
 			Dictionary<string, string> fieldHashtable;
 
-			fieldHashtable = new Dictionary<string, string>();
+			fieldHashtable = new System.Collections.Generic.Dictionary<string, string>();
 			_fieldsCustomProperties.Add("RoleId", fieldHashtable);
-			fieldHashtable = new Dictionary<string, string>();
+			fieldHashtable = new System.Collections.Generic.Dictionary<string, string>();
 			_fieldsCustomProperties.Add("TaskId", fieldHashtable);
+			fieldHashtable = new System.Collections.Generic.Dictionary<string, string>();
+			_fieldsCustomProperties.Add("AllowType", fieldHashtable);
+			fieldHashtable = new System.Collections.Generic.Dictionary<string, string>();
+			_fieldsCustomProperties.Add("DenyType", fieldHashtable);
 		}
 
 		private void DesetupSyncTask(bool signalRelatedEntity, bool resetFKFields)
@@ -625,6 +629,18 @@ namespace ELDETEC.GARRIZA.Model.LLBLGen.Database.EntityClasses
 		{
 			get { return (System.Guid)GetValue((int)TasksInRolesFieldIndex.TaskId, true); }
 			set	{ SetValue((int)TasksInRolesFieldIndex.TaskId, value, true); }
+		}
+		/// <summary> The AllowType property of the Entity TasksInRoles<br/><br/></summary>
+		public virtual System.Nullable<System.Int32> AllowType
+		{
+			get { return (System.Nullable<System.Int32>)GetValue((int)TasksInRolesFieldIndex.AllowType, false); }
+			set	{ SetValue((int)TasksInRolesFieldIndex.AllowType, value, true); }
+		}
+		/// <summary> The DenyType property of the Entity TasksInRoles<br/><br/></summary>
+		public virtual System.Nullable<System.Int32> DenyType
+		{
+			get { return (System.Nullable<System.Int32>)GetValue((int)TasksInRolesFieldIndex.DenyType, false); }
+			set	{ SetValue((int)TasksInRolesFieldIndex.DenyType, value, true); }
 		}
 
 

@@ -365,6 +365,8 @@ namespace ELDETEC.GARRIZA.Model.LLBLGen.Database.EntityClasses
 			fieldHashtable = new System.Collections.Generic.Dictionary<string, string>();
 			_fieldsCustomProperties.Add("StartDate", fieldHashtable);
 			fieldHashtable = new System.Collections.Generic.Dictionary<string, string>();
+			_fieldsCustomProperties.Add("EndDate", fieldHashtable);
+			fieldHashtable = new System.Collections.Generic.Dictionary<string, string>();
 			_fieldsCustomProperties.Add("UserId", fieldHashtable);
 			fieldHashtable = new System.Collections.Generic.Dictionary<string, string>();
 			_fieldsCustomProperties.Add("ClientInstanceId", fieldHashtable);
@@ -470,6 +472,12 @@ namespace ELDETEC.GARRIZA.Model.LLBLGen.Database.EntityClasses
 		{
 			get { return (System.DateTime)GetValue((int)TokenFieldIndex.StartDate, true); }
 			set	{ SetValue((int)TokenFieldIndex.StartDate, value, true); }
+		}
+		/// <summary> The EndDate property of the Entity Token<br/><br/></summary>
+		public virtual System.Nullable<System.DateTime> EndDate
+		{
+			get { return (System.Nullable<System.DateTime>)GetValue((int)TokenFieldIndex.EndDate, false); }
+			set	{ SetValue((int)TokenFieldIndex.EndDate, value, true); }
 		}
 		/// <summary> The UserId property of the Entity Token<br/><br/></summary>
 		public virtual System.Guid UserId

@@ -479,12 +479,14 @@ namespace ELDETEC.GARRIZA.Model.LLBLGen.Database.EntityClasses
 			_fieldsCustomProperties = new Dictionary<string, Dictionary<string, string>>();
 			Dictionary<string, string> fieldHashtable;
 
-			fieldHashtable = new Dictionary<string, string>();
+			fieldHashtable = new System.Collections.Generic.Dictionary<string, string>();
 			_fieldsCustomProperties.Add("RoleId", fieldHashtable);
-			fieldHashtable = new Dictionary<string, string>();
+			fieldHashtable = new System.Collections.Generic.Dictionary<string, string>();
 			_fieldsCustomProperties.Add("UserId", fieldHashtable);
-			fieldHashtable = new Dictionary<string, string>();
+			fieldHashtable = new System.Collections.Generic.Dictionary<string, string>();
 			_fieldsCustomProperties.Add("AssignationDate", fieldHashtable);
+			fieldHashtable = new System.Collections.Generic.Dictionary<string, string>();
+			_fieldsCustomProperties.Add("ExpirationDate", fieldHashtable);
 		}
 
 		private void DesetupSyncUser(bool signalRelatedEntity, bool resetFKFields)
@@ -633,6 +635,12 @@ namespace ELDETEC.GARRIZA.Model.LLBLGen.Database.EntityClasses
 		{
 			get { return (System.DateTime)GetValue((int)UsersInRolesFieldIndex.AssignationDate, true); }
 			set	{ SetValue((int)UsersInRolesFieldIndex.AssignationDate, value, true); }
+		}
+		/// <summary> The ExpirationDate property of the Entity UsersInRoles<br/><br/></summary>
+		public virtual System.Nullable<System.DateTime> ExpirationDate
+		{
+			get { return (System.Nullable<System.DateTime>)GetValue((int)UsersInRolesFieldIndex.ExpirationDate, false); }
+			set	{ SetValue((int)UsersInRolesFieldIndex.ExpirationDate, value, true); }
 		}
 
 
