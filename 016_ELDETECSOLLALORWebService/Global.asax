@@ -1,0 +1,1 @@
+<%@ Application Language="C#" Inherits="ELDETEC.SOLLALOR.WebService.Global" %>
