@@ -721,7 +721,9 @@ namespace ELDETEC.GARRIZA.VO
             Free,
             Reserved,
             Used,
-            Invalid
+            Invalid,
+            // 019's name for a number a saved document holds
+            Blocked = Used
         }
 
         /// <summary>
@@ -748,7 +750,12 @@ namespace ELDETEC.GARRIZA.VO
             Text,
             Year,
             Dictionary,
-            Autoincrement
+            Autoincrement,
+            // an unused slot (013 PublicationPlaces), a numeric field (013 Initializer)
+            None,
+            Numbers,
+            // 019's name for Autoincrement
+            TowMemberAutoincrement = Autoincrement
         }
 
     }
