@@ -44,6 +44,18 @@ namespace ELDETEC.SOLLALOR.Utils.Exceptions
         DICTIONARY_DOES_NOT_EXISTS,
         DICTIONARY_IS_USED,
         DICTIONARY_WORD_IS_USED,
-        WRONG_DICTIONARY_TYPE
+        WRONG_DICTIONARY_TYPE,
+        // 018 Lex integration: the Intranet library's return codes and the online server's error
+        ErrorLexIntegration,
+        ErrorLexIntegrationBadResult,
+        ErrorLexIntegrationIniNotFound,
+        ErrorLexIntegrationIniHostnameProblem,
+        ErrorLexIntegrationUnknowProblem,
+        ErrorLexIntegrationJnksmOpenIssue,
+        ErrorLexIntegrationSerialNumberError,
+        ErrorLexIntegrationSignatureIncorrect,
+        ErrorLexIntegrationLicenceToUnifideProblem,
+        ErrorLexIntegrationUnknownError,
+        LexError
     }
 }
