@@ -353,10 +353,10 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 			}
 			try
 			{
+				ITransaction transaction = own ?? Transaction;
 				foreach(EntityBase entity in order.Cast<EntityBase>())
 				{
-					bool joined = own != null && !entity.ParticipatesInTransaction;
-					if(joined) { own.Add(entity); }
+					if(transaction != null && !entity.ParticipatesInTransaction) { transaction.Add(entity); }
 					entity.SaveSelf(ReferenceEquals(entity, this) ? updateRestriction : null);
 				}
 				if(own != null) { own.Commit(); }
