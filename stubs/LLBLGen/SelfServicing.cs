@@ -633,9 +633,11 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 	// ---------------------------------------------------------------- typed view
 	/// <summary>A DataTable filled from a database view.</summary>
 	[Serializable]
-	public abstract class TypedViewBase<TRow> : DataTable where TRow : DataRow
+	public abstract class TypedViewBase<TRow> : DataTable, IEnumerable<TRow> where TRow : DataRow
 	{
 		protected TypedViewBase(string tableName) : base(tableName) { }
+		public IEnumerator<TRow> GetEnumerator() { return Rows.Cast<TRow>().GetEnumerator(); }
+		IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
 		protected TypedViewBase(SerializationInfo info, StreamingContext context) : base(info, context) { }
 		protected new virtual void InitClass() { }
 		protected virtual void OnInitialized() { }

@@ -138,6 +138,10 @@ namespace Backend.Tests.Model
             Assert.Equal(1, view.Count);
             Assert.Equal("Read", view[0].TaskName);
             Assert.Equal(3, view[0].AllowType);
+
+            var now = new GetdateTypedView();
+            Assert.True(now.Fill(1, null));
+            Assert.True(Math.Abs((now.First().Date - DateTime.Now).TotalMinutes) < 1);
         }
 
         [Fact]
