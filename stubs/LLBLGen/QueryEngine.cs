@@ -171,7 +171,7 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 			return Run(sql, context, command => Convert.ToInt32(command.ExecuteScalar()));
 		}
 
-		/// <summary>INSERT of the changed fields; every other column (identity, database defaults) is read back.</summary>
+		/// <summary>INSERT of the fields set (changed, or written by a fetch that found no row); every other column (identity, database defaults) is read back.</summary>
 		internal void Insert(IEntityFieldsCore fields)
 		{
 			QueryContext context = NewContext();
@@ -183,7 +183,7 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 				IEntityFieldCore field = fields.GetFieldCore(i);
 				IFieldPersistenceInfo info = context.Info(field);
 				table = table ?? info;
-				if(field.IsChanged && !info.IsIdentity)
+				if((field.IsChanged || field.CurrentValue != null) && !info.IsIdentity)
 				{
 					columns.Add(QueryContext.Quote(info.SourceColumnName));
 					values.Add(context.AddParameter(field.CurrentValue));

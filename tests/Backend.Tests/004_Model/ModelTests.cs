@@ -52,7 +52,11 @@ namespace Backend.Tests.Model
             Assert.True(version.Id > 0); // identity column, read back
 
             Assert.True(fetched.Delete());
-            Assert.True(new RoleEntity(role.Id).IsNew);
+            var missing = new RoleEntity(role.Id);
+            Assert.True(missing.IsNew);
+            missing.Name = "Editors again";
+            Assert.True(missing.Save()); // a fetch that found no row leaves the key to insert with
+            Assert.Equal("Editors again", new RoleEntity(role.Id).Name);
         }
 
         [Fact]
