@@ -353,10 +353,10 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 			}
 			try
 			{
+				ITransaction transaction = own ?? Transaction;
 				foreach(EntityBase entity in order.Cast<EntityBase>())
 				{
-					bool joined = own != null && !entity.ParticipatesInTransaction;
-					if(joined) { own.Add(entity); }
+					if(transaction != null && !entity.ParticipatesInTransaction) { transaction.Add(entity); }
 					entity.SaveSelf(ReferenceEquals(entity, this) ? updateRestriction : null);
 				}
 				if(own != null) { own.Commit(); }
@@ -633,9 +633,11 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 	// ---------------------------------------------------------------- typed view
 	/// <summary>A DataTable filled from a database view.</summary>
 	[Serializable]
-	public abstract class TypedViewBase<TRow> : DataTable where TRow : DataRow
+	public abstract class TypedViewBase<TRow> : DataTable, IEnumerable<TRow> where TRow : DataRow
 	{
 		protected TypedViewBase(string tableName) : base(tableName) { }
+		public IEnumerator<TRow> GetEnumerator() { return Rows.Cast<TRow>().GetEnumerator(); }
+		IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
 		protected TypedViewBase(SerializationInfo info, StreamingContext context) : base(info, context) { }
 		protected new virtual void InitClass() { }
 		protected virtual void OnInitialized() { }
