@@ -275,7 +275,7 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 				{
 					IDbDataParameter parameter = command.CreateParameter();
 					parameter.ParameterName = "@p" + i;
-					parameter.Value = context.Parameters[i];
+					parameter.Value = ToDatabase(context.Parameters[i]);
 					command.Parameters.Add(parameter);
 				}
 				try
@@ -289,10 +289,21 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 			}
 		}
 
+		// SQL Server's nvarchar holds U+0000 (022 keeps BinaryFormatter bytes one char each); PostgreSQL's
+		// text can't, so the character is stored as U+F000 and given back as U+0000.
+		private const char NulInText = '\uF000';
+
+		private static object ToDatabase(object value)
+		{
+			string text = value as string;
+			return text != null && text.IndexOf('\0') >= 0 ? text.Replace('\0', NulInText) : value;
+		}
+
 		/// <summary>Database value to the field's .NET type (DBNull to null).</summary>
 		internal static object ToFieldType(object value, Type dataType)
 		{
 			if(value == null || value is DBNull) { return null; }
+			if(value is string && ((string)value).IndexOf(NulInText) >= 0) { return ((string)value).Replace(NulInText, '\0'); }
 			Type target = Nullable.GetUnderlyingType(dataType) ?? dataType;
 			if(target == typeof(object) || target.IsInstanceOfType(value)) { return value; }
 			if(target == typeof(Guid)) { return value is string ? new Guid((string)value) : (object)value; }

@@ -35,12 +35,12 @@ namespace Backend.Tests.XmlExporter
         }
 
         // An Item Key/Value as 022's ComplexDictionary.Encode writes it: one char per BinaryFormatter byte.
-        // PostgreSQL text cannot hold NUL, so a 0 byte is stored as U+0100, which the exporter's (byte) cast reads as 0.
+        // PostgreSQL text cannot hold NUL: the ORM stand-in stores it as U+F000, which the exporter's (byte) cast reads as 0.
         private static string Encode(object value)
         {
             var stream = new MemoryStream();
             new BinaryFormatter().Serialize(stream, value);
-            return new string(stream.ToArray().Select(b => b == 0 ? '\u0100' : (char)b).ToArray());
+            return new string(stream.ToArray().Select(b => b == 0 ? '\uF000' : (char)b).ToArray());
         }
 
         private static Guid AddItem(Guid dictionary, string key, string value)
