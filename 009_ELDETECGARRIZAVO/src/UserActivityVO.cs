@@ -16,6 +16,7 @@ namespace ELDETEC.SOLLALOR.Service.VO
     public UserVO User;
     public DateVO ActionTime;
     public string IpAddress;
+    public string FileName;
   }
 
 }

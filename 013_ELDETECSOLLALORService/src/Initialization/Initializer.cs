@@ -26,7 +26,6 @@ using ELDETEC.GARRIZA.Model.LLBLGen.Database;
 using ELDETEC.GARRIZA.Model.LLBLGen.Database.CollectionClasses;
 using ELDETEC.GARRIZA.Model.LLBLGen.Database.EntityClasses;
 using ELDETEC.GARRIZA.Model.LLBLGen.Database.HelperClasses;
-using ELDETEC.SOLLALOR.Service.Quareo.VO;
 
 
 namespace ELDETEC.SOLLALOR.Service.Initialization

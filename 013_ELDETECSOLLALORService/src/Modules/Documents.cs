@@ -11,25 +11,20 @@ using ELDETEC.Savant.Security.Management;
 using ELDETEC.Savant.Security.VO;
 using ELDETEC.Savant.Service.VO;
 using ELDETEC.SOLLALOR.Utils;
-using ELDETEC.Savant.Utils;
 using ELDETEC.SOLLALOR.Service.VO;
 using ELDETEC.GARRIZA.VO.Enums;
-using ELDETEC.GARRIZA.VO.Interfaces;
+using ELDETEC.GARRIZA.Model.LLBLGen.Database;
 using ELDETEC.GARRIZA.Model.LLBLGen.Database.EntityClasses;
 using ELDETEC.GARRIZA.Model.LLBLGen.Database.HelperClasses;
 using ELDETEC.GARRIZA.Model.LLBLGen.Database.CollectionClasses;
 using SD.LLBLGen.Pro.ORMSupportClasses;
-using ELDETEC.SOLLALOR.Service.Extentions.OrmExtentions.Misc;
-using ELDETEC.SOLLALOR.Service.Extentions;
 using ELDETEC.GARRIZA.Model;
-using ELDETEC.GARRIZA.Model.Extentions;
 using ELDETEC.SOLLALOR.Utils.Authorization;
+using AppContext = ELDETEC.SOLLALOR.Utils.Authorization.AppContext;
 using ELDETEC.SOLLALOR.Utils.Exceptions;
 using ELDETEC.SOLLALOR.Utils.Collections;
 using ELDETEC.SOLLALOR.Service.Proxy;
-using ELDETEC.SOLLALOR.Service.EntityConverters;
 using ELDETEC.Savant.Globals.VO.Unique;
-using ELDETEC.SOLLALOR.Service.Modules.Tools;
 using ELDETEC.SOLLALOR.Service.Proxy.Documents;
 
 namespace ELDETEC.SOLLALOR.Service.Modules
@@ -127,7 +122,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
 
                     switch ( (DefinedFieldType) prototype.Prototype.Type )
                     {
-                        case DefinedFieldType.Date:
+                        case DefinedFieldType.CreationDate:
                         {
                             DateVO date = new DateVO
                             {
@@ -1621,7 +1616,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                                 break;
                             }
 
-                            case DefinedFieldType.Date:
+                            case DefinedFieldType.CreationDate:
                             {
                                 // This date is set to the current time once, when the metadata is
                                 // first created.
@@ -2517,6 +2512,15 @@ namespace ELDETEC.SOLLALOR.Service.Modules
         }
 
         /// <summary>
+        /// Saves a document the service itself changed (phrases, assigned fields), without
+        /// publishing it to BIP.
+        /// </summary>
+        public static MetaDocumentVO SaveMetaDocumentByApp( MetaDocumentVO document, List<AssignedDefinedFieldPrototypeVO> assignedPrototypes = null )
+        {
+            return SaveMetaDocument( document, assignedPrototypes, false );
+        }
+
+        /// <summary>
         /// Saves through SaveMetaDocumentByApp and then replaces the cached copy, so later cache
         /// reads see the new state.
         /// </summary>
@@ -2821,7 +2825,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                                 break;
                             }
 
-                            case DefinedFieldType.Date:
+                            case DefinedFieldType.CreationDate:
                             {
                                 metadata.Delete();
                                 break;

@@ -4,7 +4,6 @@ using System.Linq;
 using ELDETEC.Savant.Collections.Dictionaries;
 using ELDETEC.SOLLALOR.Service.VO;
 using log4net;
-using ELDETEC.Savant.Service.Entities;
 using ELDETEC.Savant.Security.VO;
 using ELDETEC.GARRIZA.VO.Enums;
 using ELDETEC.SOLLALOR.Service.Proxy;
@@ -13,7 +12,6 @@ using ELDETEC.Savant.Service.VO;
 using ELDETEC.GARRIZA.Model.LLBLGen.Database.FactoryClasses;
 using ELDETEC.GARRIZA.Model.LLBLGen.Database.EntityClasses;
 using ELDETEC.GARRIZA.Model.LLBLGen.Database.RelationClasses;
-using ELDETEC.GARRIZA.Model.LLBLGen.Database.DatabaseSpecific;
 using ELDETEC.GARRIZA.Model.LLBLGen.Database.CollectionClasses;
 using ELDETEC.Savant.Globals;
 using ELDETEC.SOLLALOR.Service.Proxy.Documents.Abstract;
@@ -22,6 +20,8 @@ using ELDETEC.GARRIZA.Model.LLBLGen.Database.HelperClasses;
 
 namespace ELDETEC.SOLLALOR.Service.Modules
 {
+    // Dictionary<,> is the BCL one here, not ELDETEC.Savant.Collections.Dictionaries.Dictionary<,>.
+    using System.Collections.Generic;
 	public static class Phrases
 	{
 		private static ILog Logger

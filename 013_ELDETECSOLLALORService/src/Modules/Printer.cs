@@ -8,8 +8,6 @@ using System.Web;
 using System.Web.Hosting;
 using log4net;
 using ELDETEC.SOLLALOR.Service.VO;
-using ELDETEC.GARRIZA.Model.DatabaseSpecific;
-using ELDETEC.GARRIZA.VO.Helpers;
 using ELDETEC.Quareo.Engine;
 using ELDETEC.Savant.Service.VO;
 using ELDETEC.GARRIZA.VO.Enums;

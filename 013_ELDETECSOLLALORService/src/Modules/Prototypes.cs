@@ -14,6 +14,7 @@ using ELDETEC.GARRIZA.Model.LLBLGen.Database.CollectionClasses;
 using ELDETEC.GARRIZA.Model.LLBLGen.Database.EntityClasses;
 using ELDETEC.GARRIZA.Model.LLBLGen.Database.HelperClasses;
 using ELDETEC.GARRIZA.VO.Enums;
+using ELDETEC.GARRIZA.Model.LLBLGen.Database;
 using ELDETEC.Savant.Collections.Dictionaries;
 using ELDETEC.Savant.Security.Management;
 using ELDETEC.Savant.Service.VO;

@@ -49,7 +49,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
 
             // The definition is itself a MetaDocument of type PublicationPlace. Every setting
             // below becomes one named metadata entry on it.
-            MetaDocumentEntity document = new MetaDocumentEntity((int) DocumentType.PublicationPlace);
+            MetaDocumentEntity document = new MetaDocumentEntity((int) MetaDocumentType.PublicationPlacePrototype);
             // Each metadata entity is saved on its own before it is attached. The owning document
             // is only written by CompleteSave at the end, so a failure midway can leave saved
             // metadata that no document owns.
@@ -1035,7 +1035,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
         {
             var documents = new MetaDocumentCollection();
             IPredicateExpression pExpression = new PredicateExpression();
-            pExpression.AddWithAnd(MetaDocumentFields.PrimaryType == (int)DocumentType.PublicationPlace); // Miejsce publikacji jest jako MetaDocumentem (tak jak ogloszenia w ksekygarni) - wszelkie atrybutty dodatkowe (placówka, wydział, itp.) są właśnie MetaDocumentowymi atrybutami
+            pExpression.AddWithAnd(MetaDocumentFields.PrimaryType == (int)MetaDocumentType.PublicationPlacePrototype); // Miejsce publikacji jest jako MetaDocumentem (tak jak ogloszenia w ksekygarni) - wszelkie atrybutty dodatkowe (placówka, wydział, itp.) są właśnie MetaDocumentowymi atrybutami
             documents.GetMulti(pExpression);
             return ToPublicationPlaces(documents);
         }
@@ -1048,7 +1048,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
         {
             var documents = new MetaDocumentCollection();
             IPredicateExpression pExpression = new PredicateExpression();
-            pExpression.AddWithAnd(MetaDocumentFields.PrimaryType == (int)DocumentType.PublicationPlace); // Miejsce publikacji jest jako MetaDocumentem (tak jak ogloszenia w ksekygarni) - wszelkie atrybutty dodatkowe (placówka, wydział, itp.) są właśnie MetaDocumentowymi atrybutami
+            pExpression.AddWithAnd(MetaDocumentFields.PrimaryType == (int)MetaDocumentType.PublicationPlacePrototype); // Miejsce publikacji jest jako MetaDocumentem (tak jak ogloszenia w ksekygarni) - wszelkie atrybutty dodatkowe (placówka, wydział, itp.) są właśnie MetaDocumentowymi atrybutami
             documents.GetMulti(pExpression);
             return ToPublicationPlaces(documents);
         }

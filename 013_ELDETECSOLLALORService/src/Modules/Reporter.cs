@@ -8,6 +8,7 @@ using log4net;
 using ELDETEC.SOLLALOR.Service.Initialization;
 using ELDETEC.SOLLALOR.Service.VO;
 using ELDETEC.SOLLALOR.Utils.Authorization;
+using AppContext = ELDETEC.SOLLALOR.Utils.Authorization.AppContext;
 using ELDETEC.SOLLALOR.Utils.Configuration;
 using ELDETEC.SOLLALOR.Utils.Exceptions;
 using ELDETEC.GARRIZA.Model;
@@ -22,6 +23,8 @@ using ELDETEC.Savant.Service.VO;
 
 namespace ELDETEC.SOLLALOR.Service.Modules
 {
+    // Dictionary<,> is the BCL one here, not ELDETEC.Savant.Collections.Dictionaries.Dictionary<,>.
+    using System.Collections.Generic;
 
     /// <summary>
     /// Klasa publiczna rejestracji powiadomień dokumentów Reporter

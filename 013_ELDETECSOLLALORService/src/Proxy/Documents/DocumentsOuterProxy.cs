@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ELDETEC.SOLLALOR.Service.Properties;
 using ELDETEC.SOLLALOR.Service.Proxy.Documents.Abstract;
 using ELDETEC.SOLLALOR.Service.VO;
 using ELDETEC.Savant.Globals.VO.Common;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ELDETEC.SOLLALOR.Service.Properties;
 using ELDETEC.SOLLALOR.Service.Proxy.Documents.Abstract;
 using ELDETEC.SOLLALOR.Service.VO;
 using ELDETEC.Savant.Globals.VO.Common;

@@ -8,45 +8,6 @@ using ELDETEC.Savant.Security.VO;
 
 namespace ELDETEC.SOLLALOR.Service.Proxy.Documents.Abstract
 {
-    public interface IDocumentProxy
-    {
-        IDocumentProxy InnerProxy {get;set;}
-
-        ServiceFacade.RefreshCacheCallback RequestCacheRefreshing { get; set; }
-        void RefreshCache();
-        
-        PageVO GetMetaDocumentsPage(PageVO page);
-        PageVO GetMetaDocumentsPage(FilterCarrierVO filterCarrier);
-
-        List<MetaDocumentVO> GetMetaDocuments();
-        List<MetaDocumentVO> GetMetaDocuments(List<long> identifiers);
-        List<MetaDocumentVO> GetMetaDocuments(FilterCarrierVO filterCarrier);
-        List<MetaDocumentVO> GetMetaDocumentsPublic(FilterCarrierVO filterCarrier);
-        List<MetaDocumentVO> GetMetaDocumentsBySecondaryType(string secondaryType);
-
-        List<MetaDocumentVO> GetLastModificatedDocuments(int count);
-
-        bool MetaDocumentsExist(FilterCarrierVO filterCarrier);
-        bool MetaDocumentsPublicExist(FilterCarrierVO filterCarrier);
-
-        bool TestAccess(MetaDocumentVO document, AccessType accessType);
-        bool HasAccess(MetaDocumentVO document, AccessType accessType);
-        bool HasAccess(UserVO user, MetaDocumentVO document, AccessType accessType);
-
-        MetaDocumentVO SaveMetaDocument(MetaDocumentVO document, bool publishToBip);
-        MetaDocumentVO SaveMetaDocumentPriority(MetaDocumentVO document);
-
-        void Refresh(MetaDocumentVO document, bool publishToBip);
-
-        MetaDocumentVO ChangeMetaDocumentType(MetaDocumentVO document, MetaDocumentTypeVO type, bool publishToBip);
-
-        List<MetaDocumentVO> DeleteMetaDocuments(List<MetaDocumentVO> documents);
-
-        MetaDocumentVO DeleteMetaDocument(MetaDocumentVO document);
-
-        void Clean();
-    }
-
     public class DocumentStartProxy : IDocumentProxy
     {
         public IDocumentProxy InnerProxy

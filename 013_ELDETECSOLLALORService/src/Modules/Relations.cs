@@ -1,18 +1,19 @@
 using System.Collections.Generic;
 using System.Linq;
 using ELDETEC.SOLLALOR.Service.VO;
-using ELDETEC.SOLLALOR.Service.Enum;
-using ELDETEC.SOLLALOR.Service.Database.EntityClasses;
-using ELDETEC.SOLLALOR.Service.Database.HelperClasses;
+using ELDETEC.GARRIZA.VO.Enums;
+using ELDETEC.GARRIZA.Model.LLBLGen.Database.EntityClasses;
+using ELDETEC.GARRIZA.Model.LLBLGen.Database.HelperClasses;
 using SD.LLBLGen.Pro.ORMSupportClasses;
-using ELDETEC.SOLLALOR.Service.Database.CollectionClasses;
+using ELDETEC.GARRIZA.Model.LLBLGen.Database.CollectionClasses;
 using System;
 using log4net;
 using ELDETEC.SOLLALOR.Service.Proxy;
 using System.Web.Configuration;
 using ELDETEC.Savant.Service.VO;
+using ELDETEC.SOLLALOR.Utils.Exceptions;
 
-namespace ELDETEC.SOLLALOR.Service
+namespace ELDETEC.SOLLALOR.Service.Modules
 {
     public static class Relations
     {
@@ -55,7 +56,7 @@ namespace ELDETEC.SOLLALOR.Service
                 PredicateExpression filter = new PredicateExpression();
                 filter.AddWithAnd(RelationEdgePrototypeFields.ActiveType == edgePrototype.ActiveType);
                 filter.AddWithAnd(RelationEdgePrototypeFields.PassiveType == edgePrototype.PassiveType);
-                filter.AddWithAnd(RelationEdgePrototypeFields.RelationPrototypeID == edgePrototype.RelationPrototype.ID);
+                filter.AddWithAnd(RelationEdgePrototypeFields.RelationPrototypeId == edgePrototype.RelationPrototype.ID);
                 RelationEdgePrototypeCollection relationEdgePCol = new RelationEdgePrototypeCollection();
                 relationEdgePCol.GetMulti(filter);
                 if (relationEdgePCol.Count == 0)
@@ -66,7 +67,7 @@ namespace ELDETEC.SOLLALOR.Service
                 {
                     throw new SollalorSystemExcpetion(ErrorMessage.TOO_MANY_ITEMS_EXIST);
                 }
-                edgePrototype.ID = relationEdgePCol.First().ID;
+                edgePrototype.ID = relationEdgePCol.First().Id;
             }
             RemoveRelationEdgePrototype(edgePrototype.ID);
         }
@@ -105,7 +106,7 @@ namespace ELDETEC.SOLLALOR.Service
                 {
                     foreach (RelationEdgeVO relation in relations)
                     {
-                        if (relation.RelationEdgePrototype.ID == relationEdgePrototype.ID)
+                        if (relation.RelationEdgePrototype.ID == relationEdgePrototype.Id)
                         {
                             return true;
                         }
@@ -125,7 +126,7 @@ namespace ELDETEC.SOLLALOR.Service
                 {
                     foreach (RelationEdgeVO relation in relations)
                     {
-                        if (relation.RelationEdgePrototype.RelationPrototype.ID == relationPrototype.ID)
+                        if (relation.RelationEdgePrototype.RelationPrototype.ID == relationPrototype.Id)
                         {
                             return true;
                         }
@@ -149,7 +150,7 @@ namespace ELDETEC.SOLLALOR.Service
             newRelationProtoEntity.Save();
 
             // The read-back returns the values as saved, including the database-assigned ID.
-            return Relations.GetRelationPrototype(newRelationProtoEntity.ID);
+            return Relations.GetRelationPrototype(newRelationProtoEntity.Id);
 
 
         }
@@ -170,7 +171,7 @@ namespace ELDETEC.SOLLALOR.Service
                            ActiveName = relPrototypeE.ActiveName, 
                            PassiveName = relPrototypeE.PassiveName,
                            IsSystemRelation = relPrototypeE.IsSystemRelation > 0,
-                           ID = relPrototypeE.ID
+                           ID = relPrototypeE.Id
                        };
         }
 
@@ -215,7 +216,7 @@ namespace ELDETEC.SOLLALOR.Service
             // the throw stay deleted, because the parent delete is not reached.
             foreach (RelationEdgePrototypeEntity relationEdgePrototypeEntity in relPrototypeE.RelationEdgePrototype)
             {
-                RemoveRelationEdgePrototype(GetRelationEdgePrototype(relationEdgePrototypeEntity.ID));
+                RemoveRelationEdgePrototype(GetRelationEdgePrototype(relationEdgePrototypeEntity.Id));
             }
 
             // The parent is deleted last, after all its edge prototypes, so no edge prototype is
@@ -252,7 +253,7 @@ namespace ELDETEC.SOLLALOR.Service
             relationEdgeProtoEntity.IsSystemEdge = isSystemEdge ? 1 : 0;
             relationEdgeProtoEntity.Save();
 
-            return Relations.GetRelationEdgePrototype(relationEdgeProtoEntity.ID);
+            return Relations.GetRelationEdgePrototype(relationEdgeProtoEntity.Id);
         }
 
         /// <summary>
@@ -274,8 +275,8 @@ namespace ELDETEC.SOLLALOR.Service
                 ActiveType = (MetaDocumentType)relationEdgePrototypeE.ActiveType,
                 PassiveType = (MetaDocumentType)relationEdgePrototypeE.PassiveType,
                 DateField = relationEdgePrototypeE.DateField > 0,
-                RelationPrototype = GetRelationPrototype(relationEdgePrototypeE.RelationPrototypeID),
-                ID = relationEdgePrototypeE.ID,
+                RelationPrototype = GetRelationPrototype(relationEdgePrototypeE.RelationPrototypeId),
+                ID = relationEdgePrototypeE.Id,
                 IsSystemEdge = relationEdgePrototypeE.IsSystemEdge > 0
             };
         }
@@ -330,7 +331,7 @@ namespace ELDETEC.SOLLALOR.Service
             // na relationEdgePrototype ktory chcemy usunac
             foreach (RelationEdgeEntity relationEdgeEntity in relationEdgePrototypeE.RelationEdge)
             {
-                RemoveRelationEdge(GetRelationEdge(relationEdgeEntity.ID));
+                RemoveRelationEdge(GetRelationEdge(relationEdgeEntity.Id));
             }
 
             //usuniecie z bazy
@@ -347,9 +348,9 @@ namespace ELDETEC.SOLLALOR.Service
             relationEdge.Date = date;
             // The edge prototype's ID is not checked before saving. The read-back in
             // GetRelationEdge throws ITEM_NOT_FOUND if the prototype does not exist.
-            relationEdge.RelationEdgePrototypeID = edgePrototype.ID;
+            relationEdge.RelationEdgePrototypeId = edgePrototype.ID;
             relationEdge.Save();
-            return GetRelationEdge(relationEdge.ID);
+            return GetRelationEdge(relationEdge.Id);
         }
 
 
@@ -371,9 +372,9 @@ namespace ELDETEC.SOLLALOR.Service
                        {
                            Active = relationE.Active,
                            Passive = relationE.Passive,
-                           ID = relationE.ID,
+                           ID = relationE.Id,
                            EffectDate = new DateVO(relationE.Date),
-                           RelationEdgePrototype = GetRelationEdgePrototype(relationE.RelationEdgePrototypeID)
+                           RelationEdgePrototype = GetRelationEdgePrototype(relationE.RelationEdgePrototypeId)
                        };
         }
         public static RelationEdgeVO EditRelationEdge(RelationEdgeVO oldRelation)
@@ -402,7 +403,7 @@ namespace ELDETEC.SOLLALOR.Service
         }
 
 
-        public static ICollection<RelationEdgePrototypeVO> GetRelationEdgePrototypes(MetaDocumentType activeType, MetaDocumentType passiveType)
+        public static List<RelationEdgePrototypeVO> GetRelationEdgePrototypes(MetaDocumentType activeType, MetaDocumentType passiveType)
         {
             IPredicateExpression filter = new PredicateExpression();
             // MetaDocumentType.all acts as a wildcard: that side is left unfiltered. With both
@@ -425,7 +426,7 @@ namespace ELDETEC.SOLLALOR.Service
             {
                 // Each entity is reloaded by ID to build its VO, costing extra queries per row,
                 // including one for the relation prototype.
-                relationPrototypeVOs.Add(Relations.GetRelationEdgePrototype(entity.ID));
+                relationPrototypeVOs.Add(Relations.GetRelationEdgePrototype(entity.Id));
             }
             return relationPrototypeVOs;
         }
@@ -433,7 +434,7 @@ namespace ELDETEC.SOLLALOR.Service
         /// <summary>
         /// The relationPrototype argument is not used in the query; every edge prototype is loaded.
         /// </summary>
-        public static ICollection<RelationEdgePrototypeVO> GetRelationEdgePrototypes(RelationPrototypeVO relationPrototype)
+        public static List<RelationEdgePrototypeVO> GetRelationEdgePrototypes(RelationPrototypeVO relationPrototype)
         {
             RelationEdgePrototypeCollection relationEdgePrototypes = 
                 new RelationEdgePrototypeCollection();
@@ -442,12 +443,94 @@ namespace ELDETEC.SOLLALOR.Service
             List<RelationEdgePrototypeVO> relationPrototypeVOs = new List<RelationEdgePrototypeVO>();
             foreach (RelationEdgePrototypeEntity entity in relationEdgePrototypes)
             {
-                relationPrototypeVOs.Add(Relations.GetRelationEdgePrototype(entity.ID));
+                relationPrototypeVOs.Add(Relations.GetRelationEdgePrototype(entity.Id));
             }
             return relationPrototypeVOs;
         }
 
-        public static ICollection<RelationPrototypeVO> GetRelationPrototypes()
+        /// <summary>
+        /// Finds a relation prototype by its passive name (byPassiveName) or by its active name.
+        /// </summary>
+        public static RelationPrototypeVO GetRelationPrototype(string name, bool byPassiveName)
+        {
+            RelationPrototypeCollection relationPrototypes = new RelationPrototypeCollection();
+            relationPrototypes.GetMulti(byPassiveName ? RelationPrototypeFields.PassiveName == name : RelationPrototypeFields.ActiveName == name);
+            if (relationPrototypes.Count == 0)
+            {
+                throw new SollalorUserException(ErrorMessage.ITEM_NOT_FOUND);
+            }
+            return Relations.GetRelationPrototype(relationPrototypes.First().Id);
+        }
+
+        /// <summary>
+        /// The edge prototype of the relation prototype between the two types, or null.
+        /// </summary>
+        public static RelationEdgePrototypeVO GetRelationEdgePrototype(Guid relationPrototypeGuid, MetaDocumentType activeType, MetaDocumentType passiveType)
+        {
+            return GetRelationEdgePrototypes(activeType, passiveType).FirstOrDefault(p => p.RelationPrototype.ID == relationPrototypeGuid);
+        }
+
+        /// <summary>
+        /// Edges of the relation prototype between documents of the two types.
+        /// </summary>
+        public static List<RelationEdgeVO> GetRelationEdges(RelationPrototypeVO relationPrototype, MetaDocumentType activeType, MetaDocumentType passiveType)
+        {
+            List<RelationEdgeVO> edges = new List<RelationEdgeVO>();
+            RelationEdgePrototypeVO edgePrototype = GetRelationEdgePrototype(relationPrototype.ID, activeType, passiveType);
+            if (edgePrototype != null)
+            {
+                foreach (RelationEdgeEntity relationEdgeEntity in new RelationEdgePrototypeEntity(edgePrototype.ID).RelationEdge)
+                {
+                    edges.Add(GetRelationEdge(relationEdgeEntity.Id));
+                }
+            }
+            return edges;
+        }
+
+        /// <summary>
+        /// Edges with the document on their passive side whose relation has that passive name
+        /// (passive), or on their active side with that active name.
+        /// </summary>
+        public static List<RelationEdgeVO> GetRelationEdgesForDocument(long documentId, string relationName, bool passive)
+        {
+            RelationEdgeCollection relationEdges = new RelationEdgeCollection();
+            relationEdges.GetMulti(passive ? RelationEdgeFields.Passive == documentId.ToString() : RelationEdgeFields.Active == documentId.ToString());
+
+            List<RelationEdgeVO> edges = new List<RelationEdgeVO>();
+            foreach (RelationEdgeEntity relationEdgeEntity in relationEdges)
+            {
+                RelationEdgeVO edge = GetRelationEdge(relationEdgeEntity.Id);
+                RelationPrototypeVO relation = edge.RelationEdgePrototype.RelationPrototype;
+                if ((passive ? relation.PassiveName : relation.ActiveName) == relationName)
+                {
+                    edges.Add(edge);
+                }
+            }
+            return edges;
+        }
+
+        /// <summary>
+        /// Removes an edge prototype and its edges, system or not.
+        /// </summary>
+        public static void RemoveSystemRelationEdgePrototype(Guid edgePrototypeGuid)
+        {
+            RelationEdgePrototypeEntity relationEdgePrototypeE = new RelationEdgePrototypeEntity(edgePrototypeGuid);
+            if (relationEdgePrototypeE.IsNew)
+            {
+                throw new SollalorUserException(ErrorMessage.ITEM_NOT_FOUND);
+            }
+            if (IsInUse(relationEdgePrototypeE))
+            {
+                throw new SollalorUserException(ErrorMessage.ITEM_IN_USE);
+            }
+            foreach (RelationEdgeEntity relationEdgeEntity in relationEdgePrototypeE.RelationEdge)
+            {
+                RemoveRelationEdge(GetRelationEdge(relationEdgeEntity.Id));
+            }
+            relationEdgePrototypeE.Delete();
+        }
+
+        public static List<RelationPrototypeVO> GetRelationPrototypes()
         {
             RelationPrototypeCollection relationPrototypes =
                 new RelationPrototypeCollection();
@@ -456,7 +539,7 @@ namespace ELDETEC.SOLLALOR.Service
             List<RelationPrototypeVO> relationPrototypeVOs = new List<RelationPrototypeVO>();
             foreach (RelationPrototypeEntity entity in relationPrototypes)
             {
-                relationPrototypeVOs.Add(Relations.GetRelationPrototype(entity.ID));
+                relationPrototypeVOs.Add(Relations.GetRelationPrototype(entity.Id));
             }
             return relationPrototypeVOs;
         }
