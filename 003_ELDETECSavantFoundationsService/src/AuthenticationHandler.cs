@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Security;
 using System.Security.Principal;
 using ELDETEC.SOLLALOR.Utils.Authorization;
+using AppContext = ELDETEC.SOLLALOR.Utils.Authorization.AppContext;
 using ELDETEC.SOLLALOR.Utils.Ldap;
 using ELDETEC.Savant.LicenseReader;
 using ELDETEC.Savant.Foundations.Service.VO;
@@ -376,7 +377,7 @@ namespace ELDETEC.Savant.Foundations.Service
 						{
 							Logger.Debug("Authenticated LDAP user(" + userLogin + ") not found in GARRIZA database! It will be added.");
 							GatewayEditor editor = new GatewayEditor();
-							editor.AddUser(userLogin, "ActiveDirectory Password", UserTypes.TYPE_LDAP);
+							editor.AddUser(userLogin, "ActiveDirectory Password", UserTypes.LDAP);
 							isUserInGarriza = true;
 						}
 						Logger.Debug("Update LDAP user data in GARRIZA database.");
@@ -455,7 +456,7 @@ namespace ELDETEC.Savant.Foundations.Service
 									{
 										Logger.Debug("Authenticated LDAP user(" + ssoUser + ") not found in GARRIZA database! It will be added.");
 										GatewayEditor editor = new GatewayEditor();
-										editor.AddUser(ssoUser, "ActiveDirectory Password", UserTypes.TYPE_LDAP);
+										editor.AddUser(ssoUser, "ActiveDirectory Password", UserTypes.LDAP);
 										isUserInGarriza = true;
 									}
 									Logger.Debug("Update LDAP user data in GARRIZA database.");
@@ -525,7 +526,7 @@ namespace ELDETEC.Savant.Foundations.Service
 					var wbsGroup = new RoleVO();
 					wbsGroup.Name = ldapGroup.Name;
 					wbsGroup.Description = ldapGroup.Description;
-					wbsGroup.RoleType = RoleTypes.TYPE_LDAP;
+					wbsGroup.RoleType = RoleTypes.LDAP;
 
 					if (!GatewayHelpers.RoleExists(wbsGroup.Name))
 					{
@@ -533,7 +534,7 @@ namespace ELDETEC.Savant.Foundations.Service
 					}
 					else
 					{
-						editor.EditRole(new RoleVO() { Name = wbsGroup.Name }, new RoleVO() { Name = wbsGroup.Name, Description = wbsGroup.Description, RoleType = RoleTypes.TYPE_LDAP });
+						editor.EditRole(new RoleVO() { Name = wbsGroup.Name }, new RoleVO() { Name = wbsGroup.Name, Description = wbsGroup.Description, RoleType = RoleTypes.LDAP });
 
 					}
 					foundUserGroups.Add(wbsGroup.Name);
@@ -541,7 +542,7 @@ namespace ELDETEC.Savant.Foundations.Service
 
 				foreach (var group in roles)
 				{
-					if (group.RoleType == RoleTypes.TYPE_LDAP && !ldapUserGroups.Exists(x => x.ToLower() == group.Name.ToLower()))
+					if (group.RoleType == RoleTypes.LDAP && !ldapUserGroups.Exists(x => x.ToLower() == group.Name.ToLower()))
 					{
 						RoleVO roleConnections = read.GetRoleConnections(group.Name);
 

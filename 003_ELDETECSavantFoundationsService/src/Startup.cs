@@ -80,7 +80,7 @@ namespace ELDETEC.Savant.Foundations.Service
         private ModuleInfoVO CreateAdministrationModuleInfo()
         {
             //check if administration is possible - proper licence
-            AccessType administrationAcccess = AccessType.NULL;
+            AccessType administrationAcccess = AccessType.None;
 
             if (SOLLALOR.Utils.Authorization.AppContext.IsPrincipalLogged)
             {
@@ -95,7 +95,7 @@ namespace ELDETEC.Savant.Foundations.Service
                 }
                 catch (Exception)
                 {
-                    administrationAcccess = AccessType.NULL;
+                    administrationAcccess = AccessType.None;
                 }
             }
 
@@ -111,7 +111,7 @@ namespace ELDETEC.Savant.Foundations.Service
                 Title = "Administracja",
                 Description = "Praca w trybie administrowania",
                 Parameters = parameters,
-                Enabled = administrationAcccess == AccessType.CRUD,
+                Enabled = administrationAcccess == AccessType.All,
                 License = true
             };
 
@@ -121,7 +121,7 @@ namespace ELDETEC.Savant.Foundations.Service
         private ModuleInfoVO CreateEditorModuleInfo()
         {
             //check if editing is possible - proper licence
-            AccessType editingAccess = AccessType.NULL;
+            AccessType editingAccess = AccessType.None;
 
             if (SOLLALOR.Utils.Authorization.AppContext.IsPrincipalLogged)
             {
@@ -136,7 +136,7 @@ namespace ELDETEC.Savant.Foundations.Service
                 }
                 catch (Exception)
                 {
-                    editingAccess = AccessType.NULL;
+                    editingAccess = AccessType.None;
                 }
             }
 
@@ -163,7 +163,7 @@ namespace ELDETEC.Savant.Foundations.Service
                                            Title = "Redagowanie",
                                            Description = "Praca w trybie redakcji",
                                            Parameters = parameters,
-                                           Enabled = editingAccess == AccessType.ANULD,
+                                           Enabled = editingAccess == AccessType.All,
                                            License = ! _licenseManager.IsExpired()
                                        };
 
@@ -173,7 +173,7 @@ namespace ELDETEC.Savant.Foundations.Service
         private ModuleInfoVO CreateReaderModuleInfo()
         {
             //check if reading is possible - proper licence
-            AccessType readingAccess = AccessType.NULL;
+            AccessType readingAccess = AccessType.None;
 
             if (SOLLALOR.Utils.Authorization.AppContext.IsPrincipalLogged)
             {
@@ -188,7 +188,7 @@ namespace ELDETEC.Savant.Foundations.Service
                 }
                 catch (Exception)
                 {
-                    readingAccess = AccessType.NULL;
+                    readingAccess = AccessType.None;
                 }
             }
 
@@ -213,7 +213,7 @@ namespace ELDETEC.Savant.Foundations.Service
                 Title = "Przeglądanie",
                 Description = "Praca w trybie przeglądania",
                 Parameters = parameters,
-                Enabled = readingAccess == AccessType.ANULD,
+                Enabled = readingAccess == AccessType.All,
                 License = true
             };
 
@@ -223,7 +223,7 @@ namespace ELDETEC.Savant.Foundations.Service
         private ModuleInfoVO CreateBipModuleInfo()
         {
             //check if reading is possible - proper licence
-            AccessType readingAccess = AccessType.NULL;
+            AccessType readingAccess = AccessType.None;
 
             if (SOLLALOR.Utils.Authorization.AppContext.IsPrincipalLogged)
             {
@@ -238,7 +238,7 @@ namespace ELDETEC.Savant.Foundations.Service
                 }
                 catch (Exception)
                 {
-                    readingAccess = AccessType.NULL;
+                    readingAccess = AccessType.None;
                 }
             }
 
@@ -263,7 +263,7 @@ namespace ELDETEC.Savant.Foundations.Service
                 Title = "PSI",
                 Description = "Testowy moduł PSI",
                 Parameters = parameters,
-                Enabled = readingAccess == AccessType.ANULD,
+                Enabled = readingAccess == AccessType.All,
                 License = true
             };
 
@@ -288,7 +288,7 @@ namespace ELDETEC.Savant.Foundations.Service
         {
             var moduleList = new List<ModuleInfoVO>();
 
-            if (CurrentApplication.Type == ApplicationType.TODO)
+            if (CurrentApplication.Type == ApplicationType.SOLLALOR)
             {
                 if (GetLicenseInfo().Type == LicenseType.OPBING9 ||
                     GetLicenseInfo().Type == LicenseType.SPBING9 ||

@@ -10,6 +10,7 @@ using FluorineFx;
 using log4net;
 using ELDETEC.GARRIZA.Model.LLBLGen.Database.EntityClasses;
 using ELDETEC.SOLLALOR.Utils.Authorization;
+using AppContext = ELDETEC.SOLLALOR.Utils.Authorization.AppContext;
 using ELDETEC.Savant.Security.VO;
 using ELDETEC.SOLLALOR.Service.VO;
 using ELDETEC.Savant.Security.Management;
@@ -306,7 +307,7 @@ namespace ELDETEC.Savant.Security
                 // Nobody cares about this resource, just let it go without checking
                 return new AccessInfo()
                 {
-                    Allow = AccessType.Delete | AccessType.Edit | AccessType.View,
+                    Allow = AccessType.Execute | AccessType.Write | AccessType.Read,
                     Deny = (AccessType)0
                 };
             }
@@ -320,7 +321,7 @@ namespace ELDETEC.Savant.Security
                 // If we have user to filter
                 if (user != null)
                 {
-                    var key = user.Id.ToString() + ResourceType.CustomResource.ToString() + name;
+                    var key = user.Id.ToString() + ResourceType.CustomString.ToString() + name;
                     if (FastRolePerResource[name].ContainsKey(key))
                     {
                         buf.AddRange(FastRolePerResource[name][key]);
@@ -331,8 +332,8 @@ namespace ELDETEC.Savant.Security
                     // Usefull when we are testing access only
                     return new AccessInfo()
                     {
-                        Allow = AccessType.View,
-                        Deny = AccessType.Delete | AccessType.Edit | AccessType.View,
+                        Allow = AccessType.Read,
+                        Deny = AccessType.Execute | AccessType.Write | AccessType.Read,
                     };
                 }
             }
@@ -384,11 +385,11 @@ namespace ELDETEC.Savant.Security
             }
 
             IPredicateExpression accFilter1 = new PredicateExpression();
-            accFilter1.AddWithAnd(UserToResourceViaTaskAccessFields.ResourceType == ResourceType.CustomResource);
+            accFilter1.AddWithAnd(UserToResourceViaTaskAccessFields.ResourceType == ResourceType.CustomString.ToString());
             accFilter1.AddWithAnd(UserToResourceViaTaskAccessFields.ResourceSecondaryId == resource);
 
             IPredicateExpression accFilter2 = new PredicateExpression();
-            accFilter2.AddWithAnd(UserToResourceViaRoleAccessFields.ResourceType == ResourceType.CustomResource);
+            accFilter2.AddWithAnd(UserToResourceViaRoleAccessFields.ResourceType == ResourceType.CustomString.ToString());
             accFilter2.AddWithAnd(UserToResourceViaRoleAccessFields.ResourceSecondaryId == resource);
 
 
@@ -487,7 +488,7 @@ namespace ELDETEC.Savant.Security
             IPredicateExpression tFilter = new PredicateExpression();
             tFilter.AddWithAnd(UserToResourceViaTaskAccessFields.TaskName == taskName);
             tFilter.AddWithAnd(UserToResourceViaTaskAccessFields.UserToken == _currentUser.Id);
-            tFilter.AddWithAnd(UserToResourceViaTaskAccessFields.ResourceType == ResourceType.CustomResource);
+            tFilter.AddWithAnd(UserToResourceViaTaskAccessFields.ResourceType == ResourceType.CustomString.ToString());
             tFilter.AddWithAnd(UserToResourceViaTaskAccessFields.ResourceSecondaryId == customResource);
             return tFilter;
         }
@@ -496,7 +497,7 @@ namespace ELDETEC.Savant.Security
         {
             IPredicateExpression tFilter = new PredicateExpression();
             tFilter.AddWithAnd(UserToResourceViaRoleAccessFields.UserToken == _currentUser.Id);
-            tFilter.AddWithAnd(UserToResourceViaRoleAccessFields.ResourceType == ResourceType.CustomResource);
+            tFilter.AddWithAnd(UserToResourceViaRoleAccessFields.ResourceType == ResourceType.CustomString.ToString());
             tFilter.AddWithAnd(UserToResourceViaRoleAccessFields.ResourceSecondaryId == customResource);
             return tFilter;
         }
@@ -505,7 +506,7 @@ namespace ELDETEC.Savant.Security
         {
             IPredicateExpression tFilter = new PredicateExpression();
             tFilter.AddWithAnd(UserToResourceViaTaskAccessFields.UserToken == _currentUser.Id);
-            tFilter.AddWithAnd(UserToResourceViaTaskAccessFields.ResourceType == ResourceType.ClassResource);
+            tFilter.AddWithAnd(UserToResourceViaTaskAccessFields.ResourceType == ResourceType.Entity.ToString());
             tFilter.AddWithAnd(UserToResourceViaTaskAccessFields.ResourceSecondaryId == type.Name);
             return tFilter;
         }
@@ -514,7 +515,7 @@ namespace ELDETEC.Savant.Security
         {
             IPredicateExpression tFilter = new PredicateExpression();
             tFilter.AddWithAnd(UserToResourceViaRoleAccessFields.UserToken == _currentUser.Id);
-            tFilter.AddWithAnd(UserToResourceViaRoleAccessFields.ResourceType == ResourceType.ClassResource);
+            tFilter.AddWithAnd(UserToResourceViaRoleAccessFields.ResourceType == ResourceType.Entity.ToString());
             tFilter.AddWithAnd(UserToResourceViaRoleAccessFields.ResourceSecondaryId == type.Name);
             return tFilter;
         }
@@ -525,7 +526,7 @@ namespace ELDETEC.Savant.Security
             IPredicateExpression tFilter = new PredicateExpression();
             tFilter.AddWithAnd(UserToResourceViaTaskAccessFields.TaskName == taskName);
             tFilter.AddWithAnd(UserToResourceViaTaskAccessFields.UserToken == _currentUser.Id);
-            tFilter.AddWithAnd(UserToResourceViaTaskAccessFields.ResourceType == ResourceType.FilteredClassResource);
+            tFilter.AddWithAnd(UserToResourceViaTaskAccessFields.ResourceType == ResourceType.CustomObject.ToString());
             tFilter.AddWithAnd(UserToResourceViaTaskAccessFields.ResourceSecondaryId == entity.ToString());
             tFilter.AddWithAnd(UserToResourceViaTaskAccessFields.ResourcePrimaryId == entity.ObjectID);
             return tFilter;
@@ -536,7 +537,7 @@ namespace ELDETEC.Savant.Security
 
             IPredicateExpression tFilter = new PredicateExpression();
             tFilter.AddWithAnd(UserToResourceViaRoleAccessFields.UserToken == _currentUser.Id);
-            tFilter.AddWithAnd(UserToResourceViaRoleAccessFields.ResourceType == ResourceType.FilteredClassResource);
+            tFilter.AddWithAnd(UserToResourceViaRoleAccessFields.ResourceType == ResourceType.CustomObject.ToString());
             tFilter.AddWithAnd(UserToResourceViaRoleAccessFields.ResourceSecondaryId == entity.ToString());
             tFilter.AddWithAnd(UserToResourceViaRoleAccessFields.ResourcePrimaryId == entity.ObjectID);
             return tFilter;

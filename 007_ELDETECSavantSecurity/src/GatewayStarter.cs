@@ -17,6 +17,7 @@ using ELDETEC.GARRIZA.Model.LLBLGen.Database.HelperClasses;
 using ELDETEC.Savant.Security.AuthorizationUtils;
 using ELDETEC.SOLLALOR.Utils;
 using ELDETEC.SOLLALOR.Utils.Authorization;
+using AppContext = ELDETEC.SOLLALOR.Utils.Authorization.AppContext;
 using ELDETEC.SOLLALOR.Utils.Configuration;
 using ELDETEC.SOLLALOR.Utils.Ldap;
 using ELDETEC.Savant.Security.Helpers;
@@ -364,7 +365,7 @@ namespace ELDETEC.Savant.Security
             {
                 if (maintain)
                 {
-                    if (CurrentApplication.Type == ELDETEC.GARRIZA.VO.Enums.ApplicationType.Flex)
+                    if (CurrentApplication.Type == ELDETEC.GARRIZA.VO.Enums.ApplicationType.SOLLALOR)
                     {
                         bool cid = false;
                         TokenEntity newToken = GetCurrentClientUserLogin(out cid); //pobranie danych o zalogowanym userze

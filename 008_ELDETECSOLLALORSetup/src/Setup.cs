@@ -1338,7 +1338,7 @@ namespace ELDETEC.SOLLALOR.Setup
                         user.Profile.FirstName = userDetails[1].Trim();
                         user.Profile.LastName = userDetails[2].Trim();
                         user.Profile.Email = userDetails[3].Trim();
-                        user.UserType = UserTypes.Organization;
+                        user.UserType = UserTypes.GARRIZA;
                         ge.AddUser(user);
 
                         // Add roles if exists
@@ -1355,7 +1355,7 @@ namespace ELDETEC.SOLLALOR.Setup
                                     // A role that does not exist yet is created as a system role.
                                     // The raw file text is passed as the second argument, then the
                                     // role is assigned.
-                                    ge.AddRole(roleName, userDetails[i], RoleTypes.System);
+                                    ge.AddRole(roleName, userDetails[i], RoleTypes.SYS);
                                     // The role list is re-read after a role is created. If a role
                                     // appears more than once in the file, it is then found and not
                                     // added a second time.

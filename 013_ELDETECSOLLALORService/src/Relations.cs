@@ -226,7 +226,7 @@ namespace ELDETEC.SOLLALOR.Service
         public static RelationEdgePrototypeVO AddRelationEdgePrototype(MetaDocumentType activeType, MetaDocumentType passiveType, bool dateField, RelationPrototypeVO relationPrototype, bool isSystemEdge)
         {
             // Duplicate check: the same relation prototype may not be bound twice to the same
-            // active/passive document-type pair. Passing MetaDocumentType.all would widen the
+            // active/passive document-type pair. Passing MetaDocumentType.Unspecified would widen the
             // query but still match only exact type pairs below.
             ICollection<RelationEdgePrototypeVO> edgeProtos = GetRelationEdgePrototypes(activeType, passiveType).ToList();
             foreach (RelationEdgePrototypeVO edgeProto in edgeProtos)
@@ -405,13 +405,13 @@ namespace ELDETEC.SOLLALOR.Service
         public static ICollection<RelationEdgePrototypeVO> GetRelationEdgePrototypes(MetaDocumentType activeType, MetaDocumentType passiveType)
         {
             IPredicateExpression filter = new PredicateExpression();
-            // MetaDocumentType.all acts as a wildcard: that side is left unfiltered. With both
+            // MetaDocumentType.Unspecified acts as a wildcard: that side is left unfiltered. With both
             // sides set to all, every edge prototype is returned.
-            if (activeType != MetaDocumentType.all)
+            if (activeType != MetaDocumentType.Unspecified)
             {
                 filter.AddWithAnd(RelationEdgePrototypeFields.ActiveType == (int)activeType);
             }
-            if (passiveType !=  MetaDocumentType.all)
+            if (passiveType !=  MetaDocumentType.Unspecified)
             {
                 filter.AddWithAnd(RelationEdgePrototypeFields.PassiveType == (int)passiveType);
             }

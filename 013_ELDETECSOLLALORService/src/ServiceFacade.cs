@@ -172,9 +172,9 @@ namespace ELDETEC.SOLLALOR.Service
                 // normally and while the write lock is still held, so no reader sees the changed
                 // data with a stale cache. On an exception neither step runs.
                 if (refreshCache) { RefreshCache(); }
-                // On any application type other than Server, updateBip only stamps
+                // On any application type other than SOLLALOR, updateBip only stamps
                 // LastModificationTime and never schedules replication.
-                if (CurrentApplication.Type == ApplicationType.Server && updateBip) { SollalorSideReplicator.RequestBipUpdate(); }
+                if (CurrentApplication.Type == ApplicationType.SOLLALOR && updateBip) { SollalorSideReplicator.RequestBipUpdate(); }
 
                 return result;
             }
@@ -227,7 +227,7 @@ namespace ELDETEC.SOLLALOR.Service
             FilterCarrierVO filter = new FilterCarrierVO { CurrentDate = new DateVO(DateTime.Now) };
             // Lists every effect status so that phrases holding acts in any state are marked when
             // open access documents are checked.
-            filter.EffectStatuses = new List<EffectStatus>() { EffectStatus.Active, EffectStatus.Repealing, EffectStatus.Repealed, EffectStatus.Untied, EffectStatus.Undefined, EffectStatus.NotActive };
+            filter.EffectStatuses = new List<EffectStatus>() { EffectStatus.All, EffectStatus.InEffect, EffectStatus.Archive, EffectStatus.Canceled, EffectStatus.Unknown, EffectStatus.Awating };
             Modules.Phrases.SetIsPhraseFilledWithOpenAccessDocument(Modules.Phrases.GetPhrase(filter), filter);
             // The restore is not in a finally block, so an exception in GetPhrase or
             // SetIsPhraseFilledWithOpenAccessDocument leaves UpdateMode switched on.
@@ -258,7 +258,7 @@ namespace ELDETEC.SOLLALOR.Service
                             gs.Login(userLogin);
                             List<MetaDocumentVO> documents = GetMetaDocuments(new FilterCarrierVO());
                             List<PublicationPlacePrototypeVO> prototypes = GetPublicationPlacePrototypes();
-                            PhraseVO phrase = GetPhrase(new PhraseVO("Hasła"), EffectStatus.Active, new DateVO(DateTime.Now));
+                            PhraseVO phrase = GetPhrase(new PhraseVO("Hasła"), EffectStatus.All, new DateVO(DateTime.Now));
                             // First() throws on an empty prototype list. The catch below turns
                             // that into a Debug entry for this user, and the loop goes on.
                             PublicationPlaceVO pp = new PublicationPlaceVO { Prototype = prototypes.First() };
@@ -475,8 +475,8 @@ namespace ELDETEC.SOLLALOR.Service
         {
             FunctionWrapper function = () =>
             {
-                Initializer.ResetStandardDocumentLayout(new MetaDocumentTypeVO(MetaDocumentType.Regulation, kind));
-                Initializer.ResetStandardDocumentLayout(new MetaDocumentTypeVO(MetaDocumentType.ProjectOfRegulation, kind));
+                Initializer.ResetStandardDocumentLayout(new MetaDocumentTypeVO(MetaDocumentType.SollalorDocument, kind));
+                Initializer.ResetStandardDocumentLayout(new MetaDocumentTypeVO(MetaDocumentType.SollalorProject, kind));
                 return null;
             };
             WriterExecute(function, true, true, true);
@@ -757,7 +757,7 @@ namespace ELDETEC.SOLLALOR.Service
                 Logger.Debug("START > GetMetaDocuments(PhraseVO tree): tree.Name == " + tree.Name);
                 // Always asks for active acts with no date, unlike the overload that takes a
                 // status and a date.
-                PhraseVO result = Modules.Phrases.GetPhrase(tree, EffectStatus.Active, null);
+                PhraseVO result = Modules.Phrases.GetPhrase(tree, EffectStatus.All, null);
                 Logger.Debug("RESULT > result.Name == " + result.Name + ", result.DocumentsCount() == " + result.DocumentsCount());
                 return result;
             };
@@ -861,8 +861,8 @@ namespace ELDETEC.SOLLALOR.Service
             FunctionWrapper function = () =>
             {
                 Logger.Debug("BEGIN > SaveMetaDocument(MetaDocumentVO document, bool publishToBip, bool maintainSession): document = " + document + ", publishToBip = " + publishToBip + ", maintainSession = " + maintainSession);
-                bool isProject = document.Type.PrimaryType == MetaDocumentType.ProjectOfRegulation;
-                bool isActDocument = document.Type.PrimaryType == MetaDocumentType.Regulation || isProject;
+                bool isProject = document.Type.PrimaryType == MetaDocumentType.SollalorProject;
+                bool isActDocument = document.Type.PrimaryType == MetaDocumentType.SollalorDocument || isProject;
                 // Reads the act number before saving. A regulation or project with no number yet
                 // counts as new for the statistics; otherwise it counts as an edit.
                 long? number = isProject ? document.GetDocumentNextProjectNumber() : document.GetDocumentNextNumber();
@@ -893,8 +893,8 @@ namespace ELDETEC.SOLLALOR.Service
             FunctionWrapper function = () =>
             {
                 Logger.Debug("BEGIN > SaveMetaDocument(MetaDocumentVO document, bool publishToBip, bool maintainSession): document = " + document + ", publishToBip = " + publishToBip);
-                bool isProject = document.Type.PrimaryType == MetaDocumentType.ProjectOfRegulation;
-                bool isActDocument = document.Type.PrimaryType == MetaDocumentType.Regulation || isProject;
+                bool isProject = document.Type.PrimaryType == MetaDocumentType.SollalorProject;
+                bool isActDocument = document.Type.PrimaryType == MetaDocumentType.SollalorDocument || isProject;
                 long? number = isProject ? document.GetDocumentNextProjectNumber() : document.GetDocumentNextNumber();
                 bool newDocument = isActDocument && !number.HasValue;
 
@@ -920,8 +920,8 @@ namespace ELDETEC.SOLLALOR.Service
                 // Deletes first, then reads the type, number and place from the passed document
                 // object for the statistics entry.
                 MetaDocumentVO result = ProxyManager.DocumentProxy.DeleteMetaDocument(document);
-                bool isProject = document.Type.PrimaryType == MetaDocumentType.ProjectOfRegulation;
-                bool isActDocument = document.Type.PrimaryType == MetaDocumentType.Regulation || isProject;
+                bool isProject = document.Type.PrimaryType == MetaDocumentType.SollalorProject;
+                bool isActDocument = document.Type.PrimaryType == MetaDocumentType.SollalorDocument || isProject;
                 if (isActDocument)
                 {
                     long? number = isProject ? document.GetDocumentNextProjectNumber() : document.GetDocumentNextNumber();
@@ -1193,7 +1193,7 @@ namespace ELDETEC.SOLLALOR.Service
                 // Calls the public GetPhrase, which takes the read lock while this thread holds
                 // the write lock. That only works if GarrizaProtector allows that lock recursion, so
                 // keep this in mind when changing the lock policy.
-                PhraseVO result = GetPhrase(movedPhrase.GetRootFirstDescendant(), EffectStatus.Active, new DateVO(DateTime.Now), false, true);
+                PhraseVO result = GetPhrase(movedPhrase.GetRootFirstDescendant(), EffectStatus.All, new DateVO(DateTime.Now), false, true);
 
                 StatsLogger.EditPhrasePath(movedPhraseName, oldParentName, newParentName);
 
@@ -1558,7 +1558,7 @@ namespace ELDETEC.SOLLALOR.Service
 
 					// Hasla które nie mają opublikowanych dokumentów w BIP - nie muszą być, ale nie sa pusczaczane domyslnie
                     Logger.Debug("BEGIN > Get phrases which do not contains documents published to PSI");
-                    PhraseVO haslaWszystkie = Modules.Phrases.GetPhrase(null, EffectStatus.Active, new DateVO(), true);
+                    PhraseVO haslaWszystkie = Modules.Phrases.GetPhrase(null, EffectStatus.All, new DateVO(), true);
                     Logger.Debug("END > Get phrases which do not contains documents published to PSI");
 
                     if (haslaWszystkie != null)
@@ -1609,7 +1609,7 @@ namespace ELDETEC.SOLLALOR.Service
                         foreach (DefinedFieldVO definedField in document.Fields)
                         {
                             if (definedField.AssignedDefinedField.Prototype.Name == "Autorzy" &&
-                                definedField.AssignedDefinedField.Prototype.Type == DefinedFieldType.IntelligentText)
+                                definedField.AssignedDefinedField.Prototype.Type == DefinedFieldType.IntelligentTextList)
                             {
                                 List<WordVO> list = definedField.Value as List<WordVO>;
                                 if (list != null && list.Count > 0)
@@ -1701,7 +1701,7 @@ namespace ELDETEC.SOLLALOR.Service
                     });
                     ProxyManager.PublicationPlacesProxy.GetPublicationPlacePrototypes();
                     DictionariesProxy.GetIntelligentTextList("Autorzy");
-                    Modules.Phrases.GetPhrase(null, EffectStatus.Active, new DateVO(), true);
+                    Modules.Phrases.GetPhrase(null, EffectStatus.All, new DateVO(), true);
                     Logger.Debug("FINISH > Save documents published in PSI");
                 }
                 catch (Exception e)

@@ -507,7 +507,7 @@ WHERE
 
                     var unevaluatedForBindingDfp = new DefinedFieldPrototypeEntity();
                     unevaluatedForBindingDfp.Name = "Nieoceniony co do obowiązywania";
-                    unevaluatedForBindingDfp.Type = DefinedFieldType.Bool.ToString();
+                    unevaluatedForBindingDfp.Type = DefinedFieldType.Boolean.ToString();
                     unevaluatedForBindingDfp.DefaultValue = "";
                     unevaluatedForBindingDfp.IsSystemField = 1;
                     DefinedFieldPrototypeEntity definedFieldPrototypeEntity = unevaluatedForBindingDfp;
@@ -515,7 +515,7 @@ WHERE
 
                     var publishedInBipDfp = new DefinedFieldPrototypeEntity();
                     publishedInBipDfp.Name = "Opublikowany w PSI";
-                    publishedInBipDfp.Type = DefinedFieldType.Bool.ToString();
+                    publishedInBipDfp.Type = DefinedFieldType.Boolean.ToString();
                     publishedInBipDfp.DefaultValue = "";
                     publishedInBipDfp.IsSystemField = 1;
                     definedFieldPrototypeEntity = publishedInBipDfp;
@@ -531,7 +531,7 @@ WHERE
 
                     var publishedInBipByDfp = new DefinedFieldPrototypeEntity();
                     publishedInBipByDfp.Name = "Opublikowany w PSI przez";
-                    publishedInBipByDfp.Type = DefinedFieldType.String.ToString();
+                    publishedInBipByDfp.Type = DefinedFieldType.MultilineText.ToString();
                     publishedInBipByDfp.DefaultValue = "";
                     publishedInBipByDfp.IsSystemField = 1;
                     definedFieldPrototypeEntity = publishedInBipByDfp;
@@ -539,7 +539,7 @@ WHERE
 
                     var dateOfLastModifyDfp = new DefinedFieldPrototypeEntity();
                     dateOfLastModifyDfp.Name = "Data ostatniej modyfikacji";
-                    dateOfLastModifyDfp.Type = DefinedFieldType.ModifyDate.ToString();
+                    dateOfLastModifyDfp.Type = DefinedFieldType.ModificationDate.ToString();
                     dateOfLastModifyDfp.DefaultValue = "";
                     dateOfLastModifyDfp.IsSystemField = 1;
                     definedFieldPrototypeEntity = dateOfLastModifyDfp;
@@ -547,7 +547,7 @@ WHERE
 
                     var modifiedByDfp = new DefinedFieldPrototypeEntity();
                     modifiedByDfp.Name = "Ostatnio modyfikowany przez";
-                    modifiedByDfp.Type = DefinedFieldType.ModifyUser.ToString();
+                    modifiedByDfp.Type = DefinedFieldType.ModificationUser.ToString();
                     modifiedByDfp.DefaultValue = "";
                     modifiedByDfp.IsSystemField = 1;
                     definedFieldPrototypeEntity = modifiedByDfp;
@@ -555,7 +555,7 @@ WHERE
 
                     var dateOfAddition = new DefinedFieldPrototypeEntity();
                     dateOfAddition.Name = "Data dodania";
-                    dateOfAddition.Type = DefinedFieldType.AddDate.ToString();
+                    dateOfAddition.Type = DefinedFieldType.CreationDate.ToString();
                     dateOfAddition.DefaultValue = "";
                     dateOfAddition.IsSystemField = 1;
                     definedFieldPrototypeEntity = dateOfAddition;
@@ -563,7 +563,7 @@ WHERE
 
                     var addedBy = new DefinedFieldPrototypeEntity();
                     addedBy.Name = "Dodany przez";
-                    addedBy.Type = DefinedFieldType.AddUser.ToString();
+                    addedBy.Type = DefinedFieldType.CreationUser.ToString();
                     addedBy.DefaultValue = "";
                     addedBy.IsSystemField = 1;
                     definedFieldPrototypeEntity = addedBy;
@@ -610,35 +610,35 @@ WHERE
                     {
                         if (addedFieldsNames.Contains(fieldsPrototypes[i].Name))
                         {
-                            // Editable is the default. Every listed name except Nieoceniony co do
-                            // obowiązywania is set to None, because those values are filled in by
+                            // Visible is the default. Every listed name except Nieoceniony co do
+                            // obowiązywania is set to Invisible, because those values are filled in by
                             // the system.
-                            var fieldState = AssignedFieldState.Editable;
+                            var fieldState = AssignedFieldState.Visible;
                             switch (fieldsPrototypes[i].Name)
                             {
                                 case ("Ostatnio modyfikowany przez"):
-                                    fieldState = AssignedFieldState.None;
+                                    fieldState = AssignedFieldState.Invisible;
                                     break;
                                 case ("Data ostatniej modyfikacji"):
-                                    fieldState = AssignedFieldState.None;
+                                    fieldState = AssignedFieldState.Invisible;
                                     break;
                                 case ("Data dodania"):
-                                    fieldState = AssignedFieldState.None;
+                                    fieldState = AssignedFieldState.Invisible;
                                     break;
                                 case ("Dodany przez"):
-                                    fieldState = AssignedFieldState.None;
+                                    fieldState = AssignedFieldState.Invisible;
                                     break;
                                 case ("Opublikowany w PSI"):
-                                    fieldState = AssignedFieldState.None;
+                                    fieldState = AssignedFieldState.Invisible;
                                     break;
                                 case ("Data opublikowania w PSI"):
-                                    fieldState = AssignedFieldState.None;
+                                    fieldState = AssignedFieldState.Invisible;
                                     break;
                                 case ("Opublikowany w PSI przez"):
-                                    fieldState = AssignedFieldState.None;
+                                    fieldState = AssignedFieldState.Invisible;
                                     break;
                                 case ("Nieoceniony co do obowiązywania"):
-                                    fieldState = AssignedFieldState.Editable;
+                                    fieldState = AssignedFieldState.Visible;
                                     break;
                             }
 
@@ -712,14 +712,14 @@ WHERE
                     // Dodane systemowe pola
                     var keywordsDfp = new DefinedFieldPrototypeEntity();
                     keywordsDfp.Name = "Słowa kluczowe";
-                    keywordsDfp.Type = DefinedFieldType.Matrix.ToString();
+                    keywordsDfp.Type = DefinedFieldType.IntelligentTextList.ToString();
                     keywordsDfp.DefaultValue = "";
                     keywordsDfp.IsSystemField = 1;
                     keywordsDfp.Save();
 
                     var notificationGroupsListDfp = new DefinedFieldPrototypeEntity();
                     notificationGroupsListDfp.Name = "Lista grup powiadomień";
-                    notificationGroupsListDfp.Type = DefinedFieldType.NotificationGroupsList.ToString();
+                    notificationGroupsListDfp.Type = DefinedFieldType.RoleList.ToString();
                     notificationGroupsListDfp.DefaultValue = "";
                     notificationGroupsListDfp.IsSystemField = 1;
                     notificationGroupsListDfp.Save();
@@ -857,7 +857,7 @@ WHERE
                         if (placePrototype.AccessList.Count == 0)
                             placePrototype.AccessList.Add(new AccessVO()
                             {
-                                Allow = AccessType.Edit | AccessType.Read | AccessType.Delete,
+                                Allow = AccessType.Write | AccessType.Read | AccessType.Execute,
                                 Group = "Wszyscy",
                             });
 
@@ -1293,15 +1293,15 @@ WHERE
                         Logger.Debug("Dodawanie relacji uchyla i zmienia pomiędzy Dokumentem LEXa a Wersją roboczą GARRIZA.");
                         // The third argument is false for drafts and true for documents; the two
                         // edge pairs differ only in that flag.
-                        Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.Act, MetaDocumentType.Project, false, rodVO, true);
-                        Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.Act, MetaDocumentType.Project, false, rdVO, true);
+                        Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.LexDocument, MetaDocumentType.SollalorProject, false, rodVO, true);
+                        Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.LexDocument, MetaDocumentType.SollalorProject, false, rdVO, true);
                         if (!runInSilentMode) System.Console.WriteLine("Dodawanie relacji uchyla i zmienia pomiędzy Dokumentem LEXa a Wersją roboczą GARRIZA zakończone.");
                         Logger.Debug("Dodawanie relacji uchyla i zmienia pomiędzy Dokumentem LEXa a Wersją roboczą GARRIZA zakończone.");
 
                         if (!runInSilentMode) System.Console.WriteLine("Dodawanie relacji uchyla i zmienia pomiędzy Dokumentem LEXa a Dokumentem GARRIZA.");
                         Logger.Debug("Dodawanie relacji uchyla i zmienia pomiędzy Dokumentem LEXa a Dokumentem GARRIZA.");
-                        Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.Act, MetaDocumentType.Document, true, rodVO, true);
-                        Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.Act, MetaDocumentType.Document, true, rdVO, true);
+                        Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.LexDocument, MetaDocumentType.SollalorDocument, true, rodVO, true);
+                        Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.LexDocument, MetaDocumentType.SollalorDocument, true, rdVO, true);
                         if (!runInSilentMode) System.Console.WriteLine("Dodawanie relacji uchyla i zmienia pomiędzy Dokumentem LEXa a Dokumentem GARRIZA.");
                         Logger.Debug("Dodawanie relacji uchyla i zmienia pomiędzy Dokumentem LEXa a Dokumentem GARRIZA.");
 
@@ -1314,21 +1314,21 @@ WHERE
                         RelationPrototypeVO ruj = Modules.Relations.GetRelationPrototype("ujednolicany przez", true);
                         RelationPrototypeVO rzp = Modules.Relations.GetRelationPrototype("zastępowany przez", true);
                         RelationPrototypeVO rzm = Modules.Relations.GetRelationPrototype("zmieniony przez", true);
-                        // Removes edges in the opposite direction, with Document or Project on the
-                        // active side and Act on the passive side, for all four relation kinds.
+                        // Removes edges in the opposite direction, with SollalorDocument or SollalorProject on the
+                        // active side and LexDocument on the passive side, for all four relation kinds.
                         var edgesToRemove = new List<List<RelationEdgeVO>>
                         {
-                            Modules.Relations.GetRelationEdges(rod, MetaDocumentType.Document, MetaDocumentType.Act).ToList(),
-                            Modules.Relations.GetRelationEdges(rod, MetaDocumentType.Project, MetaDocumentType.Act).ToList(),
+                            Modules.Relations.GetRelationEdges(rod, MetaDocumentType.SollalorDocument, MetaDocumentType.LexDocument).ToList(),
+                            Modules.Relations.GetRelationEdges(rod, MetaDocumentType.SollalorProject, MetaDocumentType.LexDocument).ToList(),
 
-                            Modules.Relations.GetRelationEdges(ruj, MetaDocumentType.Document, MetaDocumentType.Act).ToList(),
-                            Modules.Relations.GetRelationEdges(ruj, MetaDocumentType.Project, MetaDocumentType.Act).ToList(),
+                            Modules.Relations.GetRelationEdges(ruj, MetaDocumentType.SollalorDocument, MetaDocumentType.LexDocument).ToList(),
+                            Modules.Relations.GetRelationEdges(ruj, MetaDocumentType.SollalorProject, MetaDocumentType.LexDocument).ToList(),
 
-                            Modules.Relations.GetRelationEdges(rzp, MetaDocumentType.Document, MetaDocumentType.Act).ToList(),
-                            Modules.Relations.GetRelationEdges(rzp, MetaDocumentType.Project, MetaDocumentType.Act).ToList(),
+                            Modules.Relations.GetRelationEdges(rzp, MetaDocumentType.SollalorDocument, MetaDocumentType.LexDocument).ToList(),
+                            Modules.Relations.GetRelationEdges(rzp, MetaDocumentType.SollalorProject, MetaDocumentType.LexDocument).ToList(),
 
-                            Modules.Relations.GetRelationEdges(rzm, MetaDocumentType.Document, MetaDocumentType.Act).ToList(),
-                            Modules.Relations.GetRelationEdges(rzm, MetaDocumentType.Project, MetaDocumentType.Act).ToList(),
+                            Modules.Relations.GetRelationEdges(rzm, MetaDocumentType.SollalorDocument, MetaDocumentType.LexDocument).ToList(),
+                            Modules.Relations.GetRelationEdges(rzm, MetaDocumentType.SollalorProject, MetaDocumentType.LexDocument).ToList(),
                         };
                         foreach (var list in edgesToRemove)
                         {
@@ -1364,17 +1364,17 @@ WHERE
                         //non-system relation patterns for active projects
                         var edgesPtrotoToRemove = new List<RelationEdgePrototypeVO>
                         {
-                            Modules.Relations.GetRelationEdgePrototype(rod.ID, MetaDocumentType.Document, MetaDocumentType.Act),
-                            Modules.Relations.GetRelationEdgePrototype(rod.ID, MetaDocumentType.Project, MetaDocumentType.Act),
+                            Modules.Relations.GetRelationEdgePrototype(rod.ID, MetaDocumentType.SollalorDocument, MetaDocumentType.LexDocument),
+                            Modules.Relations.GetRelationEdgePrototype(rod.ID, MetaDocumentType.SollalorProject, MetaDocumentType.LexDocument),
 
-                            Modules.Relations.GetRelationEdgePrototype(ruj.ID, MetaDocumentType.Document, MetaDocumentType.Act),
-                            Modules.Relations.GetRelationEdgePrototype(ruj.ID, MetaDocumentType.Project, MetaDocumentType.Act),
+                            Modules.Relations.GetRelationEdgePrototype(ruj.ID, MetaDocumentType.SollalorDocument, MetaDocumentType.LexDocument),
+                            Modules.Relations.GetRelationEdgePrototype(ruj.ID, MetaDocumentType.SollalorProject, MetaDocumentType.LexDocument),
 
-                            Modules.Relations.GetRelationEdgePrototype(rzp.ID, MetaDocumentType.Document, MetaDocumentType.Act),
-                            Modules.Relations.GetRelationEdgePrototype(rzp.ID, MetaDocumentType.Project, MetaDocumentType.Act),
+                            Modules.Relations.GetRelationEdgePrototype(rzp.ID, MetaDocumentType.SollalorDocument, MetaDocumentType.LexDocument),
+                            Modules.Relations.GetRelationEdgePrototype(rzp.ID, MetaDocumentType.SollalorProject, MetaDocumentType.LexDocument),
 
-                            Modules.Relations.GetRelationEdgePrototype(rzm.ID, MetaDocumentType.Document, MetaDocumentType.Act),
-                            Modules.Relations.GetRelationEdgePrototype(rzm.ID, MetaDocumentType.Project, MetaDocumentType.Act),
+                            Modules.Relations.GetRelationEdgePrototype(rzm.ID, MetaDocumentType.SollalorDocument, MetaDocumentType.LexDocument),
+                            Modules.Relations.GetRelationEdgePrototype(rzm.ID, MetaDocumentType.SollalorProject, MetaDocumentType.LexDocument),
                         };
                         foreach (var ptotype in edgesPtrotoToRemove)
                         {
@@ -1446,21 +1446,21 @@ WHERE
                 // passive type is.
                 var edgesToRemove = new List<List<RelationEdgeVO>>
                         {
-                            Modules.Relations.GetRelationEdges(rod, MetaDocumentType.Project, MetaDocumentType.Document).ToList(),
-                            Modules.Relations.GetRelationEdges(rod, MetaDocumentType.Project, MetaDocumentType.Project).ToList(),
-                            Modules.Relations.GetRelationEdges(rod, MetaDocumentType.Project, MetaDocumentType.Act).ToList(),
+                            Modules.Relations.GetRelationEdges(rod, MetaDocumentType.SollalorProject, MetaDocumentType.SollalorDocument).ToList(),
+                            Modules.Relations.GetRelationEdges(rod, MetaDocumentType.SollalorProject, MetaDocumentType.SollalorProject).ToList(),
+                            Modules.Relations.GetRelationEdges(rod, MetaDocumentType.SollalorProject, MetaDocumentType.LexDocument).ToList(),
 
-                            Modules.Relations.GetRelationEdges(ruj, MetaDocumentType.Project, MetaDocumentType.Document).ToList(),
-                            Modules.Relations.GetRelationEdges(ruj, MetaDocumentType.Project, MetaDocumentType.Project).ToList(),
-                            Modules.Relations.GetRelationEdges(ruj, MetaDocumentType.Project, MetaDocumentType.Act).ToList(),
+                            Modules.Relations.GetRelationEdges(ruj, MetaDocumentType.SollalorProject, MetaDocumentType.SollalorDocument).ToList(),
+                            Modules.Relations.GetRelationEdges(ruj, MetaDocumentType.SollalorProject, MetaDocumentType.SollalorProject).ToList(),
+                            Modules.Relations.GetRelationEdges(ruj, MetaDocumentType.SollalorProject, MetaDocumentType.LexDocument).ToList(),
 
-                            Modules.Relations.GetRelationEdges(rzp, MetaDocumentType.Project, MetaDocumentType.Document).ToList(),
-                            Modules.Relations.GetRelationEdges(rzp, MetaDocumentType.Project, MetaDocumentType.Project).ToList(),
-                            Modules.Relations.GetRelationEdges(rzp, MetaDocumentType.Project, MetaDocumentType.Act).ToList(),
+                            Modules.Relations.GetRelationEdges(rzp, MetaDocumentType.SollalorProject, MetaDocumentType.SollalorDocument).ToList(),
+                            Modules.Relations.GetRelationEdges(rzp, MetaDocumentType.SollalorProject, MetaDocumentType.SollalorProject).ToList(),
+                            Modules.Relations.GetRelationEdges(rzp, MetaDocumentType.SollalorProject, MetaDocumentType.LexDocument).ToList(),
 
-                            Modules.Relations.GetRelationEdges(rzm, MetaDocumentType.Project, MetaDocumentType.Document).ToList(),
-                            Modules.Relations.GetRelationEdges(rzm, MetaDocumentType.Project, MetaDocumentType.Project).ToList(),
-                            Modules.Relations.GetRelationEdges(rzm, MetaDocumentType.Project, MetaDocumentType.Act).ToList(),
+                            Modules.Relations.GetRelationEdges(rzm, MetaDocumentType.SollalorProject, MetaDocumentType.SollalorDocument).ToList(),
+                            Modules.Relations.GetRelationEdges(rzm, MetaDocumentType.SollalorProject, MetaDocumentType.SollalorProject).ToList(),
+                            Modules.Relations.GetRelationEdges(rzm, MetaDocumentType.SollalorProject, MetaDocumentType.LexDocument).ToList(),
                         };
                 foreach (var list in edgesToRemove)
                 {
@@ -1492,21 +1492,21 @@ WHERE
                 //non-system relation patterns for active projects
                 var edgesPtrotoToRemove = new List<RelationEdgePrototypeVO>
                         {
-                            Modules.Relations.GetRelationEdgePrototype(rod.ID, MetaDocumentType.Project, MetaDocumentType.Document),
-                            Modules.Relations.GetRelationEdgePrototype(rod.ID, MetaDocumentType.Project, MetaDocumentType.Project),
-                            Modules.Relations.GetRelationEdgePrototype(rod.ID, MetaDocumentType.Project, MetaDocumentType.Act),
+                            Modules.Relations.GetRelationEdgePrototype(rod.ID, MetaDocumentType.SollalorProject, MetaDocumentType.SollalorDocument),
+                            Modules.Relations.GetRelationEdgePrototype(rod.ID, MetaDocumentType.SollalorProject, MetaDocumentType.SollalorProject),
+                            Modules.Relations.GetRelationEdgePrototype(rod.ID, MetaDocumentType.SollalorProject, MetaDocumentType.LexDocument),
 
-                            Modules.Relations.GetRelationEdgePrototype(ruj.ID, MetaDocumentType.Project, MetaDocumentType.Document),
-                            Modules.Relations.GetRelationEdgePrototype(ruj.ID, MetaDocumentType.Project, MetaDocumentType.Project),
-                            Modules.Relations.GetRelationEdgePrototype(ruj.ID, MetaDocumentType.Project, MetaDocumentType.Act),
+                            Modules.Relations.GetRelationEdgePrototype(ruj.ID, MetaDocumentType.SollalorProject, MetaDocumentType.SollalorDocument),
+                            Modules.Relations.GetRelationEdgePrototype(ruj.ID, MetaDocumentType.SollalorProject, MetaDocumentType.SollalorProject),
+                            Modules.Relations.GetRelationEdgePrototype(ruj.ID, MetaDocumentType.SollalorProject, MetaDocumentType.LexDocument),
 
-                            Modules.Relations.GetRelationEdgePrototype(rzp.ID, MetaDocumentType.Project, MetaDocumentType.Document),
-                            Modules.Relations.GetRelationEdgePrototype(rzp.ID, MetaDocumentType.Project, MetaDocumentType.Project),
-                            Modules.Relations.GetRelationEdgePrototype(rzp.ID, MetaDocumentType.Project, MetaDocumentType.Act),
+                            Modules.Relations.GetRelationEdgePrototype(rzp.ID, MetaDocumentType.SollalorProject, MetaDocumentType.SollalorDocument),
+                            Modules.Relations.GetRelationEdgePrototype(rzp.ID, MetaDocumentType.SollalorProject, MetaDocumentType.SollalorProject),
+                            Modules.Relations.GetRelationEdgePrototype(rzp.ID, MetaDocumentType.SollalorProject, MetaDocumentType.LexDocument),
 
-                            Modules.Relations.GetRelationEdgePrototype(rzm.ID, MetaDocumentType.Project, MetaDocumentType.Document),
-                            Modules.Relations.GetRelationEdgePrototype(rzm.ID, MetaDocumentType.Project, MetaDocumentType.Project),
-                            Modules.Relations.GetRelationEdgePrototype(rzm.ID, MetaDocumentType.Project, MetaDocumentType.Act),
+                            Modules.Relations.GetRelationEdgePrototype(rzm.ID, MetaDocumentType.SollalorProject, MetaDocumentType.SollalorDocument),
+                            Modules.Relations.GetRelationEdgePrototype(rzm.ID, MetaDocumentType.SollalorProject, MetaDocumentType.SollalorProject),
+                            Modules.Relations.GetRelationEdgePrototype(rzm.ID, MetaDocumentType.SollalorProject, MetaDocumentType.LexDocument),
                         };
                 foreach (var ptotype in edgesPtrotoToRemove)
                 {
@@ -1655,7 +1655,7 @@ WHERE
                             // Only documents proper get the field, and only once. Documents that
                             // already contain it are not saved again.
                             if( metaDocumentVo.Type != null && 
-                                metaDocumentVo.Type.PrimaryType == MetaDocumentType.Document &&
+                                metaDocumentVo.Type.PrimaryType == MetaDocumentType.SollalorDocument &&
                                 !metaDocumentVo.ContainsField("Lista haseł"))
                             {
                                 var fieldToAdd = new DefinedFieldVO
@@ -1744,7 +1744,7 @@ WHERE
                 DefinedFieldPrototypeEntity dgr = new DefinedFieldPrototypeEntity();
 
                 dgr.Name = "Anulowany";
-                dgr.Type = DefinedFieldType.Bool.ToString();
+                dgr.Type = DefinedFieldType.Boolean.ToString();
                 dgr.DefaultValue = "";
                 dgr.IsSystemField = 1;
 
@@ -2094,13 +2094,13 @@ WHERE
                     {
                         bool wasRemoved = false;
                         if( metaDocumentVo.Type != null &&
-                            metaDocumentVo.Type.PrimaryType == MetaDocumentType.Document )
+                            metaDocumentVo.Type.PrimaryType == MetaDocumentType.SollalorDocument )
                         {
-                            // Only File and Filelist fields are checked, and only on documents
+                            // Only File and FileList fields are checked, and only on documents
                             // proper.
                             foreach( var field in metaDocumentVo.Fields )
                             {
-                                if( field.AssignedDefinedField.Prototype.Type == DefinedFieldType.File || field.AssignedDefinedField.Prototype.Type == DefinedFieldType.Filelist )
+                                if( field.AssignedDefinedField.Prototype.Type == DefinedFieldType.File || field.AssignedDefinedField.Prototype.Type == DefinedFieldType.FileList )
                                 {
                                     if( field.AssignedDefinedField.Prototype.Type == DefinedFieldType.File )
                                     {
@@ -2126,7 +2126,7 @@ WHERE
                                         }
                                     }
 
-                                    if( field.AssignedDefinedField.Prototype.Type == DefinedFieldType.Filelist )
+                                    if( field.AssignedDefinedField.Prototype.Type == DefinedFieldType.FileList )
                                     {
                                         var fieldName = field.AssignedDefinedField.Prototype.Name;
                                         var fieldValues = (List<FileInfoVO>)field.Value;
@@ -2285,7 +2285,7 @@ WHERE
             var usersCollection = new UserCollection();
             // Only users whose type is still 0 are changed, so running this again leaves users
             // that already have a type untouched.
-            var predicate = new PredicateExpression(UserFields.Type == UserTypes.None); // tylko uzytkownicy o zerowym typie - id, admin i guest nie sa modyfikowani
+            var predicate = new PredicateExpression(UserFields.Type == UserTypes.Undefined); // tylko uzytkownicy o zerowym typie - id, admin i guest nie sa modyfikowani
             usersCollection.GetMulti(predicate);
             if (usersCollection.Count > 0)
             {
@@ -2299,12 +2299,12 @@ WHERE
                     // w przeciwnym wypadku jeżeli to administrator lub gosc to ustawiamy mu typ powiązany
                     else if (user.Login == "Admin" || user.Login == "Gosc")
                     {
-                        user.Type = (int)UserTypes.relatedTo;
+                        user.Type = (int)UserTypes.SYS;
                     }
                     // a w przypimadku pozostałych jest typu normalnego
                     else
                     {
-                        user.Type = (int)UserTypes.User;
+                        user.Type = (int)UserTypes.GARRIZA;
                     }
                 }
                 // All changed users are written in one call after the loop.
@@ -2316,7 +2316,7 @@ WHERE
         {
             var rolesCollection = new RoleCollection();
             // tylko role o zerowym typie - id, admin i guest nie sa modyfikowani
-            var predicate = new PredicateExpression(RoleFields.Type == RoleTypes.None);
+            var predicate = new PredicateExpression(RoleFields.Type == RoleTypes.Undefined);
             rolesCollection.GetMulti(predicate);
             if (rolesCollection.Count > 0)
             {
@@ -2326,10 +2326,10 @@ WHERE
                     if (role.Description == "Active Directory Role") role.Type = (int)RoleTypes.LDAP;
                     // w przeciwnym wypadku jeżeli to gosc, administrator, redaktor, wszyscy lub system admin to typ relacyjny
                     else if (role.Name == "Administrator" || role.Name == "Redaktor" || role.Name == "Wszyscy" || role.Name == "Użytkownik" || role.Name == "Administrator systemowy")
-                        role.Type = (int)RoleTypes.relatedTo;
+                        role.Type = (int)RoleTypes.SYS;
                     // w przeciwnym wypadku jest to role zwykla
                     else
-                        role.Type = (int)RoleTypes.Role;
+                        role.Type = (int)RoleTypes.GARRIZA;
                 }
                 rolesCollection.SaveMulti();
             }
@@ -2345,12 +2345,12 @@ WHERE
             var connectionStrings = new List<string>();
 
             // jeżeli aplikacja jest guardem to pobieramy po prostu wzystkie BAWy
-            if (CurrentApplication.Type == ApplicationType.SollalorGuard)
+            if (CurrentApplication.Type == ApplicationType.SOLLALOR)
             {
                 connectionStrings.Add(AppConfigManager.GetValueByKeyOrTwrowException(SollalorConfigParamsKeys.MAIN_CONNECTION_STRING_KEY).Trim());
             }
             // ...a w przypadku BIPa alerta wszystkie BIPy
-            else if (CurrentApplication.Type == ApplicationType.Bip)
+            else if (CurrentApplication.Type == ApplicationType.BIP)
             {
                 var connectionString = AppConfigManager.GetValueByKey(SollalorConfigParamsKeys.PRIMARY_BIP_CONNECTION_STRING_KEY, null).Trim();                
                 if (!String.IsNullOrEmpty(connectionString) && DatabaseUtils.DataBaseExist(connectionString))
@@ -2868,9 +2868,9 @@ GO");
             {
                 if (prototype != null)
                 {
-                    // Any primary type other than DocumentPrototype counts as the draft prototype.
+                    // Any primary type other than SollalorDocumentPrototype counts as the draft prototype.
                     // A later prototype of the same kind replaces the earlier one.
-                    if (prototype.PrimaryType == (int) MetaDocumentType.DocumentPrototype)
+                    if (prototype.PrimaryType == (int) MetaDocumentType.SollalorDocumentPrototype)
                         DocumentPrototype = prototype;
                     else
                         ProjectPrototype = prototype;
@@ -2883,7 +2883,7 @@ GO");
                 {
                     // Create puts the first prototype in the matching slot. Fill sets the other
                     // slot when its partner arrives.
-                    if (prototype.PrimaryType == (int)MetaDocumentType.DocumentPrototype)
+                    if (prototype.PrimaryType == (int)MetaDocumentType.SollalorDocumentPrototype)
                         return new MetaDocumentPair { DocumentPrototype = prototype };
                     else
                         return new MetaDocumentPair { ProjectPrototype = prototype };

@@ -398,11 +398,11 @@ namespace ELDETEC.SOLLALOR.WebService
                                 var metaDocumentTypes = Service.GetMetaDocumentTypes();
                                 foreach (var dt in metaDocumentTypes)
                                 {
-                                    if (dt.PrimaryType == ELDETEC.GARRIZA.VO.Enums.MetaDocumentType.Sentences && dt.SecondaryType == kind.Name)
+                                    if (dt.PrimaryType == ELDETEC.GARRIZA.VO.Enums.MetaDocumentType.SollalorDocument && dt.SecondaryType == kind.Name)
                                     {
                                         sentenceType = dt;
                                     }
-                                    else if (dt.PrimaryType == ELDETEC.GARRIZA.VO.Enums.MetaDocumentType.Resolutions && dt.SecondaryType == kind.Name)
+                                    else if (dt.PrimaryType == ELDETEC.GARRIZA.VO.Enums.MetaDocumentType.SollalorProject && dt.SecondaryType == kind.Name)
                                     {
                                         resolutionType = dt;
                                     }
@@ -471,7 +471,7 @@ namespace ELDETEC.SOLLALOR.WebService
                                                     var assigned = new AssignedDefinedFieldPrototypeVO()
                                                     {
                                                         Prototype = prototype,
-                                                        State = ELDETEC.GARRIZA.VO.Enums.AssignedFieldState.NotDisplayed,
+                                                        State = ELDETEC.GARRIZA.VO.Enums.AssignedFieldState.Invisible,
                                                         DefaultValue = null,
                                                         IsSystemAssigned = false,
                                                         Index = GetNextFieldIndex(sentenceType)
@@ -569,9 +569,9 @@ namespace ELDETEC.SOLLALOR.WebService
                         // below see kinds and fields added by earlier calls.
                         Service.FullRefreshCache();
 
-                        // The document is always created as a Sentences type with the kind name as
+                        // The document is always created as a SollalorDocument type with the kind name as
                         // its secondary type. metaDocument.Kind must not be null.
-                        var type = new MetaDocumentTypeVO() { PrimaryType = ELDETEC.GARRIZA.VO.Enums.MetaDocumentType.Sentences, SecondaryType = metaDocument.Kind.Name };
+                        var type = new MetaDocumentTypeVO() { PrimaryType = ELDETEC.GARRIZA.VO.Enums.MetaDocumentType.SollalorDocument, SecondaryType = metaDocument.Kind.Name };
 
                         MetaDocumentVO metaDocumentVO = new MetaDocumentVO()
                         {
@@ -610,7 +610,7 @@ namespace ELDETEC.SOLLALOR.WebService
                             // taken: the values reserved earlier for this document are released
                             // and the document is rejected. For example, if fields A=12 and B=40
                             // are requested and B comes back as 41, A's 12 is released.
-                            var autoincrementalFields = pp.FieldValueByFieldType(ELDETEC.GARRIZA.VO.Enums.PublicationPlaceFieldType.Autoincremental);
+                            var autoincrementalFields = pp.FieldValueByFieldType(ELDETEC.GARRIZA.VO.Enums.PublicationPlaceFieldType.Autoincrement);
                             if (autoincrementalFields != null && autoincrementalFields.Count > 0)
                             {
                                 List<ELDETEC.GARRIZA.VO.PublicationPlaceSequentialsVO> reservedValuesFromMetadocument = new List<ELDETEC.GARRIZA.VO.PublicationPlaceSequentialsVO>();
@@ -929,7 +929,7 @@ namespace ELDETEC.SOLLALOR.WebService
                                                     metaDocumentVO.AddField(field);
                                                 }
                                                 break;
-                                            case ELDETEC.GARRIZA.VO.Enums.DefinedFieldType.DateInterval:
+                                            case ELDETEC.GARRIZA.VO.Enums.DefinedFieldType.DualDate:
                                                 var intervalField = custom as IntervalFieldDTO;
                                                 // At least one end of the interval must be set. The
                                                 // null checks inside the initializer repeat the
@@ -979,7 +979,7 @@ namespace ELDETEC.SOLLALOR.WebService
                                                     metaDocumentVO.AddField(field);
                                                 }
                                                 break;
-                                            case ELDETEC.GARRIZA.VO.Enums.DefinedFieldType.Dictionary:
+                                            case ELDETEC.GARRIZA.VO.Enums.DefinedFieldType.IntelligentText:
                                                 var dic = custom as KeyValueFieldDTO;
                                                 if (dic != null && dic.Value != null)
                                                 {
@@ -987,7 +987,7 @@ namespace ELDETEC.SOLLALOR.WebService
                                                     metaDocumentVO.AddField(field);
                                                 }
                                                 break;
-                                            case ELDETEC.GARRIZA.VO.Enums.DefinedFieldType.DictionaryList:
+                                            case ELDETEC.GARRIZA.VO.Enums.DefinedFieldType.IntelligentTextList:
                                                 var dla = custom as KeyValueArrFieldDTO;
                                                 if (dla != null && dla.Value != null && dla.Value.Length > 0)
                                                 {
@@ -1012,7 +1012,7 @@ namespace ELDETEC.SOLLALOR.WebService
                                                 }
                                                 break;
                                             case ELDETEC.GARRIZA.VO.Enums.DefinedFieldType.Text:
-                                            case ELDETEC.GARRIZA.VO.Enums.DefinedFieldType.LargeText:
+                                            case ELDETEC.GARRIZA.VO.Enums.DefinedFieldType.MultilineText:
                                                 var str = custom as StringFieldDTO;
                                                 if (str != null && !string.IsNullOrEmpty(str.Value))
                                                 {
@@ -1401,13 +1401,13 @@ namespace ELDETEC.SOLLALOR.WebService
                     case "Słownik":
                         return ELDETEC.GARRIZA.VO.Enums.PublicationPlaceFieldType.Dictionary;
                     case "Autonumerowane":
-                        return ELDETEC.GARRIZA.VO.Enums.PublicationPlaceFieldType.Autoincremental;
+                        return ELDETEC.GARRIZA.VO.Enums.PublicationPlaceFieldType.Autoincrement;
                     default:
-                        return ELDETEC.GARRIZA.VO.Enums.PublicationPlaceFieldType.Normal;
+                        return ELDETEC.GARRIZA.VO.Enums.PublicationPlaceFieldType.Text;
                 }
             }
             else
-                return ELDETEC.GARRIZA.VO.Enums.PublicationPlaceFieldType.Normal;
+                return ELDETEC.GARRIZA.VO.Enums.PublicationPlaceFieldType.Text;
         }
         /// <summary>
         /// Finds an existing template by name and shortcut together. Returns null if none matches.
@@ -1444,15 +1444,15 @@ namespace ELDETEC.SOLLALOR.WebService
                     case "Date":
                         return ELDETEC.GARRIZA.VO.Enums.DefinedFieldType.Date;
                     case "DateInterval":
-                        return ELDETEC.GARRIZA.VO.Enums.DefinedFieldType.DateInterval;
+                        return ELDETEC.GARRIZA.VO.Enums.DefinedFieldType.DualDate;
                     case "TextList":
                         return ELDETEC.GARRIZA.VO.Enums.DefinedFieldType.TextList;
                     case "LargeText":
-                        return ELDETEC.GARRIZA.VO.Enums.DefinedFieldType.LargeText;
+                        return ELDETEC.GARRIZA.VO.Enums.DefinedFieldType.MultilineText;
                     case "Dictionary":
-                        return ELDETEC.GARRIZA.VO.Enums.DefinedFieldType.Dictionary;
+                        return ELDETEC.GARRIZA.VO.Enums.DefinedFieldType.IntelligentText;
                     case "DictionaryList":
-                        return ELDETEC.GARRIZA.VO.Enums.DefinedFieldType.DictionaryList;
+                        return ELDETEC.GARRIZA.VO.Enums.DefinedFieldType.IntelligentTextList;
                     case "File":
                         return ELDETEC.GARRIZA.VO.Enums.DefinedFieldType.File;
                     case "FileList":

@@ -56,7 +56,7 @@ namespace ELDETEC.Savant.Security.Management
             //******************************
             // Create user Admin
             //******************************
-            _editor.AddUser("Admin", "Admin", UserTypes.Human);
+            _editor.AddUser("Admin", "Admin", UserTypes.SYS);
 
             GatewayInfo reader = new GatewayInfo();
             // The user is read back after AddUser so the extra flags can be set on the stored
@@ -78,10 +78,10 @@ namespace ELDETEC.Savant.Security.Management
             //******************************
             _editor.AddTask("Administration", null);
 
-            // Both administrator roles get full access to the Administration task; Deny is passed
-            // as the second access value for each.
-            _editor.AssignRoleToTask("Administration", "Administrator", AccessType.AccessAll, AccessType.Deny);
-            _editor.AssignRoleToTask("Administration", "Administrator systemowy", AccessType.AccessAll, AccessType.Deny);
+            // Both administrator roles get full access to the Administration task; None is passed
+            // as the second (deny) access value for each.
+            _editor.AssignRoleToTask("Administration", "Administrator", AccessType.All, AccessType.None);
+            _editor.AssignRoleToTask("Administration", "Administrator systemowy", AccessType.All, AccessType.None);
 
 
             //******************************
@@ -115,15 +115,15 @@ namespace ELDETEC.Savant.Security.Management
 
             // Only the system administrator role gets direct rights on each security resource; the
             // plain Administrator role reaches them only through the Administration task.
-            _editor.AssignRoleToResource(typeof(UserEntity), "Administrator systemowy", AccessType.AccessAll, AccessType.Deny);
-            _editor.AssignRoleToResource(typeof(RoleEntity), "Administrator systemowy", AccessType.AccessAll, AccessType.Deny);
-            _editor.AssignRoleToResource(typeof(TaskEntity), "Administrator systemowy", AccessType.AccessAll, AccessType.Deny);
-            _editor.AssignRoleToResource(typeof(ResourceEntity), "Administrator systemowy", AccessType.AccessAll, AccessType.Deny);
-            _editor.AssignRoleToResource(typeof(TokenEntity), "Administrator systemowy", AccessType.AccessAll, AccessType.Deny);
-            _editor.AssignRoleToResource(typeof(UsersInRolesEntity), "Administrator systemowy", AccessType.AccessAll, AccessType.Deny);
-            _editor.AssignRoleToResource(typeof(TasksInRolesEntity), "Administrator systemowy", AccessType.AccessAll, AccessType.Deny);
-            _editor.AssignRoleToResource(typeof(ResourcesInRolesEntity), "Administrator systemowy", AccessType.AccessAll, AccessType.Deny);
-            _editor.AssignRoleToResource(typeof(ResourcesInTasksEntity), "Administrator systemowy", AccessType.AccessAll, AccessType.Deny);
+            _editor.AssignRoleToResource(typeof(UserEntity), "Administrator systemowy", AccessType.All, AccessType.None);
+            _editor.AssignRoleToResource(typeof(RoleEntity), "Administrator systemowy", AccessType.All, AccessType.None);
+            _editor.AssignRoleToResource(typeof(TaskEntity), "Administrator systemowy", AccessType.All, AccessType.None);
+            _editor.AssignRoleToResource(typeof(ResourceEntity), "Administrator systemowy", AccessType.All, AccessType.None);
+            _editor.AssignRoleToResource(typeof(TokenEntity), "Administrator systemowy", AccessType.All, AccessType.None);
+            _editor.AssignRoleToResource(typeof(UsersInRolesEntity), "Administrator systemowy", AccessType.All, AccessType.None);
+            _editor.AssignRoleToResource(typeof(TasksInRolesEntity), "Administrator systemowy", AccessType.All, AccessType.None);
+            _editor.AssignRoleToResource(typeof(ResourcesInRolesEntity), "Administrator systemowy", AccessType.All, AccessType.None);
+            _editor.AssignRoleToResource(typeof(ResourcesInTasksEntity), "Administrator systemowy", AccessType.All, AccessType.None);
             
 
             //******************************
@@ -149,7 +149,7 @@ namespace ELDETEC.Savant.Security.Management
             //******************************
             // Create user Gosc
             //******************************
-            _editor.AddUser("Gosc", "Gosc", UserTypes.Human);
+            _editor.AddUser("Gosc", "Gosc", UserTypes.SYS);
 
             GatewayInfo reader = new GatewayInfo();
             UserVO user = reader.GetUser("Gosc");
@@ -183,13 +183,13 @@ namespace ELDETEC.Savant.Security.Management
             Logger.Debug("START > Initialize()");
 
             Logger.Debug("CALL > GatewayEditor.AddRole(SystemRole.SystemAdmin, Language.GetRoleDescription(SystemRole.SystemAdmin))");
-            _editor.AddRole("Administrator systemowy", SystemRoles.GetDescription("Administrator systemowy"), RoleTypes.System);
+            _editor.AddRole("Administrator systemowy", SystemRoles.GetDescription("Administrator systemowy"), RoleTypes.SYS);
 
             Logger.Debug("CALL > GatewayEditor.AddRole(SystemRole.Admin, Language.GetRoleDescription(SystemRole.Admin))");
-            _editor.AddRole("Administrator", SystemRoles.GetDescription("Administrator"), RoleTypes.System);
+            _editor.AddRole("Administrator", SystemRoles.GetDescription("Administrator"), RoleTypes.SYS);
 
             Logger.Debug("CALL > GatewayEditor.AddRole(SystemRole.Everyone, Language.GetRoleDescription(SystemRole.Everyone))");
-            _editor.AddRole("Wszyscy", SystemRoles.GetDescription("Wszyscy"), RoleTypes.System);
+            _editor.AddRole("Wszyscy", SystemRoles.GetDescription("Wszyscy"), RoleTypes.SYS);
 
             Logger.Debug("CALL > CreateSystemAdmin()");
             CreateSystemAdmin();

@@ -148,7 +148,7 @@ namespace ELDETEC.SOLLALOR.Replicator
 					Logger.Debug("Try to add BIP user to database");
 					// Created only when lookup reports the user missing; any other lookup failure
 					// reaches the outer catch and is rethrown.
-					gatewayEditor.AddUser("BIP", "<BIP_USER_PASSWORD>", ELDETEC.GARRIZA.VO.Enums.UserTypes.SINGLE_USER);
+					gatewayEditor.AddUser("BIP", "<BIP_USER_PASSWORD>", ELDETEC.GARRIZA.VO.Enums.UserTypes.SYS);
 					Logger.Debug("Second Try to get BIP user from database");
 					user =
 						gatewayInfo.GetUser("BIP");

@@ -261,11 +261,11 @@ namespace ELDETEC.SOLLALOR.Replicator
             Logger.Debug("Get File IDs from PSI: END");
 
             Logger.Debug("Get File IDs from GARRIZA: BEGIN");
-            // Only published IDoc documents count. Files attached to any other document kind are
+            // Only published SollalorDocument documents count. Files attached to any other document kind are
             // treated as absent from the main database.
             FilterCarrierVO fc = new FilterCarrierVO()
             {
-                Kinds = new List<MetaDocumentTypeVO>() {new MetaDocumentTypeVO(MetaDocumentType.IDoc) },
+                Kinds = new List<MetaDocumentTypeVO>() {new MetaDocumentTypeVO(MetaDocumentType.SollalorDocument) },
                 BipPublished = new List<bool>() { true }
             };
 
@@ -277,12 +277,12 @@ namespace ELDETEC.SOLLALOR.Replicator
             Logger.Debug("Number of documents: " + msgsToReplicate.Count);
             foreach (MetaDocumentVO mdVo in msgsToReplicate)
             {
-                // Only fields of type Document or Documents carry files. Their Value is cast to a
+                // Only fields of type File or FileList carry files. Their Value is cast to a
                 // list of file descriptors, which is assumed to be non-null.
                 foreach (var field in mdVo.Fields)
                 {
-                    if (field.AssignedDefinedField.Prototype.Type == DefinedFieldType.Document ||
-                        field.AssignedDefinedField.Prototype.Type == DefinedFieldType.Documents)
+                    if (field.AssignedDefinedField.Prototype.Type == DefinedFieldType.File ||
+                        field.AssignedDefinedField.Prototype.Type == DefinedFieldType.FileList)
                     {
                         foreach (FileInfoVO fileInfoVo in (List<FileInfoVO>)field.Value)
                         {

@@ -301,9 +301,9 @@ namespace ELDETEC.SOLLALOR.Service.Initialization
                 var sygnature = GetMetaDocumentSygnature(metaDocument);
                 var date = GetMetaDocumentDate(metaDocument);
 
-                // LEX and STATUTORY documents are never indexed here. Only the other primary types
+                // LexDocument and SollalorProject documents are never indexed here. Only the other primary types
                 // reach SaveDocumentFromSetup.
-                if ( !(metaDocument.Type.PrimaryType == MetaDocumentType.LEX || metaDocument.Type.PrimaryType == MetaDocumentType.STATUTORY))
+                if ( !(metaDocument.Type.PrimaryType == MetaDocumentType.LexDocument || metaDocument.Type.PrimaryType == MetaDocumentType.SollalorProject))
                 {
                     var docString = "ID = " + metaDocument.ID + ", Data dok.: " + date + ", Syg.: " + sygnature;
                     Logger.Debug(i + ". Create Lucene index for document: " + docString);
@@ -403,54 +403,54 @@ namespace ELDETEC.SOLLALOR.Service.Initialization
                 }
 
                 // Ustawienie stanu pola w przypadku typu wersja robocza
-                var state = AssignedFieldState.HIDDEN;
-                if (type.PrimaryType == MetaDocumentType.DRAFT)
+                var state = AssignedFieldState.Visible;
+                if (type.PrimaryType == MetaDocumentType.SollalorDocument)
                 {
                     if (field.Prototype.Name == "Miejsce publikacji")
-                        state = AssignedFieldState.READ_ONLY;
+                        state = AssignedFieldState.Required;
 
                     if (field.Prototype.Name == "Data dokumentu")
-                        state = AssignedFieldState.READ_ONLY;
+                        state = AssignedFieldState.Required;
 
                     if (field.Prototype.Name == "Lista grup dostępu")
-                        state = AssignedFieldState.HIDDEN;
+                        state = AssignedFieldState.Visible;
 
                     if (field.Prototype.Name == "Numer wewnętrzny dokumentu")
-                        state = AssignedFieldState.HIDDEN;
+                        state = AssignedFieldState.Visible;
 
                     if (field.Prototype.Name == "Numer wewnętrzny wersji roboczej")
-                        state = AssignedFieldState.VISIBLE;
+                        state = AssignedFieldState.Invisible;
 
                     if (field.Prototype.Name == "Lista haseł")
-                        state = AssignedFieldState.VISIBLE;
+                        state = AssignedFieldState.Invisible;
                 }
 
                 // Ustawienie stanu pola w przypadku typu projekt
-                if (type.PrimaryType == MetaDocumentType.PROJECT)
+                if (type.PrimaryType == MetaDocumentType.SollalorProject)
                 {
                     if (field.Prototype.Name == "Lista grup dostępu")
-                        state = AssignedFieldState.HIDDEN;
+                        state = AssignedFieldState.Visible;
 
                     if (field.Prototype.Name == "Miejsce publikacji")
-                        state = AssignedFieldState.VISIBLE;
+                        state = AssignedFieldState.Invisible;
 
                     if (field.Prototype.Name == "Data dokumentu")
-                        state = AssignedFieldState.VISIBLE;
+                        state = AssignedFieldState.Invisible;
 
                     if (field.Prototype.Name == "Data publikacji")
-                        state = AssignedFieldState.VISIBLE;
+                        state = AssignedFieldState.Invisible;
 
                     if (field.Prototype.Name == "Data obowiązywania")
-                        state = AssignedFieldState.VISIBLE;
+                        state = AssignedFieldState.Invisible;
 
                     if (field.Prototype.Name == "Numer wewnętrzny dokumentu")
-                        state = AssignedFieldState.VISIBLE;
+                        state = AssignedFieldState.Invisible;
 
                     if (field.Prototype.Name == "Numer wewnętrzny wersji roboczej")
-                        state = AssignedFieldState.HIDDEN;
+                        state = AssignedFieldState.Visible;
 
                     if (field.Prototype.Name == "Lista haseł")
-                        state = AssignedFieldState.VISIBLE;
+                        state = AssignedFieldState.Invisible;
                 }
 
                 // The default value of each assigned field is always cleared here, whatever was
@@ -660,7 +660,7 @@ namespace ELDETEC.SOLLALOR.Service.Initialization
             // with no parent, so the children below attach to the stored root, not to the unsaved
             // object.
             Modules.Phrases.AddPhrase(null, temp);
-            temp = Modules.Phrases.GetPhrase(null, EffectStatus.ACTIVE_WORKING, new ELDETEC.Savant.Service.VO.DateVO(), false);
+            temp = Modules.Phrases.GetPhrase(null, EffectStatus.All, new ELDETEC.Savant.Service.VO.DateVO(), false);
 
             // Dodanie pozostałych węzłów drzewka
             PhraseVO newNode = new PhraseVO { Name = "Indeks zagadnień" };
@@ -710,22 +710,22 @@ namespace ELDETEC.SOLLALOR.Service.Initialization
             DefinedFieldPrototypeEntity dfp = new DefinedFieldPrototypeEntity
                                                   {
                                                       Name = "Słowa kluczowe",
-                                                      Type = DefinedFieldType.ExtractedWords.ToString(),
+                                                      Type = DefinedFieldType.IntelligentTextList.ToString(),
                                                       DefaultValue = "",
                                                       IsSystemField = 1
                                                   };
             dfp.Save();
 
             //Lista grup powiadomień
-            DefinedFieldPrototypeEntity dfp2 = new DefinedFieldPrototypeEntity { Name = "Lista grup powiadomień", Type = DefinedFieldType.Groups.ToString(), DefaultValue = "", IsSystemField = 1 };
+            DefinedFieldPrototypeEntity dfp2 = new DefinedFieldPrototypeEntity { Name = "Lista grup powiadomień", Type = DefinedFieldType.RoleList.ToString(), DefaultValue = "", IsSystemField = 1 };
             dfp2.Save();
 
             //Data ostatniej modyfikacji
-            DefinedFieldPrototypeEntity dfp3 = new DefinedFieldPrototypeEntity { Name = "Data ostatniej modyfikacji", Type = DefinedFieldType.LastModificationDate.ToString(), DefaultValue = "", IsSystemField = 1 };
+            DefinedFieldPrototypeEntity dfp3 = new DefinedFieldPrototypeEntity { Name = "Data ostatniej modyfikacji", Type = DefinedFieldType.ModificationDate.ToString(), DefaultValue = "", IsSystemField = 1 };
             dfp3.Save();
 
             //Ostatnio modyfikowany przez
-            DefinedFieldPrototypeEntity dfp4 = new DefinedFieldPrototypeEntity { Name = "Ostatnio modyfikowany przez", Type = DefinedFieldType.LastModifiedBy.ToString(), DefaultValue = "", IsSystemField = 1 };
+            DefinedFieldPrototypeEntity dfp4 = new DefinedFieldPrototypeEntity { Name = "Ostatnio modyfikowany przez", Type = DefinedFieldType.ModificationUser.ToString(), DefaultValue = "", IsSystemField = 1 };
             dfp4.Save();
 
             //Data dodania
@@ -733,7 +733,7 @@ namespace ELDETEC.SOLLALOR.Service.Initialization
             dfp5.Save();
 
             //Dodany przez
-            DefinedFieldPrototypeEntity dfp6 = new DefinedFieldPrototypeEntity { Name = "Dodany przez", Type = DefinedFieldType.CreatedBy.ToString(), DefaultValue = "", IsSystemField = 1 };
+            DefinedFieldPrototypeEntity dfp6 = new DefinedFieldPrototypeEntity { Name = "Dodany przez", Type = DefinedFieldType.CreationUser.ToString(), DefaultValue = "", IsSystemField = 1 };
             dfp6.Save();
 
             //Opublikowanyw PSI
@@ -741,11 +741,11 @@ namespace ELDETEC.SOLLALOR.Service.Initialization
             dfp7.Save();
 
             //Data opublikowania w PSI
-            DefinedFieldPrototypeEntity dfp8 = new DefinedFieldPrototypeEntity { Name = "Data opublikowania w PSI", Type = DefinedFieldType.DateTime.ToString(), DefaultValue = "", IsSystemField = 1 };
+            DefinedFieldPrototypeEntity dfp8 = new DefinedFieldPrototypeEntity { Name = "Data opublikowania w PSI", Type = DefinedFieldType.Date.ToString(), DefaultValue = "", IsSystemField = 1 };
             dfp8.Save();
 
             //Opublikowany w PSI przez
-            DefinedFieldPrototypeEntity dfp9 = new DefinedFieldPrototypeEntity { Name = "Opublikowany w PSI przez", Type = DefinedFieldType.Publisher.ToString(), DefaultValue = "", IsSystemField = 1 };
+            DefinedFieldPrototypeEntity dfp9 = new DefinedFieldPrototypeEntity { Name = "Opublikowany w PSI przez", Type = DefinedFieldType.MultilineText.ToString(), DefaultValue = "", IsSystemField = 1 };
             dfp9.Save();
 
             //Nieoceniony co do obowiązywania
@@ -757,17 +757,17 @@ namespace ELDETEC.SOLLALOR.Service.Initialization
             dfp11.Save();
 
             //Lista grup dostępu
-            DefinedFieldPrototypeEntity dfp12 = new DefinedFieldPrototypeEntity { Name = "Lista grup dostępu", Type = DefinedFieldType.RoleList.ToString(), DefaultValue = "", IsSystemField = 1 };
+            DefinedFieldPrototypeEntity dfp12 = new DefinedFieldPrototypeEntity { Name = "Lista grup dostępu", Type = DefinedFieldType.AccessList.ToString(), DefaultValue = "", IsSystemField = 1 };
             dfp12.Save();
 
             //1 wersjonowanie
-            DefinedFieldPrototypeEntity test1 = new DefinedFieldPrototypeEntity { Name = "Error 1.1: NOT TO BE SHOWN", Type = DefinedFieldType.Publisher.ToString(), DefaultValue = "", IsSystemField = 1 };
+            DefinedFieldPrototypeEntity test1 = new DefinedFieldPrototypeEntity { Name = "Error 1.1: NOT TO BE SHOWN", Type = DefinedFieldType.MultilineText.ToString(), DefaultValue = "", IsSystemField = 1 };
             test1.Save();
-            DefinedFieldPrototypeEntity test2 = new DefinedFieldPrototypeEntity { Name = "Error 1.2: NOT TO BE SHOWN", Type = DefinedFieldType.Publisher.ToString(), DefaultValue = "", IsSystemField = 1 };
+            DefinedFieldPrototypeEntity test2 = new DefinedFieldPrototypeEntity { Name = "Error 1.2: NOT TO BE SHOWN", Type = DefinedFieldType.MultilineText.ToString(), DefaultValue = "", IsSystemField = 1 };
             test2.Save();
 
             //Data Dokumentu edytowalna
-            DefinedFieldPrototypeEntity dfp13 = new DefinedFieldPrototypeEntity { Name = "Data dokumentu", Type = DefinedFieldType.DateTime.ToString(), DefaultValue = true.ToString(), IsSystemField = 1 };
+            DefinedFieldPrototypeEntity dfp13 = new DefinedFieldPrototypeEntity { Name = "Data dokumentu", Type = DefinedFieldType.Date.ToString(), DefaultValue = true.ToString(), IsSystemField = 1 };
             dfp13.Save();
 
             //Miejsce publikacji
@@ -775,7 +775,7 @@ namespace ELDETEC.SOLLALOR.Service.Initialization
             dfp14.Save();
 
             //Data publikacji
-            DefinedFieldPrototypeEntity dfp15 = new DefinedFieldPrototypeEntity { Name = "Data publikacji", Type = DefinedFieldType.DateTime.ToString(), DefaultValue = "", IsSystemField = 1 };
+            DefinedFieldPrototypeEntity dfp15 = new DefinedFieldPrototypeEntity { Name = "Data publikacji", Type = DefinedFieldType.Date.ToString(), DefaultValue = "", IsSystemField = 1 };
             dfp15.Save();
 
             //Tytuł
@@ -783,7 +783,7 @@ namespace ELDETEC.SOLLALOR.Service.Initialization
             dfp16.Save();
 
             //Data obowiazywania
-            DefinedFieldPrototypeEntity dfp17 = new DefinedFieldPrototypeEntity { Name = "Data obowiązywania", Type = DefinedFieldType.Date.ToString(), DefaultValue = "", IsSystemField = 1 };
+            DefinedFieldPrototypeEntity dfp17 = new DefinedFieldPrototypeEntity { Name = "Data obowiązywania", Type = DefinedFieldType.DualDate.ToString(), DefaultValue = "", IsSystemField = 1 };
             dfp17.Save();
 
             //Uwagi
@@ -791,7 +791,7 @@ namespace ELDETEC.SOLLALOR.Service.Initialization
             dfp18.Save();
 
             //Numer
-            DefinedFieldPrototypeEntity dfp19 = new DefinedFieldPrototypeEntity { Name = "Numer", Type = DefinedFieldType.Publisher.ToString(), DefaultValue = "", IsSystemField = 1 };
+            DefinedFieldPrototypeEntity dfp19 = new DefinedFieldPrototypeEntity { Name = "Numer", Type = DefinedFieldType.MultilineText.ToString(), DefaultValue = "", IsSystemField = 1 };
             dfp19.Save();
 
             //Archiwalny
@@ -803,15 +803,15 @@ namespace ELDETEC.SOLLALOR.Service.Initialization
             dfp21.Save();
 
             //Załączniki
-            DefinedFieldPrototypeEntity dfp22 = new DefinedFieldPrototypeEntity { Name = "Załączniki", Type = DefinedFieldType.Files.ToString(), DefaultValue = "", IsSystemField = 1 };
+            DefinedFieldPrototypeEntity dfp22 = new DefinedFieldPrototypeEntity { Name = "Załączniki", Type = DefinedFieldType.FileList.ToString(), DefaultValue = "", IsSystemField = 1 };
             dfp22.Save();
 
             //Autor
-            DefinedFieldPrototypeEntity dfp23 = new DefinedFieldPrototypeEntity { Name = "Autorzy", Type = DefinedFieldType.ExtractedWords.ToString(), DefaultValue = true.ToString(), IsSystemField = 1 };
+            DefinedFieldPrototypeEntity dfp23 = new DefinedFieldPrototypeEntity { Name = "Autorzy", Type = DefinedFieldType.IntelligentTextList.ToString(), DefaultValue = true.ToString(), IsSystemField = 1 };
             dfp23.Save();
 
             //Relacje
-            DefinedFieldPrototypeEntity dfp24 = new DefinedFieldPrototypeEntity { Name = "Relacje", Type = DefinedFieldType.Relation.ToString(), DefaultValue = "false", IsSystemField = 1 };
+            DefinedFieldPrototypeEntity dfp24 = new DefinedFieldPrototypeEntity { Name = "Relacje", Type = DefinedFieldType.RelationList.ToString(), DefaultValue = "false", IsSystemField = 1 };
             dfp24.Save();
 
             //Treść dokumentu
@@ -819,19 +819,19 @@ namespace ELDETEC.SOLLALOR.Service.Initialization
             dfp25.Save();
 
             //Numer wewnętrzny dokumentu
-            DefinedFieldPrototypeEntity dfp26 = new DefinedFieldPrototypeEntity { Name = "Numer wewnętrzny dokumentu", Type = DefinedFieldType.InternalNumber.ToString(), DefaultValue = "", IsSystemField = 1 };
+            DefinedFieldPrototypeEntity dfp26 = new DefinedFieldPrototypeEntity { Name = "Numer wewnętrzny dokumentu", Type = DefinedFieldType.SequentialNumber.ToString(), DefaultValue = "", IsSystemField = 1 };
             dfp26.Save();
 
             //Numer wewnętrzny wersji roboczej
-            DefinedFieldPrototypeEntity dfp27 = new DefinedFieldPrototypeEntity { Name = "Numer wewnętrzny wersji roboczej", Type = DefinedFieldType.InternalNumber.ToString(), DefaultValue = "", IsSystemField = 1 };
+            DefinedFieldPrototypeEntity dfp27 = new DefinedFieldPrototypeEntity { Name = "Numer wewnętrzny wersji roboczej", Type = DefinedFieldType.SequentialNumber.ToString(), DefaultValue = "", IsSystemField = 1 };
             dfp27.Save();
 
             //Uchylenie z dniem
-            DefinedFieldPrototypeEntity dfp28 = new DefinedFieldPrototypeEntity { Name = "Uchylenie z dniem", Type = DefinedFieldType.DateTime.ToString(), IsSystemField = 1, DefaultValue = null };
+            DefinedFieldPrototypeEntity dfp28 = new DefinedFieldPrototypeEntity { Name = "Uchylenie z dniem", Type = DefinedFieldType.Date.ToString(), IsSystemField = 1, DefaultValue = null };
             dfp28.Save();
 
             //Lista haseł
-            DefinedFieldPrototypeEntity dfp29 = new DefinedFieldPrototypeEntity { Name = "Lista haseł", Type = DefinedFieldType.Phrases.ToString(), IsSystemField = 1, DefaultValue = "" };
+            DefinedFieldPrototypeEntity dfp29 = new DefinedFieldPrototypeEntity { Name = "Lista haseł", Type = DefinedFieldType.PhrasesList.ToString(), IsSystemField = 1, DefaultValue = "" };
             dfp29.Save();
         
         #endregion
@@ -839,9 +839,9 @@ namespace ELDETEC.SOLLALOR.Service.Initialization
             #region Dodanie standardowych typow meta dokumentow
 
             //Dodawanie standardowych typów meta dokumentów
-            Modules.Prototypes.AddMetaDocumentType(new MetaDocumentTypeVO(MetaDocumentType.DRAFT, null));
-            Modules.Prototypes.AddMetaDocumentType(new MetaDocumentTypeVO(MetaDocumentType.LEX, MetaDocumentType.LEX.ToString()));
-            Modules.Prototypes.AddMetaDocumentType(new MetaDocumentTypeVO(MetaDocumentType.PROJECT, null));
+            Modules.Prototypes.AddMetaDocumentType(new MetaDocumentTypeVO(MetaDocumentType.SollalorDocument, null));
+            Modules.Prototypes.AddMetaDocumentType(new MetaDocumentTypeVO(MetaDocumentType.LexDocument, MetaDocumentType.LexDocument.ToString()));
+            Modules.Prototypes.AddMetaDocumentType(new MetaDocumentTypeVO(MetaDocumentType.SollalorProject, null));
             
         #endregion
 
@@ -853,8 +853,8 @@ namespace ELDETEC.SOLLALOR.Service.Initialization
             int indexDraft = 0;
             for (int i = 0; i < allFields.Count; i++)
             {
-                // This list picks the fields shared by DRAFT and PROJECT. Each chosen field gets
-                // the same index in both types. DRAFT takes "state" and PROJECT takes
+                // This list picks the fields shared by SollalorDocument and SollalorProject. Each chosen field gets
+                // the same index in both types. SollalorDocument takes "state" and SollalorProject takes
                 // "defaultVal".
                 if ((allFields[i].Name == "Miejsce publikacji" || allFields[i].Name == "Data dokumentu"
                     || allFields[i].Name == "Tytuł" || allFields[i].Name == "Treść dokumentu" || allFields[i].Name == "Załączniki"
@@ -863,88 +863,88 @@ namespace ELDETEC.SOLLALOR.Service.Initialization
                   allFields[i].Name == "Ostatnio modyfikowany przez" || allFields[i].Name == "Data ostatniej modyfikacji" || allFields[i].Name == "Data dodania" ||
                   allFields[i].Name == "Dodany przez" || allFields[i].Name == "Uchylenie z dniem" || allFields[i].Name == "Lista haseł"))
                 {
-                    var state = AssignedFieldState.HIDDEN;
-                    // Despite its name, defaultVal holds the State given to the PROJECT copy of
+                    var state = AssignedFieldState.Visible;
+                    // Despite its name, defaultVal holds the State given to the SollalorProject copy of
                     // the field, not a field value.
-                    var defaultVal = AssignedFieldState.HIDDEN;
+                    var defaultVal = AssignedFieldState.Visible;
                     if (allFields[i].Name == "Ostatnio modyfikowany przez")
                     {
-                        state = defaultVal = AssignedFieldState.VISIBLE;
+                        state = defaultVal = AssignedFieldState.Invisible;
                     }
                     if (allFields[i].Name == "Data ostatniej modyfikacji")
                     {
-                        state = defaultVal = AssignedFieldState.VISIBLE;                        
+                        state = defaultVal = AssignedFieldState.Invisible;                        
                     }
                     if (allFields[i].Name == "Data dodania")
                     {
-                        state = defaultVal = AssignedFieldState.VISIBLE;
+                        state = defaultVal = AssignedFieldState.Invisible;
                     }
                     if (allFields[i].Name == "Dodany przez")
                     {
-                        state = defaultVal = AssignedFieldState.VISIBLE;
+                        state = defaultVal = AssignedFieldState.Invisible;
                     }
                     if (allFields[i].Name == "Opublikowany w PSI")
                     {
-                        state = defaultVal = AssignedFieldState.VISIBLE;
+                        state = defaultVal = AssignedFieldState.Invisible;
                     }
                     if (allFields[i].Name == "Data opublikowania w PSI")
                     {
-                        state = defaultVal = AssignedFieldState.VISIBLE;
+                        state = defaultVal = AssignedFieldState.Invisible;
                     }
                     if (allFields[i].Name == "Opublikowany w PSI przez")
                     {
-                        state = defaultVal = AssignedFieldState.VISIBLE;
+                        state = defaultVal = AssignedFieldState.Invisible;
                     }
                     if (allFields[i].Name == "Miejsce publikacji")
                     {
-                        state = AssignedFieldState.READ_ONLY;
-                        defaultVal = AssignedFieldState.VISIBLE;
+                        state = AssignedFieldState.Required;
+                        defaultVal = AssignedFieldState.Invisible;
                     }
                     if (allFields[i].Name == "Data dokumentu")
                     {
-                        state = AssignedFieldState.READ_ONLY;
-                        defaultVal = AssignedFieldState.VISIBLE;
+                        state = AssignedFieldState.Required;
+                        defaultVal = AssignedFieldState.Invisible;
                     }
                     if (allFields[i].Name == "Numer wewnętrzny dokumentu")
                     {
-                        state = AssignedFieldState.HIDDEN;
-                        defaultVal = AssignedFieldState.VISIBLE;
+                        state = AssignedFieldState.Visible;
+                        defaultVal = AssignedFieldState.Invisible;
                     }
                     if (allFields[i].Name == "Numer wewnętrzny wersji roboczej")
                     {
-                        state = AssignedFieldState.VISIBLE;
-                        defaultVal = AssignedFieldState.HIDDEN;
+                        state = AssignedFieldState.Invisible;
+                        defaultVal = AssignedFieldState.Visible;
                     }
                     if (allFields[i].Name == "Uchylenie z dniem")
                     {
-                        state = AssignedFieldState.HIDDEN;
-                        defaultVal = AssignedFieldState.VISIBLE;
+                        state = AssignedFieldState.Visible;
+                        defaultVal = AssignedFieldState.Invisible;
                     }
                     if (allFields[i].Name == "Lista haseł")
                     {
-                        state = AssignedFieldState.VISIBLE;
-                        defaultVal = AssignedFieldState.VISIBLE;
+                        state = AssignedFieldState.Invisible;
+                        defaultVal = AssignedFieldState.Invisible;
                     }
                     // ResetStandardDocumentLayout later overwrites Index, State and DefaultValue
-                    // for DRAFT and PROJECT. The states set here hold only until that reset runs.
+                    // for SollalorDocument and SollalorProject. The states set here hold only until that reset runs.
                     AssignedDefinedFieldPrototypeVO afp = new AssignedDefinedFieldPrototypeVO { Prototype = allFields[i], DefaultValue = "", Index = indexDraft, State = state, IsSystemAssigned = true};
                     AssignedDefinedFieldPrototypeVO afp2 = new AssignedDefinedFieldPrototypeVO { Prototype = allFields[i], DefaultValue = "", Index = indexDraft, State = defaultVal, IsSystemAssigned = true};
-                    Modules.Prototypes.AssignDefinedFieldPrototype(afp, new MetaDocumentTypeVO(MetaDocumentType.DRAFT));
-                    Modules.Prototypes.AssignDefinedFieldPrototype(afp2, new MetaDocumentTypeVO(MetaDocumentType.PROJECT));
+                    Modules.Prototypes.AssignDefinedFieldPrototype(afp, new MetaDocumentTypeVO(MetaDocumentType.SollalorDocument));
+                    Modules.Prototypes.AssignDefinedFieldPrototype(afp2, new MetaDocumentTypeVO(MetaDocumentType.SollalorProject));
                     indexDraft++;
                 }
             }
             //Standardowe pola Uchwały
             int indexLex = 0;
-            // LEX gets only these four fields, all HIDDEN, indexed in the order they appear in
+            // LexDocument gets only these four fields, all Visible, indexed in the order they appear in
             // allFields. Its layout is never reset below.
             for (int i = 0; i < allFields.Count; i++)
             {
                 if ((allFields[i].Name == "Error 1.1: NOT TO BE SHOWN" || allFields[i].Name == "Error 1.2: NOT TO BE SHOWN"
                      || allFields[i].Name == "Tytuł" || allFields[i].Name == "Relacje"))
                 {
-                    AssignedDefinedFieldPrototypeVO afp = new AssignedDefinedFieldPrototypeVO { Prototype = allFields[i], DefaultValue = "", Index = indexLex, State = AssignedFieldState.HIDDEN, IsSystemAssigned = true };
-                    Modules.Prototypes.AssignDefinedFieldPrototype(afp, new MetaDocumentTypeVO(MetaDocumentType.LEX, MetaDocumentType.LEX.ToString()));
+                    AssignedDefinedFieldPrototypeVO afp = new AssignedDefinedFieldPrototypeVO { Prototype = allFields[i], DefaultValue = "", Index = indexLex, State = AssignedFieldState.Visible, IsSystemAssigned = true };
+                    Modules.Prototypes.AssignDefinedFieldPrototype(afp, new MetaDocumentTypeVO(MetaDocumentType.LexDocument, MetaDocumentType.LexDocument.ToString()));
                     indexLex++;
                 }
             }
@@ -954,8 +954,8 @@ namespace ELDETEC.SOLLALOR.Service.Initialization
             #region Zmiany opisow pol
 
             //Zmiana układu pól i opisów standardowych pól
-            ResetStandardDocumentLayout(new MetaDocumentTypeVO(MetaDocumentType.DRAFT));
-            ResetStandardDocumentLayout(new MetaDocumentTypeVO(MetaDocumentType.PROJECT));
+            ResetStandardDocumentLayout(new MetaDocumentTypeVO(MetaDocumentType.SollalorDocument));
+            ResetStandardDocumentLayout(new MetaDocumentTypeVO(MetaDocumentType.SollalorProject));
 
         #endregion
             Logger.Debug("END > CreateStandardFields()");
@@ -980,37 +980,37 @@ namespace ELDETEC.SOLLALOR.Service.Initialization
             RelationPrototypeVO dokumentyPochodne = Modules.Relations.AddRelationPrototype("dokumenty pochodne", "wersja robocza", true);
 
             //Projekty
-            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.PROJECT, MetaDocumentType.DRAFT, false, dokumentyPochodne, true);
-            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.PROJECT, MetaDocumentType.DRAFT, false, zmienia, true);
-            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.PROJECT, MetaDocumentType.DRAFT, false, uchyla, true);
-            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.PROJECT, MetaDocumentType.DRAFT, false, wykonuje, true);
-            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.PROJECT, MetaDocumentType.DRAFT, false, ujednolica, true);
-            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.PROJECT, MetaDocumentType.DRAFT, false, wprowadza, true);
-            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.PROJECT, MetaDocumentType.DRAFT, false, interpretuje, true);
-            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.PROJECT, MetaDocumentType.DRAFT, false, zastepuje, true);
-            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.PROJECT, MetaDocumentType.PROJECT, false, wykonuje, true);
-            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.PROJECT, MetaDocumentType.PROJECT, false, zastepuje, true);
-            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.PROJECT, MetaDocumentType.PROJECT, false, interpretuje, true);
-            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.PROJECT, MetaDocumentType.PROJECT, false, ujednolica, true);
-            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.PROJECT, MetaDocumentType.PROJECT, false, wprowadza, true);
-            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.PROJECT, MetaDocumentType.LEX, false, wykonuje, true);
-            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.PROJECT, MetaDocumentType.LEX, false, interpretuje, true);
-            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.PROJECT, MetaDocumentType.LEX, false, wprowadza, true);
-            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.LEX, MetaDocumentType.PROJECT, false, uchyla, true);
-            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.LEX, MetaDocumentType.PROJECT, false, zmienia, true);
+            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.SollalorProject, MetaDocumentType.SollalorDocument, false, dokumentyPochodne, true);
+            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.SollalorProject, MetaDocumentType.SollalorDocument, false, zmienia, true);
+            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.SollalorProject, MetaDocumentType.SollalorDocument, false, uchyla, true);
+            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.SollalorProject, MetaDocumentType.SollalorDocument, false, wykonuje, true);
+            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.SollalorProject, MetaDocumentType.SollalorDocument, false, ujednolica, true);
+            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.SollalorProject, MetaDocumentType.SollalorDocument, false, wprowadza, true);
+            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.SollalorProject, MetaDocumentType.SollalorDocument, false, interpretuje, true);
+            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.SollalorProject, MetaDocumentType.SollalorDocument, false, zastepuje, true);
+            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.SollalorProject, MetaDocumentType.SollalorProject, false, wykonuje, true);
+            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.SollalorProject, MetaDocumentType.SollalorProject, false, zastepuje, true);
+            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.SollalorProject, MetaDocumentType.SollalorProject, false, interpretuje, true);
+            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.SollalorProject, MetaDocumentType.SollalorProject, false, ujednolica, true);
+            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.SollalorProject, MetaDocumentType.SollalorProject, false, wprowadza, true);
+            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.SollalorProject, MetaDocumentType.LexDocument, false, wykonuje, true);
+            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.SollalorProject, MetaDocumentType.LexDocument, false, interpretuje, true);
+            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.SollalorProject, MetaDocumentType.LexDocument, false, wprowadza, true);
+            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.LexDocument, MetaDocumentType.SollalorProject, false, uchyla, true);
+            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.LexDocument, MetaDocumentType.SollalorProject, false, zmienia, true);
             //Archiwa
-            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.DRAFT, MetaDocumentType.DRAFT, true, zmienia, true);
-            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.DRAFT, MetaDocumentType.DRAFT, true, uchyla, true);
-            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.DRAFT, MetaDocumentType.DRAFT, false, wykonuje, true);
-            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.DRAFT, MetaDocumentType.DRAFT, false, ujednolica, true);
-            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.DRAFT, MetaDocumentType.DRAFT, false, wprowadza, true);
-            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.DRAFT, MetaDocumentType.DRAFT, false, interpretuje, true);
-            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.DRAFT, MetaDocumentType.DRAFT, true, zastepuje, true);
-            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.DRAFT, MetaDocumentType.LEX, false, wykonuje, true);
-            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.DRAFT, MetaDocumentType.LEX, false, wprowadza, true);
-            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.DRAFT, MetaDocumentType.LEX, false, interpretuje, true);
-            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.LEX, MetaDocumentType.DRAFT, true, uchyla, true);
-            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.LEX, MetaDocumentType.DRAFT, true, zmienia, true);
+            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.SollalorDocument, MetaDocumentType.SollalorDocument, true, zmienia, true);
+            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.SollalorDocument, MetaDocumentType.SollalorDocument, true, uchyla, true);
+            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.SollalorDocument, MetaDocumentType.SollalorDocument, false, wykonuje, true);
+            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.SollalorDocument, MetaDocumentType.SollalorDocument, false, ujednolica, true);
+            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.SollalorDocument, MetaDocumentType.SollalorDocument, false, wprowadza, true);
+            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.SollalorDocument, MetaDocumentType.SollalorDocument, false, interpretuje, true);
+            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.SollalorDocument, MetaDocumentType.SollalorDocument, true, zastepuje, true);
+            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.SollalorDocument, MetaDocumentType.LexDocument, false, wykonuje, true);
+            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.SollalorDocument, MetaDocumentType.LexDocument, false, wprowadza, true);
+            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.SollalorDocument, MetaDocumentType.LexDocument, false, interpretuje, true);
+            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.LexDocument, MetaDocumentType.SollalorDocument, true, uchyla, true);
+            Modules.Relations.AddRelationEdgePrototype(MetaDocumentType.LexDocument, MetaDocumentType.SollalorDocument, true, zmienia, true);
 
             Logger.Debug("END > CreateStandardRelations()");
         }
@@ -1025,9 +1025,9 @@ namespace ELDETEC.SOLLALOR.Service.Initialization
             {
                 Name = "Niepublikowane",
                 Shortcut = "Niepublik",
-                Field1 = new PublicationPlaceFieldPrototypeVO("Rok", PublicationPlaceFieldType.Numbers),
-                Field2 = new PublicationPlaceFieldPrototypeVO("Numer", PublicationPlaceFieldType.Numbers),
-                Field3 = new PublicationPlaceFieldPrototypeVO("Pozycja", PublicationPlaceFieldType.Numbers),
+                Field1 = new PublicationPlaceFieldPrototypeVO("Rok", PublicationPlaceFieldType.Text),
+                Field2 = new PublicationPlaceFieldPrototypeVO("Numer", PublicationPlaceFieldType.Text),
+                Field3 = new PublicationPlaceFieldPrototypeVO("Pozycja", PublicationPlaceFieldType.Text),
                 Field4 = new PublicationPlaceFieldPrototypeVO(),
                 Field5 = new PublicationPlaceFieldPrototypeVO(),
                 Field6 = new PublicationPlaceFieldPrototypeVO()

@@ -20,19 +20,19 @@ namespace ELDETEC.SOLLALOR.Service.Initialization
         {
             GatewayEditor ge = new GatewayEditor();
             
-            ge.AddRole("Redaktor", SystemRoles.GetDescription("Redaktor"), RoleTypes.Admin);
-            ge.AddRole("Użytkownik", SystemRoles.GetDescription("Użytkownik"), RoleTypes.Admin);
+            ge.AddRole("Redaktor", SystemRoles.GetDescription("Redaktor"), RoleTypes.SYS);
+            ge.AddRole("Użytkownik", SystemRoles.GetDescription("Użytkownik"), RoleTypes.SYS);
 
             ge.AddTask("Editing", null);
             ge.AddTask("Reading", null);
 
             // These names must match the strings given to AddRole and AddTask above, so the
             // assignments come after them.
-            ge.AssignRoleToTask("Reading", "Użytkownik", AccessType.Implicit, AccessType.None);
-            ge.AssignRoleToTask("Reading", "Redaktor", AccessType.Implicit, AccessType.None);
+            ge.AssignRoleToTask("Reading", "Użytkownik", AccessType.All, AccessType.None);
+            ge.AssignRoleToTask("Reading", "Redaktor", AccessType.All, AccessType.None);
             // Only the editor role gets Editing; the user role, and so the guest account below,
             // gets Reading alone.
-            ge.AssignRoleToTask("Editing", "Redaktor", AccessType.Implicit, AccessType.None);
+            ge.AssignRoleToTask("Editing", "Redaktor", AccessType.All, AccessType.None);
 
             ge.AssignRoleToUser("Gosc", "Użytkownik");
         }

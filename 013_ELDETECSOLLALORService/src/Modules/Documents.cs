@@ -24,6 +24,7 @@ using ELDETEC.SOLLALOR.Service.Extentions;
 using ELDETEC.GARRIZA.Model;
 using ELDETEC.GARRIZA.Model.Extentions;
 using ELDETEC.SOLLALOR.Utils.Authorization;
+using AppContext = ELDETEC.SOLLALOR.Utils.Authorization.AppContext;
 using ELDETEC.SOLLALOR.Utils.Exceptions;
 using ELDETEC.SOLLALOR.Utils.Collections;
 using ELDETEC.SOLLALOR.Service.Proxy;
@@ -127,7 +128,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
 
                     switch ( (DefinedFieldType) prototype.Prototype.Type )
                     {
-                        case DefinedFieldType.Date:
+                        case DefinedFieldType.CreationDate:
                         {
                             DateVO date = new DateVO
                             {
@@ -144,14 +145,14 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                             break;
                         }
 
-                        case DefinedFieldType.LongText:
+                        case DefinedFieldType.ModificationUser:
                         {
                             assignedField.Value = metadata.Text;
                             result.Fields.Add( assignedField );
                             break;
                         }
 
-                        case DefinedFieldType.LongTextOptional:
+                        case DefinedFieldType.ModificationDate:
                         {
                             DateVO date = new DateVO
                             {
@@ -168,28 +169,28 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                             break;
                         }
 
-                        case DefinedFieldType.LongTextOptionalList:
+                        case DefinedFieldType.CreationUser:
                         {
                             assignedField.Value = metadata.Text;
                             result.Fields.Add( assignedField );
                             break;
                         }
 
-                        case DefinedFieldType.Long:
+                        case DefinedFieldType.SequentialNumber:
                         {
                             assignedField.Value = (object)metadata.Integer;
                             result.Fields.Add( assignedField );
                             break;
                         }
 
-                        case DefinedFieldType.Bool:
+                        case DefinedFieldType.Boolean:
                         {
                             assignedField.Value = (object)metadata.Boolean;
                             result.Fields.Add( assignedField );
                             break;
                         }
 
-                        case DefinedFieldType.SingleDate:
+                        case DefinedFieldType.Date:
                         {
                             DateVO date = new DateVO
                             {
@@ -249,14 +250,14 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                             break;
                         }
 
-                        case DefinedFieldType.Label:
+                        case DefinedFieldType.MultilineText:
                         {
                             assignedField.Value = metadata.Text;
                             result.Fields.Add( assignedField );
                             break;
                         }
 
-                        case DefinedFieldType.LabelList:
+                        case DefinedFieldType.TextList:
                         {
                             assignedField.Value = new List<string>();
                             foreach ( MetaDataItemEntity tmp2 in metadata.MetaDataItems )
@@ -276,14 +277,14 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                             break;
                         }
 
-                        case DefinedFieldType.Word:
+                        case DefinedFieldType.IntelligentText:
                         {
                             assignedField.Value = DictionariesProxy.GetWord( prototype.Prototype.Name, metadata.Text );
                             result.Fields.Add( assignedField );
                             break;
                         }
 
-                        case DefinedFieldType.WordList:
+                        case DefinedFieldType.IntelligentTextList:
                         {
                             assignedField.Value = new List<WordVO>();
                             foreach ( MetaDataItemEntity tmp2 in metadata.MetaDataItems )
@@ -585,7 +586,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                             break;
                         }
 
-                        case DefinedFieldType.CustomTextOptionalList:
+                        case DefinedFieldType.PhrasesList:
                         {
                             assignedField.Value = new List<string>();
                             // Null item texts are skipped, so the list may be shorter than the
@@ -734,9 +735,9 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                 documentEnt = new MetaDocumentEntity( (int) document.Type.PrimaryType, document.Type.SecondaryType, priority );
             }
 
-            // Special documents skip the filling of default fields. They are saved with only the
+            // LexDocument documents skip the filling of default fields. They are saved with only the
             // fields the client sent.
-            if ( document.Type.PrimaryType != MetaDocumentType.Special )
+            if ( document.Type.PrimaryType != MetaDocumentType.LexDocument )
             {
                 Boolean documentNaunberFieldSetted = false;
                 Boolean draftDocumentNaunberFieldSetted = false;
@@ -759,7 +760,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                 foreach ( AssignedDefinedFieldPrototypeVO assignedPrototype in assignedPrototypes )
                 {
                     AssignedDefinedFieldPrototypeVO assignedPrototypeVO = assignedPrototype as AssignedDefinedFieldPrototypeVO;
-                    if ( assignedPrototypeVO.Prototype.Type == DefinedFieldType.Bool )
+                    if ( assignedPrototypeVO.Prototype.Type == DefinedFieldType.Boolean )
                     {
                         optCAssignedFieldsSetted[assignedPrototypeVO.Prototype.Name] = false;
                     }
@@ -883,14 +884,14 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                         document.Fields.Add( new DefinedFieldVO { AssignedDefinedField = assignedPrototypeVO } );
                     }
 
-                    // The draft number field is added only for BBOPD documents, and the document
-                    // number field (next) only for PIR documents.
-                    if ( draftDocumentNaunberFieldSetted == false && document.Type.PrimaryType == MetaDocumentType.BBOPD && assignedPrototypeVO.Prototype.Name == "Numer wewnętrzny wersji roboczej" )
+                    // The draft number field is added only for SollalorProject documents, and the document
+                    // number field (next) only for SollalorDocument documents.
+                    if ( draftDocumentNaunberFieldSetted == false && document.Type.PrimaryType == MetaDocumentType.SollalorProject && assignedPrototypeVO.Prototype.Name == "Numer wewnętrzny wersji roboczej" )
                     {
                         document.Fields.Add( new DefinedFieldVO { AssignedDefinedField = assignedPrototypeVO } );
                     }
 
-                    if ( documentNaunberFieldSetted == false && document.Type.PrimaryType == MetaDocumentType.PIR && assignedPrototypeVO.Prototype.Name == "Numer wewnętrzny dokumentu" )
+                    if ( documentNaunberFieldSetted == false && document.Type.PrimaryType == MetaDocumentType.SollalorDocument && assignedPrototypeVO.Prototype.Name == "Numer wewnętrzny dokumentu" )
                     {
                         document.Fields.Add( new DefinedFieldVO { AssignedDefinedField = assignedPrototypeVO } );
                     }
@@ -1094,7 +1095,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
             {
                 PredicateExpression filter = new PredicateExpression();
 
-                filter.AddWithOr( MetaDocumentFields.PrimaryType == (int) MetaDocumentType.PIR );
+                filter.AddWithOr( MetaDocumentFields.PrimaryType == (int) MetaDocumentType.SollalorDocument );
                 var metaDataPrefetchPath = new PrefetchPath( EntityType.MetaDocumentEntity );
                 metaDataPrefetchPath.Add( MetaDocumentEntity.PrefetchPathMetaDatas ).SubPath.Add( MetaDataEntity.PrefetchPathMetaDataItems );
                 var documents = new MetaDocumentCollection();
@@ -1253,9 +1254,9 @@ namespace ELDETEC.SOLLALOR.Service.Modules
             lock ( LOCK_OBJECT )
             {
                 PredicateExpression filter = new PredicateExpression();
-                filter.AddWithOr( MetaDocumentFields.PrimaryType == (int) MetaDocumentType.BBOPD );
-                filter.AddWithOr( MetaDocumentFields.PrimaryType == (int) MetaDocumentType.PIR );
-                filter.AddWithOr( MetaDocumentFields.PrimaryType == (int) MetaDocumentType.Special );
+                filter.AddWithOr( MetaDocumentFields.PrimaryType == (int) MetaDocumentType.SollalorProject );
+                filter.AddWithOr( MetaDocumentFields.PrimaryType == (int) MetaDocumentType.SollalorDocument );
+                filter.AddWithOr( MetaDocumentFields.PrimaryType == (int) MetaDocumentType.LexDocument );
                 var metaDataPrefetchPath = new PrefetchPath( EntityType.MetaDocumentEntity );
                 metaDataPrefetchPath.Add( MetaDocumentEntity.PrefetchPathMetaDatas ).SubPath.Add( MetaDataEntity.PrefetchPathMetaDataItems );
                 var documents = new MetaDocumentCollection();
@@ -1392,9 +1393,9 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                 {
                     PredicateExpression filter1 = new PredicateExpression();
 
-                    filter1.AddWithOr( MetaDocumentFields.PrimaryType == (int) MetaDocumentType.BBOPD );
-                    filter1.AddWithOr( MetaDocumentFields.PrimaryType == (int) MetaDocumentType.PIR );
-                    filter1.AddWithOr( MetaDocumentFields.PrimaryType == (int) MetaDocumentType.Special );
+                    filter1.AddWithOr( MetaDocumentFields.PrimaryType == (int) MetaDocumentType.SollalorProject );
+                    filter1.AddWithOr( MetaDocumentFields.PrimaryType == (int) MetaDocumentType.SollalorDocument );
+                    filter1.AddWithOr( MetaDocumentFields.PrimaryType == (int) MetaDocumentType.LexDocument );
 
                     PredicateExpression filter = new PredicateExpression();
                     // The secondary type is ANDed with an OR over the three primary types.
@@ -1454,8 +1455,8 @@ namespace ELDETEC.SOLLALOR.Service.Modules
         {
             PredicateExpression filter = new PredicateExpression();
 
-            filter.AddWithOr( MetaDocumentFields.PrimaryType == (int) MetaDocumentType.BBOPD );
-            filter.AddWithOr( MetaDocumentFields.PrimaryType == (int) MetaDocumentType.PIR );
+            filter.AddWithOr( MetaDocumentFields.PrimaryType == (int) MetaDocumentType.SollalorProject );
+            filter.AddWithOr( MetaDocumentFields.PrimaryType == (int) MetaDocumentType.SollalorDocument );
             var metaDataPrefetchPath = new PrefetchPath( EntityType.MetaDocumentEntity );
             metaDataPrefetchPath.Add( MetaDocumentEntity.PrefetchPathMetaDatas ).SubPath.Add( MetaDataEntity.PrefetchPathMetaDataItems );
             var documents = new MetaDocumentCollection();
@@ -1564,7 +1565,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                         //suppor special fileds setting
                         switch ( (DefinedFieldType) assigne.AssignedDefinedField.Prototype.Type )
                         {
-                            case DefinedFieldType.LongText:
+                            case DefinedFieldType.ModificationUser:
                             {
                                 //Metadata schould be set for any document changes (change propagation) 
                                 assigne.Value = GetUserName();
@@ -1586,7 +1587,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                                 break;
                             }
 
-                            case DefinedFieldType.LongTextOptional:
+                            case DefinedFieldType.ModificationDate:
                             {
                                 if ( documentEnt.HasMetadata( assigne.AssignedDefinedField.Prototype.Name ) )
                                 {
@@ -1608,7 +1609,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                                 break;
                             }
 
-                            case DefinedFieldType.LongTextOptionalList:
+                            case DefinedFieldType.CreationUser:
                             {
                                 // This field is written only once, with the user who first saved
                                 // the document, and never updated afterwards.
@@ -1621,7 +1622,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                                 break;
                             }
 
-                            case DefinedFieldType.Date:
+                            case DefinedFieldType.CreationDate:
                             {
                                 // This date is set to the current time once, when the metadata is
                                 // first created.
@@ -1634,20 +1635,20 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                                 break;
                             }
 
-                            case DefinedFieldType.Long:
+                            case DefinedFieldType.SequentialNumber:
                             {
                                 if ( !documentEnt.HasMetadata( assigne.AssignedDefinedField.Prototype.Name ) )
                                 {
-                                    // The number is assigned once from the PIR sequence for this
+                                    // The number is assigned once from the SollalorDocument sequence for this
                                     // field name, whatever the document's own type.
-                                    MetaDataEntity metaData = new MetaDataEntity( assigne.AssignedDefinedField.Prototype.Name, Helpers.GetNextSequentialNumber( MetaDocumentType.PIR, assigne.AssignedDefinedField.Prototype.Name ) );
+                                    MetaDataEntity metaData = new MetaDataEntity( assigne.AssignedDefinedField.Prototype.Name, Helpers.GetNextSequentialNumber( MetaDocumentType.SollalorDocument, assigne.AssignedDefinedField.Prototype.Name ) );
                                     metaData.Save();
                                     documentEnt.AddMetadata( metaData );
                                 }
                                 break;
                             }
 
-                            case DefinedFieldType.Bool:
+                            case DefinedFieldType.Boolean:
                             {
                                 //Metadata schould be set for any document changes (change propagation) 
                                 if ( documentEnt.HasMetadata( assigne.AssignedDefinedField.Prototype.Name ) )
@@ -1665,7 +1666,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                                 break;
                             }
 
-                            case DefinedFieldType.SingleDate:
+                            case DefinedFieldType.Date:
                             {
                                 DateTime? vOtime = null;
 
@@ -1839,7 +1840,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                                 break;
                             }
 
-                            case DefinedFieldType.LabelList:
+                            case DefinedFieldType.TextList:
                             {
                                 if ( documentEnt.HasMetadata( assigne.AssignedDefinedField.Prototype.Name ) )
                                 {
@@ -1875,7 +1876,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                                 break;
                             }
 
-                            case DefinedFieldType.Label:
+                            case DefinedFieldType.MultilineText:
                             {
                                 if ( documentEnt.HasMetadata( assigne.AssignedDefinedField.Prototype.Name ) )
                                 {
@@ -1892,7 +1893,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                                 break;
                             }
 
-                            case DefinedFieldType.Word:
+                            case DefinedFieldType.IntelligentText:
                             {
                                 //Metadata schould be set for any document changes (change propagation) 
                                 if ( documentEnt.HasMetadata( assigne.AssignedDefinedField.Prototype.Name ) )
@@ -1925,7 +1926,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                                 break;
                             }
 
-                            case DefinedFieldType.WordList:
+                            case DefinedFieldType.IntelligentTextList:
                             {
                                 List<WordVO> words = CollectionsUtils.CollectionToList<WordVO>( assigne.Value ) ?? new List<WordVO>();
                                 if ( documentEnt.HasMetadata( assigne.AssignedDefinedField.Prototype.Name ) )
@@ -2005,7 +2006,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                                                         idDocument
                                                     }
                                         } );
-                                        if ( docs.Count == 0 || !ProxyManager.DocumentProxy.HasAccess( docs.ToList()[0], AccessType.Full ) )
+                                        if ( docs.Count == 0 || !ProxyManager.DocumentProxy.HasAccess( docs.ToList()[0], AccessType.All ) )
                                             continue;
                                     }
                                     // A non-empty ID marks an existing edge. It is re-saved
@@ -2190,7 +2191,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                                     } );
                                     // Without full access to the second document, the link stays
                                     // in place and the edge is not removed.
-                                    if ( secondDocuments.Count == 0 || !ProxyManager.DocumentProxy.HasAccess( secondDocuments.ToList()[0], AccessType.Full ) )
+                                    if ( secondDocuments.Count == 0 || !ProxyManager.DocumentProxy.HasAccess( secondDocuments.ToList()[0], AccessType.All ) )
                                         continue;
 
                                     MetaDataEntity metaDataOfEdgeItems = secondDocuemnt[assigne.AssignedDefinedField.Prototype.Name];
@@ -2402,11 +2403,11 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                                 break;
                             }
 
-                            // Archival fields are never written from the client. The
-                            // derived-document link above sets them.
-                            case DefinedFieldType.Archival:
+                            // RoleList fields (notification groups) are not stored with the
+                            // document; the reporting proxy sets them.
+                            case DefinedFieldType.RoleList:
                                 break;
-                            case DefinedFieldType.CustomTextOptionalList:
+                            case DefinedFieldType.PhrasesList:
                             {
                                 if ( documentEnt.HasMetadata( assigne.AssignedDefinedField.Prototype.Name ) )
                                 {
@@ -2815,19 +2816,19 @@ namespace ELDETEC.SOLLALOR.Service.Modules
 
                         switch ( (DefinedFieldType) prototype.Prototype.Type )
                         {
-                            case DefinedFieldType.LongTextOptional:
+                            case DefinedFieldType.ModificationDate:
+                            {
+                                metadata.Delete();
+                                break;
+                            }
+
+                            case DefinedFieldType.CreationDate:
                             {
                                 metadata.Delete();
                                 break;
                             }
 
                             case DefinedFieldType.Date:
-                            {
-                                metadata.Delete();
-                                break;
-                            }
-
-                            case DefinedFieldType.SingleDate:
                             {
                                 metadata.Delete();
                                 break;
@@ -2845,7 +2846,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                                 break;
                             }
 
-                            case DefinedFieldType.LabelList:
+                            case DefinedFieldType.TextList:
                             {
                                 foreach ( var mdItem in metadata.MetaDataItems )
                                 {
@@ -2856,13 +2857,13 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                                 break;
                             }
 
-                            case DefinedFieldType.Label:
+                            case DefinedFieldType.MultilineText:
                             {
                                 metadata.Delete();
                                 break;
                             }
 
-                            case DefinedFieldType.WordList:
+                            case DefinedFieldType.IntelligentTextList:
                             {
                                 foreach ( var mdItem in metadata.MetaDataItems )
                                 {
@@ -3014,36 +3015,36 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                                 break;
                             }
 
-                            case DefinedFieldType.Long:
+                            case DefinedFieldType.SequentialNumber:
                             {
                                 metadata.Delete();
                                 break;
                             }
 
-                            case DefinedFieldType.LongText:
+                            case DefinedFieldType.ModificationUser:
                             {
                                 metadata.Delete();
                                 break;
                             }
 
-                            case DefinedFieldType.Word:
+                            case DefinedFieldType.IntelligentText:
                             {
                                 metadata.Delete();
                                 break;
                             }
 
-                            case DefinedFieldType.LongTextOptionalList:
+                            case DefinedFieldType.CreationUser:
                             {
                                 metadata.Delete();
                                 break;
                             }
 
-                            case DefinedFieldType.Bool:
+                            case DefinedFieldType.Boolean:
                             {
                                 metadata.Delete();
                                 break;
                             }
-                            case DefinedFieldType.CustomTextOptionalList:
+                            case DefinedFieldType.PhrasesList:
                             {
                                 foreach ( var mdItem in metadata.MetaDataItems )
                                 {

@@ -27,7 +27,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
 		public static List<PublicationPlacePrototypeVO> GetUsedPublicationPlacePrototypes()
 		{
 			FilterCarrierVO filter = new FilterCarrierVO() {
-				Kinds = new List<MetaDocumentTypeVO>() { new MetaDocumentTypeVO(MetaDocumentType.Proposition, null) }
+				Kinds = new List<MetaDocumentTypeVO>() { new MetaDocumentTypeVO(MetaDocumentType.SollalorDocument, null) }
 			};
 
 			List<MetaDocumentVO> results = ProxyManager.DocumentProxy.GetMetaDocuments(filter);

@@ -69,7 +69,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
             //sprawdzenie czy zawiera podstawowe properties
             bool result;
             // A null document or a null Type throws here instead of counting as incomplete.
-            if (document.Type.PrimaryType == MetaDocumentType.Document)
+            if (document.Type.PrimaryType == MetaDocumentType.SollalorDocument)
             {
                 // The log lines report every missing field before the combined result is worked
                 // out. Logging happens at Debug level, so nothing appears unless Debug is enabled.
@@ -102,7 +102,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
 
                 return result;
             }
-            else if (document.Type.PrimaryType == MetaDocumentType.File)
+            else if (document.Type.PrimaryType == MetaDocumentType.SollalorProject)
             {
                 // Files need the same fields as documents except publication place and document
                 // date, five in all.

@@ -306,9 +306,9 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                 return metaDocumentVOs.First();
             }
 
-            // Reaching this point means no local record holds this Lex id yet. A Book record is
+            // Reaching this point means no local record holds this Lex id yet. A LexDocument record is
             // built, saved and returned, so the next call for the same id finds it above.
-            var metaDocumentType = new MetaDocumentTypeVO(MetaDocumentType.Book, MetaDocumentType.Book.ToString());
+            var metaDocumentType = new MetaDocumentTypeVO(MetaDocumentType.LexDocument, MetaDocumentType.LexDocument.ToString());
             var metaDocument = new MetaDocumentVO
             {
                 Type = metaDocumentType,
@@ -316,7 +316,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
             };
 
             // assigned defined fields
-            var assignedDefinedFields = Prototypes.GetAssignedDefinedFields(new MetaDocumentTypeVO(MetaDocumentType.Book, MetaDocumentType.Book.ToString()));
+            var assignedDefinedFields = Prototypes.GetAssignedDefinedFields(new MetaDocumentTypeVO(MetaDocumentType.LexDocument, MetaDocumentType.LexDocument.ToString()));
             // Only prototypes whose Name matches one of these cases get a field. Any other
             // assigned field is left out of Fields entirely.
             foreach (var assignedDefinedField in assignedDefinedFields)

@@ -212,12 +212,12 @@ namespace ELDETEC.SOLLALOR.Service.Modules
             SemiProfiler.Start( "Initialize Cache" );
 		    if ( _isPhraseFilledWithOpenAccessDocument == null ) {
 		        _isPhraseFilledWithOpenAccessDocument = new Dictionary<EffectStatus, Dictionary<string, int>>();
-		        _isPhraseFilledWithOpenAccessDocument[ EffectStatus.WithIndefiniteClauses ] = new Dictionary<string, int>();
-		        _isPhraseFilledWithOpenAccessDocument[ EffectStatus.Current ] = new Dictionary<string, int>();
-		        _isPhraseFilledWithOpenAccessDocument[ EffectStatus.Inconclusive ] = new Dictionary<string, int>();
-		        _isPhraseFilledWithOpenAccessDocument[ EffectStatus.Obsolete ] = new Dictionary<string, int>();
-		        _isPhraseFilledWithOpenAccessDocument[ EffectStatus.OutOfEffect ] = new Dictionary<string, int>();
-		        _isPhraseFilledWithOpenAccessDocument[ EffectStatus.WithinIndefiniteClauses ] = new Dictionary<string, int>();
+		        _isPhraseFilledWithOpenAccessDocument[ EffectStatus.All ] = new Dictionary<string, int>();
+		        _isPhraseFilledWithOpenAccessDocument[ EffectStatus.InEffect ] = new Dictionary<string, int>();
+		        _isPhraseFilledWithOpenAccessDocument[ EffectStatus.Unknown ] = new Dictionary<string, int>();
+		        _isPhraseFilledWithOpenAccessDocument[ EffectStatus.Canceled ] = new Dictionary<string, int>();
+		        _isPhraseFilledWithOpenAccessDocument[ EffectStatus.Archive ] = new Dictionary<string, int>();
+		        _isPhraseFilledWithOpenAccessDocument[ EffectStatus.Awating ] = new Dictionary<string, int>();
 		    }
 
             // A missing entry and a cached zero are both recounted, so only positive counts are
@@ -231,12 +231,12 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                     SetIsPhraseFilledWithOpenAccessDocument( result, filterCarrier );
                 }
                 else {
-                    _isPhraseFilledWithOpenAccessDocument[ EffectStatus.WithIndefiniteClauses ][ result.ToString() ] = 0;
-                    _isPhraseFilledWithOpenAccessDocument[ EffectStatus.Current ][ result.ToString() ] = 0;
-                    _isPhraseFilledWithOpenAccessDocument[ EffectStatus.Inconclusive ][ result.ToString() ] = 0;
-                    _isPhraseFilledWithOpenAccessDocument[ EffectStatus.Obsolete ][ result.ToString() ] = 0;
-                    _isPhraseFilledWithOpenAccessDocument[ EffectStatus.OutOfEffect ][ result.ToString() ] = 0;
-                    _isPhraseFilledWithOpenAccessDocument[ EffectStatus.WithinIndefiniteClauses ][ result.ToString() ] = 0;
+                    _isPhraseFilledWithOpenAccessDocument[ EffectStatus.All ][ result.ToString() ] = 0;
+                    _isPhraseFilledWithOpenAccessDocument[ EffectStatus.InEffect ][ result.ToString() ] = 0;
+                    _isPhraseFilledWithOpenAccessDocument[ EffectStatus.Unknown ][ result.ToString() ] = 0;
+                    _isPhraseFilledWithOpenAccessDocument[ EffectStatus.Canceled ][ result.ToString() ] = 0;
+                    _isPhraseFilledWithOpenAccessDocument[ EffectStatus.Archive ][ result.ToString() ] = 0;
+                    _isPhraseFilledWithOpenAccessDocument[ EffectStatus.Awating ][ result.ToString() ] = 0;
                 }
             }
             SemiProfiler.End( "Initialize Cache" );
@@ -275,9 +275,9 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                     }
                     else {
                         // If the node's ID count equals the cached count under
-                        // WithIndefiniteClauses, the node counts as empty for this status and no
+                        // All, the node counts as empty for this status and no
                         // query is made. Otherwise the proxy is asked directly.
-                        if ( node.CurrentNodeValue.Count == _isPhraseFilledWithOpenAccessDocument[ EffectStatus.WithIndefiniteClauses ][result.ToString() ] ) {
+                        if ( node.CurrentNodeValue.Count == _isPhraseFilledWithOpenAccessDocument[ EffectStatus.All ][result.ToString() ] ) {
                             documentsExist = false;
                         }
                         else {
@@ -337,9 +337,9 @@ namespace ELDETEC.SOLLALOR.Service.Modules
 		    SemiProfiler.End( "Reporting" );
 
 			// A node is kept when it has children, fetched documents or documents known to exist.
-			// Under WithIndefiniteClauses it is also kept when empty phrases are requested, so the
+			// Under All it is also kept when empty phrases are requested, so the
 			// full tree shows only for that status.
-			if (result.Children.Count != 0 || result.Documents.Count != 0 || documentsExist == true || (status == EffectStatus.WithIndefiniteClauses && showEmptyPhrases == true))
+			if (result.Children.Count != 0 || result.Documents.Count != 0 || documentsExist == true || (status == EffectStatus.All && showEmptyPhrases == true))
 				return result;
 			return null;
 		}
@@ -463,7 +463,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
 
 			phrase.Parent = destination;
 
-			Reporter.SetResource(phrase, phrase.EventerList, GroupType.Editor);
+			Reporter.SetResource(phrase, phrase.EventerList, GroupType.Role);
 		}
 
 		/// <summary>
@@ -510,7 +510,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
 				phraseRenamed = true;
 
 				Reporter.RenameResource(oldPhrase, destination);
-				Reporter.SetResource(destination, destination.EventerList, GroupType.Editor);
+				Reporter.SetResource(destination, destination.EventerList, GroupType.Role);
 			}
 
 			if (newPhraseParent != null)
@@ -527,7 +527,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
 
 				// After a plain rename, every document below the phrase has the old path text
 				// replaced by the new one in its keyword list.
-				var newPhrase = GetPhrase(destination, EffectStatus.WithIndefiniteClauses, new DateVO(DateTime.Now), true);
+				var newPhrase = GetPhrase(destination, EffectStatus.All, new DateVO(DateTime.Now), true);
 				UpdateDocumentsPhrases(newPhrase, oldPath, newPhrase.ToString());
 
 				#endregion
@@ -549,7 +549,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
 			    PhraseVO phrase = null;
 			    // The subtree with its documents must be read before Remove, because afterwards
 			    // the path no longer resolves.
-			    if ( HasDocuments( dictionary ) ) phrase = GetPhrase( destination, EffectStatus.WithIndefiniteClauses, new DateVO( DateTime.Now ), true );
+			    if ( HasDocuments( dictionary ) ) phrase = GetPhrase( destination, EffectStatus.All, new DateVO( DateTime.Now ), true );
                 try {
                     // Remove works on the parent's keys, so the cursor moves up one level first.
                     phraseDictionary.Up();
@@ -581,7 +581,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
 		/// </summary>
 		public static void AssignDocumentToPhrases(PhraseVO destination, MetaDocumentVO document)
 		{
-			if (DocumentProxy.HasAccess(document, AccessType.Edit))
+			if (DocumentProxy.HasAccess(document, AccessType.Write))
 			{
 				AssingDocumentToPhrases(destination, document, Int32.MaxValue);
 			}
@@ -666,7 +666,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
 
 		public static void UnassignDocumentFromPhrases(MetaDocumentVO document)
 		{
-			if (DocumentProxy.HasAccess(document, AccessType.Edit))
+			if (DocumentProxy.HasAccess(document, AccessType.Write))
 			{
                 var dictionary = GetPhraseDictionary();
                 UnassignDocumentFromPhrases(document, dictionary);
@@ -683,7 +683,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
 		/// </summary>
 		public static void MovePhrase(PhraseVO source, PhraseVO destination)
 		{
-            var result = GetPhrase( source, EffectStatus.WithIndefiniteClauses, new DateVO(DateTime.Now) );
+            var result = GetPhrase( source, EffectStatus.All, new DateVO(DateTime.Now) );
             // Moving a phrase under its own descendant does nothing.
             if (destination.IsParentOf(source)) return;
             
@@ -700,7 +700,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
         internal static void SetIsPhraseFilledWithOpenAccessDocument(PhraseVO result, FilterCarrierVO filterCarrier) {
             if ( _isPhraseFilledWithOpenAccessDocument == null ) _isPhraseFilledWithOpenAccessDocument = new Dictionary<EffectStatus, Dictionary<string, int>>();
 
-            filterCarrier.EffectStatuses = new List<EffectStatus>() { EffectStatus.WithIndefiniteClauses };
+            filterCarrier.EffectStatuses = new List<EffectStatus>() { EffectStatus.All };
             if ( !_isPhraseFilledWithOpenAccessDocument.ContainsKey( filterCarrier.EffectStatuses.First() ) ) {
                 _isPhraseFilledWithOpenAccessDocument.Add( filterCarrier.EffectStatuses.First(), new Dictionary<string, int>() );
                 _isPhraseFilledWithOpenAccessDocument[ filterCarrier.EffectStatuses.First() ].Add( result.ToString(), DocumentProxy.GetMetaDocumentsPublic( filterCarrier ).Count );
@@ -712,7 +712,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                 _isPhraseFilledWithOpenAccessDocument[ filterCarrier.EffectStatuses.First() ][result.ToString()] = DocumentProxy.GetMetaDocumentsPublic( filterCarrier ).Count;
             }
 
-            filterCarrier.EffectStatuses = new List<EffectStatus>() { EffectStatus.WithinIndefiniteClauses };
+            filterCarrier.EffectStatuses = new List<EffectStatus>() { EffectStatus.Awating };
             if ( !_isPhraseFilledWithOpenAccessDocument.ContainsKey( filterCarrier.EffectStatuses.First() ) ) {
                 _isPhraseFilledWithOpenAccessDocument.Add( filterCarrier.EffectStatuses.First(), new Dictionary<string, int>() );
                 _isPhraseFilledWithOpenAccessDocument[ filterCarrier.EffectStatuses.First() ].Add( result.ToString(), DocumentProxy.GetMetaDocumentsPublic( filterCarrier ).Count );
@@ -724,7 +724,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                 _isPhraseFilledWithOpenAccessDocument[ filterCarrier.EffectStatuses.First() ][result.ToString()] = DocumentProxy.GetMetaDocumentsPublic( filterCarrier ).Count;
             }
 
-            filterCarrier.EffectStatuses = new List<EffectStatus>() { EffectStatus.Current };
+            filterCarrier.EffectStatuses = new List<EffectStatus>() { EffectStatus.InEffect };
             if ( !_isPhraseFilledWithOpenAccessDocument.ContainsKey( filterCarrier.EffectStatuses.First() ) ) {
                 _isPhraseFilledWithOpenAccessDocument.Add( filterCarrier.EffectStatuses.First(), new Dictionary<string, int>() );
                 _isPhraseFilledWithOpenAccessDocument[ filterCarrier.EffectStatuses.First() ].Add( result.ToString(), DocumentProxy.GetMetaDocumentsPublic( filterCarrier ).Count );
@@ -736,7 +736,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                 _isPhraseFilledWithOpenAccessDocument[ filterCarrier.EffectStatuses.First() ][result.ToString()] = DocumentProxy.GetMetaDocumentsPublic( filterCarrier ).Count;
             }
 
-            filterCarrier.EffectStatuses = new List<EffectStatus>() { EffectStatus.Inconclusive };
+            filterCarrier.EffectStatuses = new List<EffectStatus>() { EffectStatus.Unknown };
             if ( !_isPhraseFilledWithOpenAccessDocument.ContainsKey( filterCarrier.EffectStatuses.First() ) ) {
                 _isPhraseFilledWithOpenAccessDocument.Add( filterCarrier.EffectStatuses.First(), new Dictionary<string, int>() );
                 _isPhraseFilledWithOpenAccessDocument[ filterCarrier.EffectStatuses.First() ].Add( result.ToString(), DocumentProxy.GetMetaDocumentsPublic( filterCarrier ).Count );
@@ -747,7 +747,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
             else {
                 _isPhraseFilledWithOpenAccessDocument[ filterCarrier.EffectStatuses.First() ][result.ToString()] = DocumentProxy.GetMetaDocumentsPublic( filterCarrier ).Count;
             }
-            filterCarrier.EffectStatuses = new List<EffectStatus>() { EffectStatus.Obsolete };
+            filterCarrier.EffectStatuses = new List<EffectStatus>() { EffectStatus.Canceled };
             if ( !_isPhraseFilledWithOpenAccessDocument.ContainsKey( filterCarrier.EffectStatuses.First() ) ) {
                 _isPhraseFilledWithOpenAccessDocument.Add( filterCarrier.EffectStatuses.First(), new Dictionary<string, int>() );
                 _isPhraseFilledWithOpenAccessDocument[ filterCarrier.EffectStatuses.First() ].Add( result.ToString(), DocumentProxy.GetMetaDocumentsPublic( filterCarrier ).Count );
@@ -758,7 +758,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
             else {
                 _isPhraseFilledWithOpenAccessDocument[ filterCarrier.EffectStatuses.First() ][result.ToString()] = DocumentProxy.GetMetaDocumentsPublic( filterCarrier ).Count;
             }
-            filterCarrier.EffectStatuses = new List<EffectStatus>() { EffectStatus.OutOfEffect };
+            filterCarrier.EffectStatuses = new List<EffectStatus>() { EffectStatus.Archive };
             if ( !_isPhraseFilledWithOpenAccessDocument.ContainsKey( filterCarrier.EffectStatuses.First() ) ) {
                 _isPhraseFilledWithOpenAccessDocument.Add( filterCarrier.EffectStatuses.First(), new Dictionary<string, int>() );
                 _isPhraseFilledWithOpenAccessDocument[ filterCarrier.EffectStatuses.First() ].Add( result.ToString(), DocumentProxy.GetMetaDocumentsPublic( filterCarrier ).Count );
@@ -784,7 +784,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
 
                     foreach (MetaDocumentVO document in phrase.Documents)
                     {
-                        if (document.Type != null && document.Type.PrimaryType == MetaDocumentType.Legal)
+                        if (document.Type != null && document.Type.PrimaryType == MetaDocumentType.SollalorDocument)
                         {
                             List<string> phrareList = document.GetPhrasesList();
                             if (phrareList == null) phrareList = new List<string>();
@@ -842,7 +842,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
 
 				foreach (MetaDocumentVO document in phrase.Documents)
 				{
-					if (document.Type != null && document.Type.PrimaryType == MetaDocumentType.Legal)
+					if (document.Type != null && document.Type.PrimaryType == MetaDocumentType.SollalorDocument)
 					{
 						var phraseList = document.GetPhrasesList();
 						if (phraseList != null && phraseList.Count > 0)
@@ -990,7 +990,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
 		{
 			var phraseDictionary = GetPhraseDictionary(destination);
 
-			var result = GetDocumentIDsInPhrase(EffectStatus.WithIndefiniteClauses, new DateVO(DateTime.Now), phraseDictionary);
+			var result = GetDocumentIDsInPhrase(EffectStatus.All, new DateVO(DateTime.Now), phraseDictionary);
 
 			return result;
 		}

@@ -42,14 +42,14 @@ namespace ELDETEC.SOLLALOR.Service.Modules
         {
             switch (metaDocumentType)
             {
-                case MetaDocumentType.Prototype:
-                case MetaDocumentType.Document:
-                    return MetaDocumentType.Prototype;
+                case MetaDocumentType.LexDocumentPrototype:
+                case MetaDocumentType.LexDocument:
+                    return MetaDocumentType.LexDocumentPrototype;
                 case MetaDocumentType.SollalorDocumentPrototype:
                 case MetaDocumentType.SollalorDocument:
                     return MetaDocumentType.SollalorDocumentPrototype;
                 case MetaDocumentType.SollalorProjectPrototype:
-                case MetaDocumentType.Project:
+                case MetaDocumentType.SollalorProject:
                     return MetaDocumentType.SollalorProjectPrototype;
             }
             throw new SollalorSystemExcpetion(ErrorMessage.WRONG_DOCUMENT_TYPE);
@@ -59,15 +59,15 @@ namespace ELDETEC.SOLLALOR.Service.Modules
         {
             switch (metaDocumentType)
             {
-                case MetaDocumentType.Prototype:
-                case MetaDocumentType.Document:
-                    return MetaDocumentType.Document;
+                case MetaDocumentType.LexDocumentPrototype:
+                case MetaDocumentType.LexDocument:
+                    return MetaDocumentType.LexDocument;
                 case MetaDocumentType.SollalorDocumentPrototype:
                 case MetaDocumentType.SollalorDocument:
                     return MetaDocumentType.SollalorDocument;
                 case MetaDocumentType.SollalorProjectPrototype:
-                case MetaDocumentType.Project:
-                    return MetaDocumentType.Project;
+                case MetaDocumentType.SollalorProject:
+                    return MetaDocumentType.SollalorProject;
             }
             throw new SollalorSystemExcpetion(ErrorMessage.WRONG_DOCUMENT_TYPE);
         }
@@ -314,7 +314,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
 
             AddMetaDocumentType(new MetaDocumentTypeVO
                                     {
-                                        PrimaryType = MetaDocumentType.Project,
+                                        PrimaryType = MetaDocumentType.SollalorProject,
                                         SecondaryType = kind.Name,
                                         Priority = kind.Priority
                                     });
@@ -339,7 +339,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
 
             var prototypeType = new MetaDocumentTypeVO
             {
-                PrimaryType = MetaDocumentType.Project,
+                PrimaryType = MetaDocumentType.SollalorProject,
                 SecondaryType = name
             };
 
@@ -461,10 +461,10 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                     // Only SollalorDocument entries pass, since GetMetaDocumentTypes maps prototypes to
                     // document types, so each kind is listed once.
                     if (type.PrimaryType == MetaDocumentType.SollalorDocumentPrototype
-                        || type.PrimaryType == MetaDocumentType.Project
+                        || type.PrimaryType == MetaDocumentType.SollalorProject
                         || type.PrimaryType == MetaDocumentType.SollalorProjectPrototype
-                        || type.PrimaryType == MetaDocumentType.Document
-                        || type.PrimaryType == MetaDocumentType.Prototype)
+                        || type.PrimaryType == MetaDocumentType.LexDocument
+                        || type.PrimaryType == MetaDocumentType.LexDocumentPrototype)
                         continue;
 
                     if (string.IsNullOrEmpty(type.SecondaryType))
@@ -550,7 +550,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
             newMeta.CompleteSave();
 
             // kopiowanie pól systemowych
-            if (newType.SecondaryType != null && newType.SecondaryType != MetaDocumentType.Document.ToString())
+            if (newType.SecondaryType != null && newType.SecondaryType != MetaDocumentType.LexDocument.ToString())
             {
                 var oldtype = new MetaDocumentTypeVO()
                 {
@@ -629,7 +629,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
             {
                 // Base documents without a kind name are left out, and each kind is listed only
                 // once.
-                if (type.SecondaryType != null && !kindsPublishedToBip.Contains(type.SecondaryType) && !kindsNotPublishedToBip.Contains(type.SecondaryType) && type.PrimaryType != MetaDocumentType.Document)
+                if (type.SecondaryType != null && !kindsPublishedToBip.Contains(type.SecondaryType) && !kindsNotPublishedToBip.Contains(type.SecondaryType) && type.PrimaryType != MetaDocumentType.LexDocument)
                 {
                     kindsNotPublishedToBip.Add(type.SecondaryType);
                 }
@@ -668,7 +668,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
         {
             var filter = new PredicateExpression();
             filter.AddWithOr(MetaDocumentFields.PrimaryType == MetaDocumentType.SollalorDocumentPrototype);
-            filter.AddWithOr(MetaDocumentFields.PrimaryType == MetaDocumentType.Prototype);
+            filter.AddWithOr(MetaDocumentFields.PrimaryType == MetaDocumentType.LexDocumentPrototype);
             filter.AddWithOr(MetaDocumentFields.PrimaryType == MetaDocumentType.SollalorProjectPrototype);
 
             var collection = new MetaDocumentCollection();
@@ -761,7 +761,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                     {
                         if (string.IsNullOrEmpty(type.SecondaryType))
                             continue;
-                        if (type.PrimaryType == MetaDocumentType.Project
+                        if (type.PrimaryType == MetaDocumentType.SollalorProject
                             && type.SecondaryType == secondaryType)
                             return type;
                     }
@@ -772,26 +772,26 @@ namespace ELDETEC.SOLLALOR.Service.Modules
 
         public static MetaDocumentType PrototypeToDocument(MetaDocumentType prototype)
         {
-            if (prototype == MetaDocumentType.Prototype)
-                return MetaDocumentType.Document;
+            if (prototype == MetaDocumentType.LexDocumentPrototype)
+                return MetaDocumentType.LexDocument;
             else if (prototype == MetaDocumentType.SollalorDocumentPrototype)
                 return MetaDocumentType.SollalorDocument;
             else if (prototype == MetaDocumentType.SollalorProjectPrototype)
-                return MetaDocumentType.Project;
+                return MetaDocumentType.SollalorProject;
             else
-                return MetaDocumentType.Unknown;
+                return MetaDocumentType.Unspecified;
         }
 
         public static MetaDocumentType DocumentToPrototype(MetaDocumentType prototype)
         {
-            if (prototype == MetaDocumentType.Document)
-                return MetaDocumentType.Prototype;
+            if (prototype == MetaDocumentType.LexDocument)
+                return MetaDocumentType.LexDocumentPrototype;
             else if (prototype == MetaDocumentType.SollalorDocument)
                 return MetaDocumentType.SollalorDocumentPrototype;
-            else if (prototype == MetaDocumentType.Project)
+            else if (prototype == MetaDocumentType.SollalorProject)
                 return MetaDocumentType.SollalorProjectPrototype;
             else
-                return MetaDocumentType.Unknown;
+                return MetaDocumentType.Unspecified;
         }
 
         public static MetaDocumentCollection GetAllSollalorProjectsAndSollalorDocumentsPrototypes()
@@ -1193,7 +1193,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
             var field = new DefinedFieldPrototypeEntity
             {
                 Name = "Uchylenie z dniem",
-                Type = DefinedFieldType.DateTime.ToString(),
+                Type = DefinedFieldType.Date.ToString(),
                 IsSystemField = 1
             };
             
@@ -1281,7 +1281,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
             // The word list is read and deleted under the old name before the rename, then
             // re-added under the new name once the field is saved. If the save fails in between,
             // the words are already gone.
-            if(definedField.Type == DefinedFieldType.WordText || definedField.Type == DefinedFieldType.Text) // usuwanie słów z dictionary
+            if(definedField.Type == DefinedFieldType.IntelligentText || definedField.Type == DefinedFieldType.IntelligentTextList) // usuwanie słów z dictionary
             {
                 words = DictionariesProxy.GetIntelligentTextList(field.Name);
                 DictionariesProxy.DeleteIntelligentTextList(field.Name);
@@ -1344,7 +1344,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                 s["DefaultSort"] = field.Name;
             }
 
-            if (definedField.Type == DefinedFieldType.WordText || definedField.Type == DefinedFieldType.Text)
+            if (definedField.Type == DefinedFieldType.IntelligentText || definedField.Type == DefinedFieldType.IntelligentTextList)
             {
                 if (words != null)
                 {

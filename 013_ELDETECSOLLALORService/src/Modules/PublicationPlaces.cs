@@ -343,13 +343,13 @@ namespace ELDETEC.SOLLALOR.Service.Modules
             if (ppp.AccessList == null)
                 ppp.AccessList = new List<AccessVO>();
             // A definition is never left without access rules. With none given, one group entry
-            // gets Read, Edit and Delete.
+            // gets Read, Write and Execute (read, edit, delete).
             if (ppp.AccessList.Count == 0)
                 ppp.AccessList.Add
                     ( 
                         new AccessVO
                             {
-                                Allow = AccessType.Read | AccessType.Edit | AccessType.Delete
+                                Allow = AccessType.Read | AccessType.Write | AccessType.Execute
                                 , Group = "Wszyscy"
                             }
                     );
@@ -838,7 +838,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                     (
                         new AccessVO
                         {
-                            Allow = AccessType.Read | AccessType.Edit | AccessType.Delete
+                            Allow = AccessType.Read | AccessType.Write | AccessType.Execute
                             ,
                             Group = "Wszyscy"
                         }
@@ -870,10 +870,10 @@ namespace ELDETEC.SOLLALOR.Service.Modules
 
         public static PublicationPlacePrototypeVO RemovePublicationPlacePrototype(PublicationPlacePrototypeVO ppp, bool force)
         {
-            // Delete needs Delete permission on the definition's own security resource. Add and
+            // Delete needs Execute (delete) permission on the definition's own security resource. Add and
             // edit check no permission here.
             var gateway = new Savant.Security.Gateway();
-            if (!gateway.HasAccess(ppp.GetUniqueID(), AccessType.Delete))
+            if (!gateway.HasAccess(ppp.GetUniqueID(), AccessType.Execute))
             {
                 throw new SollalorUserException(ErrorMessage.AccessDenied);
             }
@@ -945,7 +945,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                             (
                                 new AccessVO
                                 {
-                                    Allow = AccessType.Read | AccessType.Edit | AccessType.Delete
+                                    Allow = AccessType.Read | AccessType.Write | AccessType.Execute
                                     ,
                                     Group = "Wszyscy"
                                 }
@@ -1412,34 +1412,34 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                 // Null names become empty strings. Existing names are kept.
                 if (string.IsNullOrEmpty(prototype.Field1.FieldName))
                     prototype.Field1.FieldName = "";
-                // FieldType is reset to None for every slot, including slots that already had a
+                // FieldType is reset to Text for every slot, including slots that already had a
                 // type.
-                prototype.Field1.FieldType = PublicationPlaceFieldType.None;
+                prototype.Field1.FieldType = PublicationPlaceFieldType.Text;
                 if (prototype.Field2 == null)
                     prototype.Field2 = new PublicationPlaceFieldPrototypeVO();
                 if (string.IsNullOrEmpty(prototype.Field2.FieldName))
                     prototype.Field2.FieldName = "";
-                prototype.Field2.FieldType = PublicationPlaceFieldType.None;
+                prototype.Field2.FieldType = PublicationPlaceFieldType.Text;
                 if (prototype.Field3 == null)
                     prototype.Field3 = new PublicationPlaceFieldPrototypeVO();
                 if (string.IsNullOrEmpty(prototype.Field3.FieldName))
                     prototype.Field3.FieldName = "";
-                prototype.Field3.FieldType = PublicationPlaceFieldType.None;
+                prototype.Field3.FieldType = PublicationPlaceFieldType.Text;
                 if (prototype.Field4 == null)
                     prototype.Field4 = new PublicationPlaceFieldPrototypeVO();
                 if (string.IsNullOrEmpty(prototype.Field4.FieldName))
                     prototype.Field4.FieldName = "";
-                prototype.Field4.FieldType = PublicationPlaceFieldType.None;
+                prototype.Field4.FieldType = PublicationPlaceFieldType.Text;
                 if (prototype.Field5 == null)
                     prototype.Field5 = new PublicationPlaceFieldPrototypeVO();
                 if (string.IsNullOrEmpty(prototype.Field5.FieldName))
                     prototype.Field5.FieldName = "";
-                prototype.Field5.FieldType = PublicationPlaceFieldType.None;
+                prototype.Field5.FieldType = PublicationPlaceFieldType.Text;
                 if (prototype.Field6 == null)
                     prototype.Field6 = new PublicationPlaceFieldPrototypeVO();
                 if (string.IsNullOrEmpty(prototype.Field6.FieldName))
                     prototype.Field6.FieldName = "";
-                prototype.Field6.FieldType = PublicationPlaceFieldType.None;
+                prototype.Field6.FieldType = PublicationPlaceFieldType.Text;
                 // Separators 3 to 6 copy SecondarySeparator. If it is null, they are all saved as
                 // null.
                 prototype.Separator3 = prototype.SecondarySeparator;

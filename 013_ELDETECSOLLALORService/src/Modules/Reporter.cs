@@ -8,6 +8,7 @@ using log4net;
 using ELDETEC.SOLLALOR.Service.Initialization;
 using ELDETEC.SOLLALOR.Service.VO;
 using ELDETEC.SOLLALOR.Utils.Authorization;
+using AppContext = ELDETEC.SOLLALOR.Utils.Authorization.AppContext;
 using ELDETEC.SOLLALOR.Utils.Configuration;
 using ELDETEC.SOLLALOR.Utils.Exceptions;
 using ELDETEC.GARRIZA.Model;
@@ -157,8 +158,8 @@ namespace ELDETEC.SOLLALOR.Service.Modules
             {
                 foreach (var acc in localDictionary[resource])
                 {
-                    if (acc.Allow == AccessType.ALL && pro) users.Add(gi.GetUser(acc.Group));
-                    if (acc.Deny == AccessType.ALL && !pro) contraUsers.Add(gi.GetUser(acc.Group));
+                    if (acc.Allow == AccessType.All && pro) users.Add(gi.GetUser(acc.Group));
+                    if (acc.Deny == AccessType.All && !pro) contraUsers.Add(gi.GetUser(acc.Group));
                 }
             }
             if (pro) return users;
@@ -180,9 +181,9 @@ namespace ELDETEC.SOLLALOR.Service.Modules
             {
                 foreach (var acc in globalAccessDictionary[resource])
                 {
-                    if (acc.Allow == AccessType.ALL)
+                    if (acc.Allow == AccessType.All)
                         allow.Add(acc);
-                    if (acc.Deny == AccessType.ALL)
+                    if (acc.Deny == AccessType.All)
                         deny.Add(acc);
                 }
             }
@@ -209,7 +210,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
         private static void RemoveReportingFor(String id, AccessVO group, GroupType type)
         {
             ComplexDictionary<String, List<AccessVO>> dict;
-            if (type == GroupType.GLOBAL)
+            if (type == GroupType.Role)
                 dict = GlobalAccessDictionary;
             else
                 dict = LocalDictionary;
@@ -340,8 +341,8 @@ namespace ELDETEC.SOLLALOR.Service.Modules
         /// <param name="type">Grupa kont grup raportowanych</param>
         public static void AddReportingFor(String id, AccessVO group, GroupType type)
         {
-            // Any type other than GLOBAL goes to the local dictionary.
-            var currentDictionary = (type == GroupType.GLOBAL) ? GlobalAccessDictionary : LocalDictionary;
+            // Any type other than Role goes to the local dictionary.
+            var currentDictionary = (type == GroupType.Role) ? GlobalAccessDictionary : LocalDictionary;
             if (!currentDictionary.ContainsKey(id)) throw new SollalorSystemExcpetion(ErrorMessage.REPORTER_RESOURCE_NOT_SET);
             var tmp = currentDictionary[id];
             // Contains uses AccessVO equality, so an entry for the same group with different
@@ -431,8 +432,8 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                 // is present in the other.
                 String resourceName = RequestResourceNameDictionary[guid];
 
-                Reporter.RemoveReportingFor(resourceName, new AccessVO() { Group = userName }, GroupType.LOCAL);
-                Reporter.AddReportingFor(resourceName, new AccessVO() { Group = userName, Deny = AccessType.ALL }, GroupType.LOCAL);
+                Reporter.RemoveReportingFor(resourceName, new AccessVO() { Group = userName }, GroupType.User);
+                Reporter.AddReportingFor(resourceName, new AccessVO() { Group = userName, Deny = AccessType.All }, GroupType.User);
 
                 RequestUserNameDictionary.Remove(guid);
                 RequestResourceNameDictionary.Remove(guid);
@@ -447,7 +448,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
         public static void RemoveReporting(ObjectVO obj, GroupType type)
         {
             ComplexDictionary<String, List<AccessVO>> dict;
-            if (type == GroupType.GLOBAL)
+            if (type == GroupType.Role)
                 dict = GlobalAccessDictionary;
             else
                 dict = LocalDictionary;
@@ -626,8 +627,8 @@ namespace ELDETEC.SOLLALOR.Service.Modules
             // duplicate.
             access.Group = AppContext.CurrentLoggedUserWithoutDomain;
             Reporter.AddResource(obj);
-            Reporter.RemoveReportingFor(obj, access, GroupType.LOCAL);
-            Reporter.AddReportingFor(obj, access, GroupType.LOCAL);
+            Reporter.RemoveReportingFor(obj, access, GroupType.User);
+            Reporter.AddReportingFor(obj, access, GroupType.User);
         }
 
         #endregion // ObjectFunc
@@ -724,7 +725,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
             // case is only logged below.
             if (document != null
                 && document.Type != null
-                && document.Type.PrimaryType != GARRIZA.VO.Enums.MetaDocumentType.LEX_DOCUMENT_TYPE)
+                && document.Type.PrimaryType != GARRIZA.VO.Enums.MetaDocumentType.LexDocument)
             {
                 Logger.Debug("Start Report Document");
                 var globalNameDictionary = GlobalNameDictionary;
@@ -753,13 +754,13 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                 var creationDate = document.GetDocumentCreationDateVO();
                 var modificationDate = document.GetDocumentModificationDateVO();
                 if (creationDate != null)
-                    Logger.Debug("document.DocumentFieldValue(DefinedFieldName.CreationDate) != null");
+                    Logger.Debug("document.DocumentFieldValue(DefinedFieldName.CREATION_DATE) != null");
                 else
-                    Logger.Warn("document.DocumentFieldValue(DefinedFieldName.CreationDate) == null");
+                    Logger.Warn("document.DocumentFieldValue(DefinedFieldName.CREATION_DATE) == null");
                 if (modificationDate != null)
-                    Logger.Debug("document.DocumentFieldValue(DefinedFieldName.ModificationDate) != null");
+                    Logger.Debug("document.DocumentFieldValue(DefinedFieldName.MODIFICATION_DATE) != null");
                 else
-                    Logger.Warn("document.DocumentFieldValue(DefinedFieldName.ModificationDate) == null");
+                    Logger.Warn("document.DocumentFieldValue(DefinedFieldName.MODIFICATION_DATE) == null");
                 if (creationDate != null && modificationDate != null)
                 {
                     // A document counts as new only when both dates exist and are equal; if either
@@ -779,10 +780,10 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                         changeOrCreateOrDeleteUser = String.Empty;
                     }
                 }
-                // Only DOCUMENT and DRAFT set a subject; any other non-LEX type leaves it null and
+                // Only SollalorDocument and SollalorProject set a subject; any other non-Lex type leaves it null and
                 // the message starts with just ".".
                 String emailSubject = null;
-                if (document.Type.PrimaryType == ELDETEC.GARRIZA.VO.Enums.MetaDocumentType.DOCUMENT)
+                if (document.Type.PrimaryType == ELDETEC.GARRIZA.VO.Enums.MetaDocumentType.SollalorDocument)
                 {
                     emailSubject = "Dokument " + document.GetShortPublicationPlace();
                     if (deleted)
@@ -798,7 +799,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                         emailSubject += " został zmodyfikowany";
                     }
                 }
-                if (document.Type.PrimaryType == ELDETEC.GARRIZA.VO.Enums.MetaDocumentType.DRAFT)
+                if (document.Type.PrimaryType == ELDETEC.GARRIZA.VO.Enums.MetaDocumentType.SollalorProject)
                 {
                     emailSubject = "[SOLLALOR] Wersja robocza " + document.GetDocumentNextProjectNumber();
                     if (deleted)
@@ -818,11 +819,11 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                 emailMessage.AppendLine(emailSubject + ".");
                 if (!deleted)
                 {
-                    if (document.Type.PrimaryType == ELDETEC.GARRIZA.VO.Enums.MetaDocumentType.DRAFT)
+                    if (document.Type.PrimaryType == ELDETEC.GARRIZA.VO.Enums.MetaDocumentType.SollalorProject)
                         emailMessage.AppendLine("Adres metryki wersji roboczej: " + document.GetDocumentUrl());
                     else
                         emailMessage.AppendLine("Adres metryki dokumentu: " + document.GetDocumentUrl());
-                    if (document.Type.PrimaryType == ELDETEC.GARRIZA.VO.Enums.MetaDocumentType.DOCUMENT)
+                    if (document.Type.PrimaryType == ELDETEC.GARRIZA.VO.Enums.MetaDocumentType.SollalorDocument)
                     {
                         emailMessage.AppendLine();
                         emailMessage.AppendLine();
@@ -870,7 +871,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                     // Users without a valid address or without read access to the document are
                     // skipped before any template or guid work.
                     if (!IsEmail(user.Profile.Email)) continue;
-                    if (!gateway.HasAccess(user, document.GetUniqueID(), AccessType.READ)) continue;
+                    if (!gateway.HasAccess(user, document.GetUniqueID(), AccessType.Read)) continue;
                     // Pobierz informację o obowiązującym szablonie
                     var templateMessage = "";
                     // A failing template lookup is logged and the message is sent without the
@@ -929,7 +930,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                 {
                     Logger.Warn("document.Type == null");
                 }
-                else if (document.Type.PrimaryType == ELDETEC.GARRIZA.VO.Enums.MetaDocumentType.LEX_DOCUMENT_TYPE)
+                else if (document.Type.PrimaryType == ELDETEC.GARRIZA.VO.Enums.MetaDocumentType.LexDocument)
                 {
                     Logger.Warn("document.Type.PrimaryType == Enums.MetaDocumentType.LexDocument");
                 }

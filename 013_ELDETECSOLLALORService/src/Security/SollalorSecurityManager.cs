@@ -111,7 +111,7 @@ namespace ELDETEC.SOLLALOR.Service.Security
                 bool hasGroup = false;
                 foreach (var acc in accessList)
                 {
-                    if (acc.Allow == GARRIZA.VO.Enums.AccessType.Group ||
+                    if (acc.Allow == GARRIZA.VO.Enums.AccessType.Write ||
                         acc.Allow == GARRIZA.VO.Enums.AccessType.Both ||
                         acc.Allow == GARRIZA.VO.Enums.AccessType.All)
                     {

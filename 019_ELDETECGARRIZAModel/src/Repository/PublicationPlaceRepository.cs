@@ -49,7 +49,7 @@ namespace ELDETEC.GARRIZA.Model.Repository
                     PublicationPlaceFieldPrototypeVO field = publicationPlace.Prototype.GetFieldByName(fieldName);
                     if (field != null)
                     {
-                        if (field.FieldType == PublicationPlaceFieldType.TowMemberAutoincrement)
+                        if (field.FieldType == PublicationPlaceFieldType.Autoincrement)
                         {
                             string referenceCondition = GetAutoincrementFieldReferenceCondition(publicationPlace, fieldName);
                             PublicationPlaceSequentialsVO result = new PublicationPlaceSequentialsVO
@@ -72,13 +72,13 @@ namespace ELDETEC.GARRIZA.Model.Repository
                             }
 
                             // Relies on the list being sorted ascending by the VO comparer. The
-                            // highest Reserved or Blocked entry is the last used number. Free rows
+                            // highest Reserved or Used entry is the last used number. Free rows
                             // above or below it are ignored here.
                             PublicationPlaceSequentialsVO lastSequential = GetLastUsedSequential(result_list);
                             if (lastSequential != null)
                             {
                                 // Looks at the number right after the last used one. Example:
-                                // start 1, rows 1=Reserved, 2=Blocked, 3=Free. The last used
+                                // start 1, rows 1=Reserved, 2=Used, 3=Free. The last used
                                 // number is 2, so row 3 is returned as stored. If row 3 did not
                                 // exist, a new Free VO with value 3 would be returned.
                                 List<PublicationPlaceSequentialsVO> indexing_result_list = GetAutoincrementFieldUsedValues(publicationPlace.Prototype.Name, publicationPlace.Prototype.Shortcut, fieldName, referenceCondition, lastSequential.IndexValue + 1);
@@ -98,7 +98,7 @@ namespace ELDETEC.GARRIZA.Model.Repository
                                 }
                             }
 
-                            // Reached only when rows exist but none are Reserved or Blocked,
+                            // Reached only when rows exist but none are Reserved or Used,
                             // meaning every stored number was released. Counting restarts at the
                             // start value, and the stored row there is reused if present.
                             List<PublicationPlaceSequentialsVO> next_free_or_published_indexing_result_list = GetAutoincrementFieldUsedValues(publicationPlace.Prototype.Name, publicationPlace.Prototype.Shortcut, fieldName, referenceCondition, field.AutoincrementCountFrom);
@@ -118,7 +118,7 @@ namespace ELDETEC.GARRIZA.Model.Repository
                             }
                             return result;
                         }
-                        Logger.Warn("Given field[" + fieldName + "] has other type then [" + PublicationPlaceFieldType.TowMemberAutoincrement + "]. This field has type [" + field.FieldType + "]");
+                        Logger.Warn("Given field[" + fieldName + "] has other type then [" + PublicationPlaceFieldType.Autoincrement + "]. This field has type [" + field.FieldType + "]");
                         return null;
                     }
                     Logger.Warn("PublicationPlacePrototypeVO[" + publicationPlace.Prototype.Name + "] does not contains field named [" + fieldName + "]");
@@ -152,7 +152,7 @@ namespace ELDETEC.GARRIZA.Model.Repository
                         PublicationPlaceFieldPrototypeVO field = publicationPlace.Prototype.GetFieldByName(fieldName);
                         if (field != null)
                         {
-                            if (field.FieldType == PublicationPlaceFieldType.TowMemberAutoincrement)
+                            if (field.FieldType == PublicationPlaceFieldType.Autoincrement)
                             {
                                 // Numbers below the field's start value are not reserved. The
                                 // caller gets the next suggested number instead, and nothing is
@@ -196,7 +196,7 @@ namespace ELDETEC.GARRIZA.Model.Repository
                                         // unique prototype the caller gets a fresh suggestion,
                                         // which is unsaved. Otherwise the existing row is returned
                                         // unchanged, so several places can share the number.
-                                        if (result.IndexValueState == PublicationPlaceSequentialIndexState.Reserved || result.IndexValueState == PublicationPlaceSequentialIndexState.Blocked)
+                                        if (result.IndexValueState == PublicationPlaceSequentialIndexState.Reserved || result.IndexValueState == PublicationPlaceSequentialIndexState.Used)
                                         {
                                             if (publicationPlace.Prototype.IsPublicationPlaceUnique)
                                             {
@@ -210,7 +210,7 @@ namespace ELDETEC.GARRIZA.Model.Repository
                                     return null;
                                 }
                             }
-                            Logger.Warn("Given field[" + fieldName + "] has other type then [" + PublicationPlaceFieldType.TowMemberAutoincrement + "]. This field has type [" + field.FieldType + "]");
+                            Logger.Warn("Given field[" + fieldName + "] has other type then [" + PublicationPlaceFieldType.Autoincrement + "]. This field has type [" + field.FieldType + "]");
                             return null;
                         }
                         Logger.Warn("PublicationPlacePrototypeVO[" + publicationPlace.Prototype.Name + "] does not contains field named [" + fieldName + "]");
@@ -240,7 +240,7 @@ namespace ELDETEC.GARRIZA.Model.Repository
                         PublicationPlaceFieldPrototypeVO field = publicationPlace.Prototype.GetFieldByName(fieldName);
                         if (field != null)
                         {
-                            if (field.FieldType == PublicationPlaceFieldType.TowMemberAutoincrement)
+                            if (field.FieldType == PublicationPlaceFieldType.Autoincrement)
                             {
                                 string referenceCondition = GetAutoincrementFieldReferenceCondition(publicationPlace, fieldName);
                                 List<PublicationPlaceSequentialsVO> result_list = GetAutoincrementFieldUsedValues(publicationPlace.Prototype.Name, publicationPlace.Prototype.Shortcut, fieldName, referenceCondition, value);
@@ -263,7 +263,7 @@ namespace ELDETEC.GARRIZA.Model.Repository
                                     return null;
                                 }
                             }
-                            Logger.Warn("Given field[" + fieldName + "] has other type then [" + PublicationPlaceFieldType.TowMemberAutoincrement + "]. This field has type [" + field.FieldType + "]");
+                            Logger.Warn("Given field[" + fieldName + "] has other type then [" + PublicationPlaceFieldType.Autoincrement + "]. This field has type [" + field.FieldType + "]");
                             return null;
                         }
                         Logger.Warn("PublicationPlacePrototypeVO[" + publicationPlace.Prototype.Name + "] does not contains field named [" + fieldName + "]");
@@ -278,7 +278,7 @@ namespace ELDETEC.GARRIZA.Model.Repository
         }
 
         /// <summary>
-        /// Marks an existing number as Blocked. It then counts as used when the next number is
+        /// Marks an existing number as Used. It then counts as used when the next number is
         /// computed. As with Release, a number that was never stored returns null.
         /// </summary>
         public static PublicationPlaceSequentialsVO BlockAutoincrementIndexValue(PublicationPlaceVO publicationPlace, string fieldName, long value)
@@ -292,14 +292,14 @@ namespace ELDETEC.GARRIZA.Model.Repository
                         PublicationPlaceFieldPrototypeVO field = publicationPlace.Prototype.GetFieldByName(fieldName);
                         if (field != null)
                         {
-                            if (field.FieldType == PublicationPlaceFieldType.TowMemberAutoincrement)
+                            if (field.FieldType == PublicationPlaceFieldType.Autoincrement)
                             {
                                 string referenceCondition = GetAutoincrementFieldReferenceCondition(publicationPlace, fieldName);
                                 List<PublicationPlaceSequentialsVO> result_list = GetAutoincrementFieldUsedValues(publicationPlace.Prototype.Name, publicationPlace.Prototype.Shortcut, fieldName, referenceCondition, value);
                                 if (result_list != null && result_list.Count == 1)
                                 {
                                     PublicationPlaceSequentialsVO result = result_list.First();
-                                    result.IndexValueState = PublicationPlaceSequentialIndexState.Blocked;
+                                    result.IndexValueState = PublicationPlaceSequentialIndexState.Used;
 
                                     result = SavePublicationPlaceSequentials(result);
                                     return result;
@@ -315,7 +315,7 @@ namespace ELDETEC.GARRIZA.Model.Repository
                                     return null;
                                 }
                             }
-                            Logger.Warn("Given field[" + fieldName + "] has other type then [" + PublicationPlaceFieldType.TowMemberAutoincrement + "]. This field has type [" + field.FieldType + "]");
+                            Logger.Warn("Given field[" + fieldName + "] has other type then [" + PublicationPlaceFieldType.Autoincrement + "]. This field has type [" + field.FieldType + "]");
                             return null;
                         }
                         Logger.Warn("PublicationPlacePrototypeVO[" + publicationPlace.Prototype.Name + "] does not contains field named [" + fieldName + "]");
@@ -442,7 +442,7 @@ namespace ELDETEC.GARRIZA.Model.Repository
         }
 
         /// <summary>
-        /// Walks from the end of the sorted list, so the highest Reserved or Blocked entry wins.
+        /// Walks from the end of the sorted list, so the highest Reserved or Used entry wins.
         /// Returns null when there is none, or when the list is null or empty.
         /// </summary>
         private static PublicationPlaceSequentialsVO GetLastUsedSequential(List<PublicationPlaceSequentialsVO> sequentialsList)
@@ -452,7 +452,7 @@ namespace ELDETEC.GARRIZA.Model.Repository
                 for (int i = sequentialsList.Count - 1; i >= 0; i--)
                 {
                     PublicationPlaceSequentialsVO searched = sequentialsList[i];
-                    if (searched.IndexValueState == PublicationPlaceSequentialIndexState.Reserved || searched.IndexValueState == PublicationPlaceSequentialIndexState.Blocked)
+                    if (searched.IndexValueState == PublicationPlaceSequentialIndexState.Reserved || searched.IndexValueState == PublicationPlaceSequentialIndexState.Used)
                     {
                         return searched;
                     }

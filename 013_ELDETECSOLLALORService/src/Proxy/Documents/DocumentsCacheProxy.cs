@@ -227,9 +227,9 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.Documents
             
             if (filterByEffectStatus)
             {
-                // If NotDefined is among the requested statuses the status filter is not applied
+                // If All is among the requested statuses the status filter is not applied
                 // at all, so every status passes.
-                if (!filterCarrier.EffectStatuses.Contains(EffectStatus.NotDefined))
+                if (!filterCarrier.EffectStatuses.Contains(EffectStatus.All))
                 {
                     for (int i = 0; i < cache.Count; i++)
                     {
@@ -256,11 +256,11 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.Documents
                     foreach (MetaDocumentTypeVO kind in filterCarrier.Kinds)
                     {
                         // A kind matches on the exact type; a kind with no secondary type matches
-                        // any document with the same primary type; a NotDefined primary type
+                        // any document with the same primary type; an Unspecified primary type
                         // matches every document.
                         oneOfType |= kind == cache[i].Type;
                         if (kind.SecondaryType == null) oneOfType |= kind.PrimaryType == cache[i].Type.PrimaryType;
-                        oneOfType |= kind.PrimaryType == MetaDocumentType.NotDefined;
+                        oneOfType |= kind.PrimaryType == MetaDocumentType.Unspecified;
                         if (oneOfType) break;
                     }
 
@@ -574,14 +574,14 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.Documents
 
                                 default:
                                     // Fields without a fixed name are checked against
-                                    // intelligent-text criteria with the same field name: a Word
-                                    // field must equal the requested word by FullName, a Words
+                                    // intelligent-text criteria with the same field name: an IntelligentText
+                                    // field must equal the requested word by FullName, an IntelligentTextList
                                     // field must contain the requested word.
                                     for (int intFilter = 0; intFilter < filterByIntText; intFilter++)
                                     {
                                         if (filterCarrier.IntelligentTexts[intFilter].Name == field.AssignedDefinedField.Prototype.Name)
                                         {
-                                            if (field.AssignedDefinedField.Prototype.Type == DefinedFieldType.Word)
+                                            if (field.AssignedDefinedField.Prototype.Type == DefinedFieldType.IntelligentText)
                                             {
                                                 if (field.Value != null)
                                                 {
@@ -593,7 +593,7 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.Documents
                                                 }
 
                                             }
-                                            if (field.AssignedDefinedField.Prototype.Type == DefinedFieldType.Words)
+                                            if (field.AssignedDefinedField.Prototype.Type == DefinedFieldType.IntelligentTextList)
                                             {
                                                 if (field.Value is List<WordVO>)
                                                 {
@@ -690,13 +690,13 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.Documents
                 Logger.Debug("Assert publication place is unique");
                 try
                 {
-                    if (document.Type.PrimaryType == MetaDocumentType.MainDocument)
+                    if (document.Type.PrimaryType == MetaDocumentType.SollalorDocument)
                     {
                         List<MetaDocumentVO> metaDocuments = GetMetaDocuments();
                         int foundCount = 0;
                         foreach (MetaDocumentVO metaDocumentVO in metaDocuments)
                         {
-                            if (metaDocumentVO.Type.PrimaryType == MetaDocumentType.MainDocument)
+                            if (metaDocumentVO.Type.PrimaryType == MetaDocumentType.SollalorDocument)
                             {
                                 PublicationPlaceVO documentPublicationPlace = metaDocumentVO.GetPublicationPlaceVO();
 

@@ -92,14 +92,14 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.Documents
                     if (resourceUri != null) definedField.Value = resourceUri;
                     switch (definedField.AssignedDefinedField.Prototype.Type)
                     {
-                        case DefinedFieldType.Resource:
+                        case DefinedFieldType.RoleList:
                             var accessVO = CollectionsUtils.CollectionToList<AccessVO>(definedField.Value) ??
                                            new List<AccessVO>();
                             accessVOList = accessVO;
                             break;
                     }
                 }
-                Reporter.SetResource(result, accessVOList, GroupType.Document);
+                Reporter.SetResource(result, accessVOList, GroupType.Role);
                 SemiProfiler.End("SaveMetaDocument DocumentsReportingProxy");
                 Reporter.DocumentChanged(result);
                 AddReportingInfo(new List<MetaDocumentVO> { result });

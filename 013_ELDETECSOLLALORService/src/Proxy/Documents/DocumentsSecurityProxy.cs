@@ -109,7 +109,7 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.Documents
                 document.CurrentUserAccess = gateway.GetAccess(publicationPlace.Prototype.GetUniqueID());
                 return (document.CurrentUserAccess & accessType) == accessType;
             }
-            document.CurrentUserAccess = AccessType.Full;
+            document.CurrentUserAccess = AccessType.All;
             return true;
         }
 
@@ -125,7 +125,7 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.Documents
             {
                 return gateway.HasAccess(user, publicationPlace.Prototype.GetUniqueID(), accessType);
             }
-            document.CurrentUserAccess = AccessType.Full;
+            document.CurrentUserAccess = AccessType.All;
             return true;
         }
 
@@ -176,7 +176,7 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.Documents
             {
                 document = InnerProxy.SaveMetaDocument(document, publishToBip);
                 SemiProfiler.Start("SaveMetaDocument DocumentsSecurityProxy 3");
-                HasAccess(document, AccessType.Admin);
+                HasAccess(document, AccessType.All);
                 SemiProfiler.End("SaveMetaDocument DocumentsSecurityProxy 3");
                 Logger.Debug("END > SaveMetaDocument(MetaDocumentVO document, bool publishToBip): document = " + document + ", publishToBip = " + publishToBip);
                 return document;

@@ -13,14 +13,14 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.PublicationPlaces
         public override PublicationPlacePrototypeVO AddPublicationPlacePrototype( PublicationPlacePrototypeVO ppp )
         {
             var ret = InnerProxy.AddPublicationPlacePrototype( ppp );
-            Reporter.SetResource(ret, ret.EventerList, GroupType.Yearbook);
+            Reporter.SetResource(ret, ret.EventerList, GroupType.Role);
             return ret;
         }
 
         public override PublicationPlacePrototypeVO EditPublicationPlacePrototype( PublicationPlacePrototypeVO ppp )
         {
             var ret = InnerProxy.EditPublicationPlacePrototype( ppp );
-            Reporter.SetResource( ret, ret.EventerList, GroupType.Yearbook );
+            Reporter.SetResource( ret, ret.EventerList, GroupType.Role );
             return ret;
         }
 

@@ -25,7 +25,7 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.PublicationPlaces
         public override PublicationPlacePrototypeVO EditPublicationPlacePrototype(PublicationPlacePrototypeVO ppp)
         {
             var security = new Gateway();
-            if (!security.HasAccess(ppp.GetUniqueID(), AccessType.Modify))
+            if (!security.HasAccess(ppp.GetUniqueID(), AccessType.Write))
             {
                 throw new SollalorUserException(ErrorMessage.SERVICE_ACCESSDENIED);
             }
@@ -46,7 +46,7 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.PublicationPlaces
             {
                 foreach (var ppp in publicationPlacesPrototypes)
                 {
-                    if (ppp == null || !security.HasAccess(ppp.GetUniqueID(), AccessType.Modify))
+                    if (ppp == null || !security.HasAccess(ppp.GetUniqueID(), AccessType.Write))
                     {
                         throw new SollalorUserException(ErrorMessage.SERVICE_ACCESSDENIED);
                     }
@@ -60,7 +60,7 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.PublicationPlaces
         public override PublicationPlacePrototypeVO RemovePublicationPlacePrototype( PublicationPlacePrototypeVO ppp, bool force )
         {
             var security = new Gateway();
-            if ( !security.HasAccess( ppp.GetUniqueID(), AccessType.Modify ) )
+            if ( !security.HasAccess( ppp.GetUniqueID(), AccessType.Write ) )
             {
                 throw new SollalorUserException( ErrorMessage.SERVICE_ACCESSDENIED );
             }
@@ -89,7 +89,7 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.PublicationPlaces
         {
             var filter = new FilterCarrierVO
             {
-                Kinds = new List<MetaDocumentTypeVO> { new MetaDocumentTypeVO( MetaDocumentType.PUBLICATION_PLACE, null ) }
+                Kinds = new List<MetaDocumentTypeVO> { new MetaDocumentTypeVO( MetaDocumentType.PublicationPlacePrototype, null ) }
             };
 
             var metaDocumentVOs = ProxyManager.DocumentProxy.GetMetaDocuments(filter);

@@ -40,7 +40,7 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.PublicationPlaces
 
             var filter = new FilterCarrierVO();
             filter.PublicationPlacePrototypes = new List<PublicationPlacePrototypeVO> { publicationPlacePrototype};
-            filter.Kinds = new List<MetaDocumentTypeVO> { new MetaDocumentTypeVO( MetaDocumentType.PUBLICATION_PLACE ) };
+            filter.Kinds = new List<MetaDocumentTypeVO> { new MetaDocumentTypeVO( MetaDocumentType.PublicationPlacePrototype ) };
 
             var metaDocumentVOs = ProxyManager.DocumentProxy.GetMetaDocuments(filter);
 
