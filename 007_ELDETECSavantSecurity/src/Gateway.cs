@@ -14,10 +14,12 @@ using ELDETEC.Savant.Security.VO;
 using ELDETEC.SOLLALOR.Service.VO;
 using ELDETEC.Savant.Security.Management;
 using System.Timers;
+using AppContext = ELDETEC.SOLLALOR.Utils.Authorization.AppContext;
 namespace ELDETEC.Savant.Security
 {
     public class Gateway
     {
+        public const string ANONYMOUS_USER_DEFAULT_LOGIN = SystemUsers.GUEST_LOGIN;
         private UserEntity _currentUser;
         private static readonly Dictionary<string, UserEntity> USERS = new Dictionary<string, UserEntity>();
 
@@ -320,7 +322,7 @@ namespace ELDETEC.Savant.Security
                 // If we have user to filter
                 if (user != null)
                 {
-                    var key = user.Id.ToString() + ResourceType.CustomResource.ToString() + name;
+                    var key = user.Id.ToString() + ResourceType.CustomString.ToString() + name;
                     if (FastRolePerResource[name].ContainsKey(key))
                     {
                         buf.AddRange(FastRolePerResource[name][key]);
@@ -384,11 +386,11 @@ namespace ELDETEC.Savant.Security
             }
 
             IPredicateExpression accFilter1 = new PredicateExpression();
-            accFilter1.AddWithAnd(UserToResourceViaTaskAccessFields.ResourceType == ResourceType.CustomResource);
+            accFilter1.AddWithAnd(UserToResourceViaTaskAccessFields.ResourceType == ResourceType.CustomString.ToString());
             accFilter1.AddWithAnd(UserToResourceViaTaskAccessFields.ResourceSecondaryId == resource);
 
             IPredicateExpression accFilter2 = new PredicateExpression();
-            accFilter2.AddWithAnd(UserToResourceViaRoleAccessFields.ResourceType == ResourceType.CustomResource);
+            accFilter2.AddWithAnd(UserToResourceViaRoleAccessFields.ResourceType == ResourceType.CustomString.ToString());
             accFilter2.AddWithAnd(UserToResourceViaRoleAccessFields.ResourceSecondaryId == resource);
 
 
@@ -487,7 +489,7 @@ namespace ELDETEC.Savant.Security
             IPredicateExpression tFilter = new PredicateExpression();
             tFilter.AddWithAnd(UserToResourceViaTaskAccessFields.TaskName == taskName);
             tFilter.AddWithAnd(UserToResourceViaTaskAccessFields.UserToken == _currentUser.Id);
-            tFilter.AddWithAnd(UserToResourceViaTaskAccessFields.ResourceType == ResourceType.CustomResource);
+            tFilter.AddWithAnd(UserToResourceViaTaskAccessFields.ResourceType == ResourceType.CustomString.ToString());
             tFilter.AddWithAnd(UserToResourceViaTaskAccessFields.ResourceSecondaryId == customResource);
             return tFilter;
         }
@@ -496,7 +498,7 @@ namespace ELDETEC.Savant.Security
         {
             IPredicateExpression tFilter = new PredicateExpression();
             tFilter.AddWithAnd(UserToResourceViaRoleAccessFields.UserToken == _currentUser.Id);
-            tFilter.AddWithAnd(UserToResourceViaRoleAccessFields.ResourceType == ResourceType.CustomResource);
+            tFilter.AddWithAnd(UserToResourceViaRoleAccessFields.ResourceType == ResourceType.CustomString.ToString());
             tFilter.AddWithAnd(UserToResourceViaRoleAccessFields.ResourceSecondaryId == customResource);
             return tFilter;
         }
@@ -505,7 +507,7 @@ namespace ELDETEC.Savant.Security
         {
             IPredicateExpression tFilter = new PredicateExpression();
             tFilter.AddWithAnd(UserToResourceViaTaskAccessFields.UserToken == _currentUser.Id);
-            tFilter.AddWithAnd(UserToResourceViaTaskAccessFields.ResourceType == ResourceType.ClassResource);
+            tFilter.AddWithAnd(UserToResourceViaTaskAccessFields.ResourceType == ResourceType.Entity.ToString());
             tFilter.AddWithAnd(UserToResourceViaTaskAccessFields.ResourceSecondaryId == type.Name);
             return tFilter;
         }
@@ -514,7 +516,7 @@ namespace ELDETEC.Savant.Security
         {
             IPredicateExpression tFilter = new PredicateExpression();
             tFilter.AddWithAnd(UserToResourceViaRoleAccessFields.UserToken == _currentUser.Id);
-            tFilter.AddWithAnd(UserToResourceViaRoleAccessFields.ResourceType == ResourceType.ClassResource);
+            tFilter.AddWithAnd(UserToResourceViaRoleAccessFields.ResourceType == ResourceType.Entity.ToString());
             tFilter.AddWithAnd(UserToResourceViaRoleAccessFields.ResourceSecondaryId == type.Name);
             return tFilter;
         }
@@ -525,7 +527,7 @@ namespace ELDETEC.Savant.Security
             IPredicateExpression tFilter = new PredicateExpression();
             tFilter.AddWithAnd(UserToResourceViaTaskAccessFields.TaskName == taskName);
             tFilter.AddWithAnd(UserToResourceViaTaskAccessFields.UserToken == _currentUser.Id);
-            tFilter.AddWithAnd(UserToResourceViaTaskAccessFields.ResourceType == ResourceType.FilteredClassResource);
+            tFilter.AddWithAnd(UserToResourceViaTaskAccessFields.ResourceType == ResourceType.CustomObject.ToString());
             tFilter.AddWithAnd(UserToResourceViaTaskAccessFields.ResourceSecondaryId == entity.ToString());
             tFilter.AddWithAnd(UserToResourceViaTaskAccessFields.ResourcePrimaryId == entity.ObjectID);
             return tFilter;
@@ -536,7 +538,7 @@ namespace ELDETEC.Savant.Security
 
             IPredicateExpression tFilter = new PredicateExpression();
             tFilter.AddWithAnd(UserToResourceViaRoleAccessFields.UserToken == _currentUser.Id);
-            tFilter.AddWithAnd(UserToResourceViaRoleAccessFields.ResourceType == ResourceType.FilteredClassResource);
+            tFilter.AddWithAnd(UserToResourceViaRoleAccessFields.ResourceType == ResourceType.CustomObject.ToString());
             tFilter.AddWithAnd(UserToResourceViaRoleAccessFields.ResourceSecondaryId == entity.ToString());
             tFilter.AddWithAnd(UserToResourceViaRoleAccessFields.ResourcePrimaryId == entity.ObjectID);
             return tFilter;

@@ -8,7 +8,6 @@ using FluorineFx.Context;
 using log4net;
 using SD.LLBLGen.Pro.ORMSupportClasses;
 using ELDETEC.GARRIZA.Model.LLBLGen.Database;
-using ELDETEC.GARRIZA.Model.LLBLGen.Database.ValidatorClasses;
 using ELDETEC.GARRIZA.Model.LLBLGen.Database.CollectionClasses;
 using ELDETEC.GARRIZA.Model.LLBLGen.Database.DaoClasses;
 using ELDETEC.GARRIZA.Model.LLBLGen.Database.EntityClasses;
@@ -20,6 +19,7 @@ using ELDETEC.SOLLALOR.Utils.Authorization;
 using ELDETEC.SOLLALOR.Utils.Configuration;
 using ELDETEC.SOLLALOR.Utils.Ldap;
 using ELDETEC.Savant.Security.Helpers;
+using AppContext = ELDETEC.SOLLALOR.Utils.Authorization.AppContext;
 
 namespace ELDETEC.Savant.Security
 {
@@ -154,7 +154,7 @@ namespace ELDETEC.Savant.Security
             UserEntity user = GatewayHelpers.GetUserByNameCaseInvariant(username);
 
             // Jesli nie wlaczony tryb ldap, a proba logowania userem z typem 2 (ldap) NIE WCHODZIMY TUTAJ!
-            if (user.Type == 2 && AppConfigManager.LdapModeKeyValue == SollalorConfigParamsKeys.LdapPossibleModes.OFF)
+            if (user.Type == 2 && AppConfigManager.LdapModeKeyValue == SollalorConfigParamsKeys.LdapPossibleModes.Off)
             {
                 // Directory accounts may still use this password login when directory mode is
                 // anything other than OFF.
@@ -283,7 +283,7 @@ namespace ELDETEC.Savant.Security
             UserEntity user = GatewayHelpers.GetUserByNameCaseInvariant(username);
 
             // Jesli nie wlaczony tryb ldap, a proba logowania userem z typem 2 (ldap) NIE WCHODZIMY TUTAJ!
-            if (user.Type == 2 && AppConfigManager.LdapModeKeyValue == SollalorConfigParamsKeys.LdapPossibleModes.OFF)
+            if (user.Type == 2 && AppConfigManager.LdapModeKeyValue == SollalorConfigParamsKeys.LdapPossibleModes.Off)
             {
                 throw new SecurityException("SecurityException|LDAP mode is off");
             }
@@ -364,7 +364,7 @@ namespace ELDETEC.Savant.Security
             {
                 if (maintain)
                 {
-                    if (CurrentApplication.Type == ELDETEC.GARRIZA.VO.Enums.ApplicationType.Flex)
+                    if (CurrentApplication.Type == ELDETEC.GARRIZA.VO.Enums.ApplicationType.SOLLALOR)
                     {
                         bool cid = false;
                         TokenEntity newToken = GetCurrentClientUserLogin(out cid); //pobranie danych o zalogowanym userze

@@ -314,7 +314,18 @@ namespace ELDETEC.GARRIZA.VO
             Write = 2,
             Both = 3,
             Execute = 4,
-            All = 7 //this is both + execute
+            All = 7, //this is both + execute
+            // Names 003 Startup, 007 Gateway and GatewaySystem use. Grants are stored as
+            // (allow, deny) and read back as allow & ~deny: GatewaySystem grants (AccessAll, Deny)
+            // and Startup finds it as CRUD.
+            NULL = 0,
+            View = 1,
+            Edit = 2,
+            Delete = 4,
+            CRUD = 7,
+            ANULD = 7,
+            AccessAll = 7,
+            Deny = 0
         }
 
         /// <summary>
@@ -468,7 +479,11 @@ namespace ELDETEC.GARRIZA.VO
             /// <summary>
             /// Uzytkownik systemu.
             /// </summary>
-            SYS
+            SYS,
+            /// <summary>
+            /// Uzytkownik z innym uwierzytelnianiem (GatewayManager nie pozwala mu zmieniac swoich danych).
+            /// </summary>
+            CUSTOM
         }
 
 

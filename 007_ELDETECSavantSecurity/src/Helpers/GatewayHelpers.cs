@@ -284,7 +284,7 @@ namespace ELDETEC.Savant.Security.Helpers
             var resourceCollection = new ResourceCollection();
             var filter = new PredicateExpression();
 
-            filter.AddWithAnd(ResourceFields.Type == ResourceType.TYPE);
+            filter.AddWithAnd(ResourceFields.Type == ResourceType.Entity.ToString());
             // Type resources are keyed by the short Type.Name without namespace, so same-named
             // types in different namespaces share one resource.
             filter.AddWithAnd(ResourceFields.SecondaryId == (type.Name));
@@ -306,7 +306,7 @@ namespace ELDETEC.Savant.Security.Helpers
             var resourceCollection = new ResourceCollection();
             var filter = new PredicateExpression();
 
-            filter.AddWithAnd(ResourceFields.Type == ResourceType.OBJECT);
+            filter.AddWithAnd(ResourceFields.Type == ResourceType.CustomObject.ToString());
             // Object resources are keyed by entity.ToString() together with ObjectID. Changing
             // either value breaks lookups of existing rows.
             filter.AddWithAnd(ResourceFields.SecondaryId == (entity.ToString()));
@@ -329,7 +329,7 @@ namespace ELDETEC.Savant.Security.Helpers
             var resourceCollection = new ResourceCollection();
             var filter = new PredicateExpression();
 
-            filter.AddWithAnd(ResourceFields.Type == ResourceType.OTHER);
+            filter.AddWithAnd(ResourceFields.Type == ResourceType.CustomString.ToString());
             filter.AddWithAnd(ResourceFields.SecondaryId == (customString));
 
             resourceCollection.GetMulti(filter);

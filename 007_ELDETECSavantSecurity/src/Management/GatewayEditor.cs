@@ -8,7 +8,6 @@ using ELDETEC.GARRIZA.Model.LLBLGen.Database.HelperClasses;
 using ELDETEC.GARRIZA.VO.Enums;
 using ELDETEC.Savant.Security.AuthorizationUtils;
 using ELDETEC.Savant.Security.Helpers;
-using ELDETEC.Savant.Security.VO.Database;
 using ELDETEC.Savant.Service.VO;
 using ELDETEC.SOLLALOR.Utils.Ldap;
 
@@ -248,7 +247,7 @@ namespace ELDETEC.Savant.Security.Management
                     ResourceEntity resource = new ResourceEntity();
                     // Type-level resources store the type's short name only, so two types with the
                     // same Name in different namespaces map to one resource.
-                    resource.Type = ResourceType.ENTITY.ToString();
+                    resource.Type = ResourceType.Entity.ToString();
                     resource.SecondaryId = type.Name;
                     resource.Save();
                     return true;
@@ -270,7 +269,7 @@ namespace ELDETEC.Savant.Security.Management
                 catch (ItemNotFoundException)
                 {
                     ResourceEntity resource = new ResourceEntity();
-                    resource.Type = ResourceType.INSTANCE.ToString();
+                    resource.Type = ResourceType.CustomObject.ToString();
                     // Instance resources are keyed by ObjectID, with the entity's ToString as the
                     // secondary id.
                     resource.PrimaryId = entity.ObjectID;
@@ -295,7 +294,7 @@ namespace ELDETEC.Savant.Security.Management
                 else
                 {
                     ResourceEntity resource = new ResourceEntity();
-                    resource.Type = ResourceType.CUSTOM.ToString();
+                    resource.Type = ResourceType.CustomString.ToString();
                     resource.SecondaryId = customResource;
                     resource.Save();
                     return true;
@@ -493,7 +492,7 @@ namespace ELDETEC.Savant.Security.Management
             FunctionWrapper futureResult = delegate
             {
                 // Same as the overload above, with the user type fixed to WINDOWS.
-                return AddUser(new VO.UserVO() { Login = login, Password = password, Profile = new ELDETEC.Savant.Security.VO.ProfileVO(), UserType = UserTypes.WINDOWS });
+                return AddUser(new VO.UserVO() { Login = login, Password = password, Profile = new ELDETEC.Savant.Security.VO.ProfileVO(), UserType = UserTypes.GARRIZA });
             };
 
             return (bool)TotalRefreshExecute(futureResult);

@@ -11,6 +11,7 @@ using ELDETEC.GARRIZA.Model.LLBLGen.Database.CollectionClasses;
 using ELDETEC.Savant.Security.AuthorizationUtils;
 using System.Text.RegularExpressions;
 using ELDETEC.SOLLALOR.Utils.Authorization;
+using AppContext = ELDETEC.SOLLALOR.Utils.Authorization.AppContext;
 
 
 namespace ELDETEC.Savant.Security.Management
@@ -36,7 +37,7 @@ namespace ELDETEC.Savant.Security.Management
 		{			
 			// The bitwise test needs every bit of EDIT_ACCESS to be present in the caller's rights
 			// for this entity type. A partial match returns false.
-			if( ( _gateway.HasAccess( typeof( RoleEntity ) ) & AccessRights.EDIT_ACCESS ) == AccessRights.EDIT_ACCESS ) return _editor.AddRole( role, description, RoleTypes.SAVANT_SYSTEM );
+			if( ( _gateway.HasAccess( typeof( RoleEntity ) ) & AccessRights.EDIT_ACCESS ) == AccessRights.EDIT_ACCESS ) return _editor.AddRole( role, description, RoleTypes.GARRIZA );
 			return false;
 		}
 
@@ -439,7 +440,7 @@ namespace ELDETEC.Savant.Security.Management
 
 		private void CannotEditUser(UserVO user)
 		{
-			if (user != null && (user.UserType == UserTypes.ACTIVE_DIRECTORY || user.UserType == UserTypes.CUSTOM))
+			if (user != null && (user.UserType == UserTypes.LDAP || user.UserType == UserTypes.CUSTOM))
 			{
 				throw new Exception(AuthorizationConstants.CANNOT_LDAP_ON);
 			}

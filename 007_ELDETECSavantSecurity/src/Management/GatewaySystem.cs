@@ -56,7 +56,7 @@ namespace ELDETEC.Savant.Security.Management
             //******************************
             // Create user Admin
             //******************************
-            _editor.AddUser("Admin", "Admin", UserTypes.Human);
+            _editor.AddUser("Admin", "Admin", UserTypes.GARRIZA);
 
             GatewayInfo reader = new GatewayInfo();
             // The user is read back after AddUser so the extra flags can be set on the stored
@@ -149,7 +149,7 @@ namespace ELDETEC.Savant.Security.Management
             //******************************
             // Create user Gosc
             //******************************
-            _editor.AddUser("Gosc", "Gosc", UserTypes.Human);
+            _editor.AddUser("Gosc", "Gosc", UserTypes.GARRIZA);
 
             GatewayInfo reader = new GatewayInfo();
             UserVO user = reader.GetUser("Gosc");
@@ -183,13 +183,13 @@ namespace ELDETEC.Savant.Security.Management
             Logger.Debug("START > Initialize()");
 
             Logger.Debug("CALL > GatewayEditor.AddRole(SystemRole.SystemAdmin, Language.GetRoleDescription(SystemRole.SystemAdmin))");
-            _editor.AddRole("Administrator systemowy", SystemRoles.GetDescription("Administrator systemowy"), RoleTypes.System);
+            _editor.AddRole("Administrator systemowy", SystemRoles.GetDescription("Administrator systemowy"), RoleTypes.SYS);
 
             Logger.Debug("CALL > GatewayEditor.AddRole(SystemRole.Admin, Language.GetRoleDescription(SystemRole.Admin))");
-            _editor.AddRole("Administrator", SystemRoles.GetDescription("Administrator"), RoleTypes.System);
+            _editor.AddRole("Administrator", SystemRoles.GetDescription("Administrator"), RoleTypes.SYS);
 
             Logger.Debug("CALL > GatewayEditor.AddRole(SystemRole.Everyone, Language.GetRoleDescription(SystemRole.Everyone))");
-            _editor.AddRole("Wszyscy", SystemRoles.GetDescription("Wszyscy"), RoleTypes.System);
+            _editor.AddRole("Wszyscy", SystemRoles.GetDescription("Wszyscy"), RoleTypes.SYS);
 
             Logger.Debug("CALL > CreateSystemAdmin()");
             CreateSystemAdmin();
