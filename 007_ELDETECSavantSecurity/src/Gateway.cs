@@ -45,9 +45,10 @@ namespace ELDETEC.Savant.Security
                     ResourceCacheIndex = null;
                     TaskPerResource = null;
                     FastRolePerResource = null;
-                    TimeSpan tsUpd = nowPlusOneDay - DateTime.Now;
+                    TimeSpan tsUpd = DateTime.Today.AddDays(1) - DateTime.Now;
                     _cacheRefreshTimer.Interval = tsUpd.TotalMilliseconds + 60000;
                 });
+                _cacheRefreshTimer.Start();
             }
         }
 
@@ -259,7 +260,7 @@ namespace ELDETEC.Savant.Security
             }
             set
             {
-                _taskPerResource = null;
+                _taskPerResource = value;
             }
         }
 

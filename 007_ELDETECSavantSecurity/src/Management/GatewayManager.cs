@@ -90,7 +90,7 @@ namespace ELDETEC.Savant.Security.Management
 			// "Wszyscy" may only be assigned with no expiration and a start that is not in the
 			// future, so every user stays in it at all times.
 			if( "Wszyscy" == role && ( expirationDate != null
-				|| assignationDate.ToDateTime() > DateTime.Now ) ) 
+				|| ( assignationDate != null && assignationDate.ToDateTime() > DateTime.Now ) ) ) 
 				throw new GatewaySystemException( AuthorizationConstants.UNASSIGN_EVERYONE );	
 
 			if( ( _gateway.HasAccess( typeof( UsersInRolesEntity ) ) & AccessRights.EDIT_ACCESS ) == AccessRights.EDIT_ACCESS )
