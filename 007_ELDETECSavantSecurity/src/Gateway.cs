@@ -19,6 +19,7 @@ namespace ELDETEC.Savant.Security
 {
     public class Gateway
     {
+        public const string ANONYMOUS_USER_DEFAULT_LOGIN = SystemUsers.GUEST_LOGIN;
         private UserEntity _currentUser;
         private static readonly Dictionary<string, UserEntity> USERS = new Dictionary<string, UserEntity>();
 
@@ -44,9 +45,10 @@ namespace ELDETEC.Savant.Security
                     ResourceCacheIndex = null;
                     TaskPerResource = null;
                     FastRolePerResource = null;
-                    TimeSpan tsUpd = nowPlusOneDay - DateTime.Now;
+                    TimeSpan tsUpd = DateTime.Today.AddDays(1) - DateTime.Now;
                     _cacheRefreshTimer.Interval = tsUpd.TotalMilliseconds + 60000;
                 });
+                _cacheRefreshTimer.Start();
             }
         }
 
@@ -258,7 +260,7 @@ namespace ELDETEC.Savant.Security
             }
             set
             {
-                _taskPerResource = null;
+                _taskPerResource = value;
             }
         }
 

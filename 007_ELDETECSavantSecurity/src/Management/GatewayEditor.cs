@@ -8,7 +8,6 @@ using ELDETEC.GARRIZA.Model.LLBLGen.Database.HelperClasses;
 using ELDETEC.GARRIZA.VO.Enums;
 using ELDETEC.Savant.Security.AuthorizationUtils;
 using ELDETEC.Savant.Security.Helpers;
-using ELDETEC.Savant.Security.VO.Database;
 using ELDETEC.Savant.Service.VO;
 using ELDETEC.SOLLALOR.Utils.Ldap;
 
