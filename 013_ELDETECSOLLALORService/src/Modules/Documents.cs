@@ -139,14 +139,14 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                             break;
                         }
 
-                        case DefinedFieldType.LongText:
+                        case DefinedFieldType.ModificationUser:
                         {
                             assignedField.Value = metadata.Text;
                             result.Fields.Add( assignedField );
                             break;
                         }
 
-                        case DefinedFieldType.LongTextOptional:
+                        case DefinedFieldType.ModificationDate:
                         {
                             DateVO date = new DateVO
                             {
@@ -163,28 +163,28 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                             break;
                         }
 
-                        case DefinedFieldType.LongTextOptionalList:
+                        case DefinedFieldType.CreationUser:
                         {
                             assignedField.Value = metadata.Text;
                             result.Fields.Add( assignedField );
                             break;
                         }
 
-                        case DefinedFieldType.Long:
+                        case DefinedFieldType.SequentialNumber:
                         {
                             assignedField.Value = (object)metadata.Integer;
                             result.Fields.Add( assignedField );
                             break;
                         }
 
-                        case DefinedFieldType.Bool:
+                        case DefinedFieldType.Boolean:
                         {
                             assignedField.Value = (object)metadata.Boolean;
                             result.Fields.Add( assignedField );
                             break;
                         }
 
-                        case DefinedFieldType.SingleDate:
+                        case DefinedFieldType.Date:
                         {
                             DateVO date = new DateVO
                             {
@@ -244,14 +244,14 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                             break;
                         }
 
-                        case DefinedFieldType.Label:
+                        case DefinedFieldType.MultilineText:
                         {
                             assignedField.Value = metadata.Text;
                             result.Fields.Add( assignedField );
                             break;
                         }
 
-                        case DefinedFieldType.LabelList:
+                        case DefinedFieldType.TextList:
                         {
                             assignedField.Value = new List<string>();
                             foreach ( MetaDataItemEntity tmp2 in metadata.MetaDataItems )
@@ -271,14 +271,14 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                             break;
                         }
 
-                        case DefinedFieldType.Word:
+                        case DefinedFieldType.IntelligentText:
                         {
                             assignedField.Value = DictionariesProxy.GetWord( prototype.Prototype.Name, metadata.Text );
                             result.Fields.Add( assignedField );
                             break;
                         }
 
-                        case DefinedFieldType.WordList:
+                        case DefinedFieldType.IntelligentTextList:
                         {
                             assignedField.Value = new List<WordVO>();
                             foreach ( MetaDataItemEntity tmp2 in metadata.MetaDataItems )
@@ -580,7 +580,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                             break;
                         }
 
-                        case DefinedFieldType.CustomTextOptionalList:
+                        case DefinedFieldType.PhrasesList:
                         {
                             assignedField.Value = new List<string>();
                             // Null item texts are skipped, so the list may be shorter than the
@@ -729,9 +729,9 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                 documentEnt = new MetaDocumentEntity( (int) document.Type.PrimaryType, document.Type.SecondaryType, priority );
             }
 
-            // Special documents skip the filling of default fields. They are saved with only the
+            // LexDocument documents skip the filling of default fields. They are saved with only the
             // fields the client sent.
-            if ( document.Type.PrimaryType != MetaDocumentType.Special )
+            if ( document.Type.PrimaryType != MetaDocumentType.LexDocument )
             {
                 Boolean documentNaunberFieldSetted = false;
                 Boolean draftDocumentNaunberFieldSetted = false;
@@ -754,7 +754,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                 foreach ( AssignedDefinedFieldPrototypeVO assignedPrototype in assignedPrototypes )
                 {
                     AssignedDefinedFieldPrototypeVO assignedPrototypeVO = assignedPrototype as AssignedDefinedFieldPrototypeVO;
-                    if ( assignedPrototypeVO.Prototype.Type == DefinedFieldType.Bool )
+                    if ( assignedPrototypeVO.Prototype.Type == DefinedFieldType.Boolean )
                     {
                         optCAssignedFieldsSetted[assignedPrototypeVO.Prototype.Name] = false;
                     }
@@ -878,14 +878,14 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                         document.Fields.Add( new DefinedFieldVO { AssignedDefinedField = assignedPrototypeVO } );
                     }
 
-                    // The draft number field is added only for BBOPD documents, and the document
-                    // number field (next) only for PIR documents.
-                    if ( draftDocumentNaunberFieldSetted == false && document.Type.PrimaryType == MetaDocumentType.BBOPD && assignedPrototypeVO.Prototype.Name == "Numer wewnętrzny wersji roboczej" )
+                    // The draft number field is added only for SollalorProject documents, and the document
+                    // number field (next) only for SollalorDocument documents.
+                    if ( draftDocumentNaunberFieldSetted == false && document.Type.PrimaryType == MetaDocumentType.SollalorProject && assignedPrototypeVO.Prototype.Name == "Numer wewnętrzny wersji roboczej" )
                     {
                         document.Fields.Add( new DefinedFieldVO { AssignedDefinedField = assignedPrototypeVO } );
                     }
 
-                    if ( documentNaunberFieldSetted == false && document.Type.PrimaryType == MetaDocumentType.PIR && assignedPrototypeVO.Prototype.Name == "Numer wewnętrzny dokumentu" )
+                    if ( documentNaunberFieldSetted == false && document.Type.PrimaryType == MetaDocumentType.SollalorDocument && assignedPrototypeVO.Prototype.Name == "Numer wewnętrzny dokumentu" )
                     {
                         document.Fields.Add( new DefinedFieldVO { AssignedDefinedField = assignedPrototypeVO } );
                     }
@@ -1089,7 +1089,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
             {
                 PredicateExpression filter = new PredicateExpression();
 
-                filter.AddWithOr( MetaDocumentFields.PrimaryType == (int) MetaDocumentType.PIR );
+                filter.AddWithOr( MetaDocumentFields.PrimaryType == (int) MetaDocumentType.SollalorDocument );
                 var metaDataPrefetchPath = new PrefetchPath( EntityType.MetaDocumentEntity );
                 metaDataPrefetchPath.Add( MetaDocumentEntity.PrefetchPathMetaDatas ).SubPath.Add( MetaDataEntity.PrefetchPathMetaDataItems );
                 var documents = new MetaDocumentCollection();
@@ -1248,9 +1248,9 @@ namespace ELDETEC.SOLLALOR.Service.Modules
             lock ( LOCK_OBJECT )
             {
                 PredicateExpression filter = new PredicateExpression();
-                filter.AddWithOr( MetaDocumentFields.PrimaryType == (int) MetaDocumentType.BBOPD );
-                filter.AddWithOr( MetaDocumentFields.PrimaryType == (int) MetaDocumentType.PIR );
-                filter.AddWithOr( MetaDocumentFields.PrimaryType == (int) MetaDocumentType.Special );
+                filter.AddWithOr( MetaDocumentFields.PrimaryType == (int) MetaDocumentType.SollalorProject );
+                filter.AddWithOr( MetaDocumentFields.PrimaryType == (int) MetaDocumentType.SollalorDocument );
+                filter.AddWithOr( MetaDocumentFields.PrimaryType == (int) MetaDocumentType.LexDocument );
                 var metaDataPrefetchPath = new PrefetchPath( EntityType.MetaDocumentEntity );
                 metaDataPrefetchPath.Add( MetaDocumentEntity.PrefetchPathMetaDatas ).SubPath.Add( MetaDataEntity.PrefetchPathMetaDataItems );
                 var documents = new MetaDocumentCollection();
@@ -1387,9 +1387,9 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                 {
                     PredicateExpression filter1 = new PredicateExpression();
 
-                    filter1.AddWithOr( MetaDocumentFields.PrimaryType == (int) MetaDocumentType.BBOPD );
-                    filter1.AddWithOr( MetaDocumentFields.PrimaryType == (int) MetaDocumentType.PIR );
-                    filter1.AddWithOr( MetaDocumentFields.PrimaryType == (int) MetaDocumentType.Special );
+                    filter1.AddWithOr( MetaDocumentFields.PrimaryType == (int) MetaDocumentType.SollalorProject );
+                    filter1.AddWithOr( MetaDocumentFields.PrimaryType == (int) MetaDocumentType.SollalorDocument );
+                    filter1.AddWithOr( MetaDocumentFields.PrimaryType == (int) MetaDocumentType.LexDocument );
 
                     PredicateExpression filter = new PredicateExpression();
                     // The secondary type is ANDed with an OR over the three primary types.
@@ -1449,8 +1449,8 @@ namespace ELDETEC.SOLLALOR.Service.Modules
         {
             PredicateExpression filter = new PredicateExpression();
 
-            filter.AddWithOr( MetaDocumentFields.PrimaryType == (int) MetaDocumentType.BBOPD );
-            filter.AddWithOr( MetaDocumentFields.PrimaryType == (int) MetaDocumentType.PIR );
+            filter.AddWithOr( MetaDocumentFields.PrimaryType == (int) MetaDocumentType.SollalorProject );
+            filter.AddWithOr( MetaDocumentFields.PrimaryType == (int) MetaDocumentType.SollalorDocument );
             var metaDataPrefetchPath = new PrefetchPath( EntityType.MetaDocumentEntity );
             metaDataPrefetchPath.Add( MetaDocumentEntity.PrefetchPathMetaDatas ).SubPath.Add( MetaDataEntity.PrefetchPathMetaDataItems );
             var documents = new MetaDocumentCollection();
@@ -1559,7 +1559,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                         //suppor special fileds setting
                         switch ( (DefinedFieldType) assigne.AssignedDefinedField.Prototype.Type )
                         {
-                            case DefinedFieldType.LongText:
+                            case DefinedFieldType.ModificationUser:
                             {
                                 //Metadata schould be set for any document changes (change propagation) 
                                 assigne.Value = GetUserName();
@@ -1581,7 +1581,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                                 break;
                             }
 
-                            case DefinedFieldType.LongTextOptional:
+                            case DefinedFieldType.ModificationDate:
                             {
                                 if ( documentEnt.HasMetadata( assigne.AssignedDefinedField.Prototype.Name ) )
                                 {
@@ -1603,7 +1603,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                                 break;
                             }
 
-                            case DefinedFieldType.LongTextOptionalList:
+                            case DefinedFieldType.CreationUser:
                             {
                                 // This field is written only once, with the user who first saved
                                 // the document, and never updated afterwards.
@@ -1629,20 +1629,20 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                                 break;
                             }
 
-                            case DefinedFieldType.Long:
+                            case DefinedFieldType.SequentialNumber:
                             {
                                 if ( !documentEnt.HasMetadata( assigne.AssignedDefinedField.Prototype.Name ) )
                                 {
-                                    // The number is assigned once from the PIR sequence for this
+                                    // The number is assigned once from the SollalorDocument sequence for this
                                     // field name, whatever the document's own type.
-                                    MetaDataEntity metaData = new MetaDataEntity( assigne.AssignedDefinedField.Prototype.Name, Helpers.GetNextSequentialNumber( MetaDocumentType.PIR, assigne.AssignedDefinedField.Prototype.Name ) );
+                                    MetaDataEntity metaData = new MetaDataEntity( assigne.AssignedDefinedField.Prototype.Name, Helpers.GetNextSequentialNumber( MetaDocumentType.SollalorDocument, assigne.AssignedDefinedField.Prototype.Name ) );
                                     metaData.Save();
                                     documentEnt.AddMetadata( metaData );
                                 }
                                 break;
                             }
 
-                            case DefinedFieldType.Bool:
+                            case DefinedFieldType.Boolean:
                             {
                                 //Metadata schould be set for any document changes (change propagation) 
                                 if ( documentEnt.HasMetadata( assigne.AssignedDefinedField.Prototype.Name ) )
@@ -1660,7 +1660,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                                 break;
                             }
 
-                            case DefinedFieldType.SingleDate:
+                            case DefinedFieldType.Date:
                             {
                                 DateTime? vOtime = null;
 
@@ -1834,7 +1834,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                                 break;
                             }
 
-                            case DefinedFieldType.LabelList:
+                            case DefinedFieldType.TextList:
                             {
                                 if ( documentEnt.HasMetadata( assigne.AssignedDefinedField.Prototype.Name ) )
                                 {
@@ -1870,7 +1870,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                                 break;
                             }
 
-                            case DefinedFieldType.Label:
+                            case DefinedFieldType.MultilineText:
                             {
                                 if ( documentEnt.HasMetadata( assigne.AssignedDefinedField.Prototype.Name ) )
                                 {
@@ -1887,7 +1887,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                                 break;
                             }
 
-                            case DefinedFieldType.Word:
+                            case DefinedFieldType.IntelligentText:
                             {
                                 //Metadata schould be set for any document changes (change propagation) 
                                 if ( documentEnt.HasMetadata( assigne.AssignedDefinedField.Prototype.Name ) )
@@ -1920,7 +1920,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                                 break;
                             }
 
-                            case DefinedFieldType.WordList:
+                            case DefinedFieldType.IntelligentTextList:
                             {
                                 List<WordVO> words = CollectionsUtils.CollectionToList<WordVO>( assigne.Value ) ?? new List<WordVO>();
                                 if ( documentEnt.HasMetadata( assigne.AssignedDefinedField.Prototype.Name ) )
@@ -2000,7 +2000,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                                                         idDocument
                                                     }
                                         } );
-                                        if ( docs.Count == 0 || !ProxyManager.DocumentProxy.HasAccess( docs.ToList()[0], AccessType.Full ) )
+                                        if ( docs.Count == 0 || !ProxyManager.DocumentProxy.HasAccess( docs.ToList()[0], AccessType.All ) )
                                             continue;
                                     }
                                     // A non-empty ID marks an existing edge. It is re-saved
@@ -2185,7 +2185,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                                     } );
                                     // Without full access to the second document, the link stays
                                     // in place and the edge is not removed.
-                                    if ( secondDocuments.Count == 0 || !ProxyManager.DocumentProxy.HasAccess( secondDocuments.ToList()[0], AccessType.Full ) )
+                                    if ( secondDocuments.Count == 0 || !ProxyManager.DocumentProxy.HasAccess( secondDocuments.ToList()[0], AccessType.All ) )
                                         continue;
 
                                     MetaDataEntity metaDataOfEdgeItems = secondDocuemnt[assigne.AssignedDefinedField.Prototype.Name];
@@ -2397,11 +2397,11 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                                 break;
                             }
 
-                            // Archival fields are never written from the client. The
-                            // derived-document link above sets them.
-                            case DefinedFieldType.Archival:
+                            // RoleList fields (notification groups) are not stored with the
+                            // document; the reporting proxy sets them.
+                            case DefinedFieldType.RoleList:
                                 break;
-                            case DefinedFieldType.CustomTextOptionalList:
+                            case DefinedFieldType.PhrasesList:
                             {
                                 if ( documentEnt.HasMetadata( assigne.AssignedDefinedField.Prototype.Name ) )
                                 {
@@ -2819,7 +2819,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
 
                         switch ( (DefinedFieldType) prototype.Prototype.Type )
                         {
-                            case DefinedFieldType.LongTextOptional:
+                            case DefinedFieldType.ModificationDate:
                             {
                                 metadata.Delete();
                                 break;
@@ -2831,7 +2831,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                                 break;
                             }
 
-                            case DefinedFieldType.SingleDate:
+                            case DefinedFieldType.CreationDate:
                             {
                                 metadata.Delete();
                                 break;
@@ -2849,7 +2849,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                                 break;
                             }
 
-                            case DefinedFieldType.LabelList:
+                            case DefinedFieldType.TextList:
                             {
                                 foreach ( var mdItem in metadata.MetaDataItems )
                                 {
@@ -2860,13 +2860,13 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                                 break;
                             }
 
-                            case DefinedFieldType.Label:
+                            case DefinedFieldType.MultilineText:
                             {
                                 metadata.Delete();
                                 break;
                             }
 
-                            case DefinedFieldType.WordList:
+                            case DefinedFieldType.IntelligentTextList:
                             {
                                 foreach ( var mdItem in metadata.MetaDataItems )
                                 {
@@ -3018,36 +3018,36 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                                 break;
                             }
 
-                            case DefinedFieldType.Long:
+                            case DefinedFieldType.SequentialNumber:
                             {
                                 metadata.Delete();
                                 break;
                             }
 
-                            case DefinedFieldType.LongText:
+                            case DefinedFieldType.ModificationUser:
                             {
                                 metadata.Delete();
                                 break;
                             }
 
-                            case DefinedFieldType.Word:
+                            case DefinedFieldType.IntelligentText:
                             {
                                 metadata.Delete();
                                 break;
                             }
 
-                            case DefinedFieldType.LongTextOptionalList:
+                            case DefinedFieldType.CreationUser:
                             {
                                 metadata.Delete();
                                 break;
                             }
 
-                            case DefinedFieldType.Bool:
+                            case DefinedFieldType.Boolean:
                             {
                                 metadata.Delete();
                                 break;
                             }
-                            case DefinedFieldType.CustomTextOptionalList:
+                            case DefinedFieldType.PhrasesList:
                             {
                                 foreach ( var mdItem in metadata.MetaDataItems )
                                 {
