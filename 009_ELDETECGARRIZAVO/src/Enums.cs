@@ -271,34 +271,6 @@ namespace ELDETEC.GARRIZA.VO
             SollalorProject = 5,
             LexDocument = 6,
             PublicationPlacePrototype = 100,
-            File = 7,
-            // Names 013 and 016 use for the types above: no type (a filter matching all); the Lex
-            // family (the LEX type, stored without default fields); documents (regulations, with
-            // publication place and document number); projects (drafts, "Wersja robocza").
-            NotDefined = Unspecified,
-            all = Unspecified,
-            Unknown = Unspecified,
-            Prototype = LexDocumentPrototype,
-            Document = LexDocument,
-            LEX = LexDocument,
-            LEX_DOCUMENT_TYPE = LexDocument,
-            Book = LexDocument,
-            STATUTORY = LexDocument,
-            Special = LexDocument,
-            DOCUMENT = SollalorDocument,
-            PROJECT = SollalorDocument,
-            PIR = SollalorDocument,
-            MainDocument = SollalorDocument,
-            Regulation = SollalorDocument,
-            Legal = SollalorDocument,
-            Proposition = SollalorDocument,
-            PUBLICATION_PLACE = SollalorDocument,
-            Sentences = SollalorDocument,
-            Project = SollalorProject,
-            DRAFT = SollalorProject,
-            BBOPD = SollalorProject,
-            ProjectOfRegulation = SollalorProject,
-            Resolutions = SollalorProject,
         }
 
         /// <summary>
@@ -328,13 +300,7 @@ namespace ELDETEC.GARRIZA.VO
             /// <summary>
             /// Nazwa roli dostepu.
             /// </summary>
-            Role,
-            // 013 Reporter: local entries name users, global ones roles (documents, phrases, yearbooks)
-            LOCAL = User,
-            GLOBAL = Role,
-            Document = Role,
-            Editor = Role,
-            Yearbook = Role
+            Role
         }
         /// <summary>
         /// Typ dostępu w aplikacji
@@ -348,17 +314,7 @@ namespace ELDETEC.GARRIZA.VO
             Write = 2,
             Both = 3,
             Execute = 4,
-            All = 7, //this is both + execute
-            // 013's names: View/READ = Read, Edit/Modify = Write, Delete = Execute; full rights
-            READ = Read,
-            Group = Read,
-            Edit = Write,
-            Modify = Write,
-            Delete = Execute,
-            ALL = All,
-            Full = All,
-            Admin = All,
-            Implicit = All
+            All = 7 //this is both + execute
         }
 
         /// <summary>
@@ -368,11 +324,7 @@ namespace ELDETEC.GARRIZA.VO
         {
             Invisible = 0,
             Visible = 1,
-            Required = 2,
-            READ_ONLY = 3,
-            HIDDEN = Invisible,
-            NotDisplayed = Invisible,
-            VISIBLE = Visible
+            Required = 2
         }
 
         /// <summary>
@@ -460,39 +412,7 @@ namespace ELDETEC.GARRIZA.VO
             /// <summary>
             /// Lista powiązanych haseł z dokumentem
             /// </summary>
-            PhrasesList,
-            // Archival fields: never written from the client (013 Documents)
-            Archival,
-            // Names 013, 016 and the stored prototypes use for the types above
-            SingleDate = Date,
-            DateTime = Date,
-            DateInterval = DualDate,
-            Label = MultilineText,
-            LargeText = MultilineText,
-            Publisher = MultilineText,
-            LabelList = TextList,
-            Word = IntelligentText,
-            WordText = IntelligentText,
-            Dictionary = IntelligentText,
-            WordList = IntelligentTextList,
-            Words = IntelligentTextList,
-            ExtractedWords = IntelligentTextList,
-            DictionaryList = IntelligentTextList,
-            Files = FileList,
-            Relation = RelationList,
-            Long = SequentialNumber,
-            InternalNumber = SequentialNumber,
-            Bool = Boolean,
-            Resource = AccessList,
-            LongTextOptional = ModificationDate,
-            LastModificationDate = ModificationDate,
-            LongText = ModificationUser,
-            LastModifiedBy = ModificationUser,
-            LongTextOptionalList = CreationUser,
-            CreatedBy = CreationUser,
-            Groups = RoleList,
-            CustomTextOptionalList = PhrasesList,
-            Phrases = PhrasesList
+            PhrasesList
         }
 
         [Serializable]
@@ -573,9 +493,7 @@ namespace ELDETEC.GARRIZA.VO
             /// <summary>
             /// Rola systemowa.
             /// </summary>
-            SYS,
-            // 013's name for the system roles it creates
-            Admin = SYS
+            SYS
         }
 
         /// <summary>
@@ -607,22 +525,8 @@ namespace ELDETEC.GARRIZA.VO
             /// <summary>
             /// W wyniku zapytania nie otrzymano informacji o stanie prawnym dokumentu
             /// </summary>
-            Unknown,
-            // Names 013 uses for the statuses above
-            WithIndefiniteClauses = All,
-            Active = All,
-            ACTIVE_WORKING = All,
-            NotDefined = All,
-            Current = InEffect,
-            Repealing = InEffect,
-            Obsolete = Archive,
-            Repealed = Archive,
-            OutOfEffect = Canceled,
-            Untied = Canceled,
-            WithinIndefiniteClauses = Awating,
-            NotActive = Awating,
-            Inconclusive = Unknown,
-            Undefined = Unknown
+            Unknown
+
         }
 
         /// <summary>
@@ -633,9 +537,7 @@ namespace ELDETEC.GARRIZA.VO
         {
             NotSet = 0,
             SOLLALOR = 1,
-            BIP = 2,
-            // 013: the office side, which replicates to BIP
-            Server = SOLLALOR
+            BIP = 2
         }
 
         /// <summary>

@@ -146,11 +146,11 @@ namespace ELDETEC.SOLLALOR.Service.Modules
 			{
 				// A single-value field takes the new word directly. A list field has each matching
 				// entry replaced in place, so repeated copies of the old word are all replaced.
-				if (item.Type == GARRIZA.VO.Enums.DefinedFieldType.IntelligentText)
+				if (item.Type == GARRIZA.DefinedFieldType.IntelligentText)
 				{
 					document.DocumentField(item.Name).Value = newText;
 				}
-				if (item.Type == GARRIZA.VO.Enums.DefinedFieldType.IntelligentTextList)
+				if (item.Type == GARRIZA.DefinedFieldType.IntelligentTextList)
 				{
 					var intTextList = (List<WordVO>) document.DocumentField(item.Name).Value;
 					for (int i = 0; i < intTextList.Count; i++)

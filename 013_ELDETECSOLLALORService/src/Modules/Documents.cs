@@ -2831,7 +2831,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                                 break;
                             }
 
-                            case DefinedFieldType.CreationDate:
+                            case DefinedFieldType.Date:
                             {
                                 metadata.Delete();
                                 break;
