@@ -589,121 +589,121 @@ namespace ELDETEC.GARRIZA.VO
             /// <summary>
             /// Nazwa pola wartości 1 (np. krótka nazwa wydziału)
             /// </summary>
-            Field1FieldName,
+            FieldName1,
             /// <summary>
             /// Typ pola wartości 1
             /// </summary>
-            Field1FieldType,
+            FieldType1,
             /// <summary>
             /// 1-sze pole wartości miejsca publikacji - od jakiego numeru ma rozpoczynać numerowanie?
             /// </summary>
-            Field1AutoincrementCountFrom,
+            AutoCountFrom1,
             /// <summary>
             /// 1-sze pole wartości miejsca publikacji czy ma uzupełniać zerami (jeśli będzie nadawany numer)?
             /// </summary>
-            Field1AutoincrementCompleteValueWithZeros,
+            AutoCompleteValueWithZeros1,
             /// <summary>
             /// 1-sze pole wartości miejsca publikacji - liczba cyfr.
             /// </summary>
-            Field1AutoincrementPositionsCount,
+            AutoPositionsCount1,
             /// <summary>
             /// 1-sze pole wartości miejsca publikacji - czy numery usuniętych dokumentów są blokowane?
             /// </summary>
-            Field1BlocValuesForDeletedDocumnets,
+            BlocValuesForDeletedDoc1,
             /// <summary>
             /// 1-sze pole wartości miejsca publikacji - czy wartość nadana automatycznie może być edytowana?
             /// </summary>
-            Field1AllowEditAutoincrementFieldValue,
+            AllowEditAutoFieldValue1,
             /// <summary>
             /// 1-sze pole wartości miejsca publikacji - nazwa pierwszego pola odniesienia.
             /// </summary>
-            Field1PrimaryReferenceFieldName,
+            PrimaryReferenceFieldName1,
             /// <summary>
             /// 1-sze pole wartości miejsca publikacji - nazwa drugiego pola odniesienia.
             /// </summary>
-            Field1SecondaryReferenceFieldName,
+            SecondaryReferenceFieldName1,
 
             /// <summary>
             /// Nazwa pola wartości 2 (np. rok publikacji)
             /// </summary>
-            Field2FieldName,
+            FieldName2,
             /// <summary>
             /// Typ pola wartości 2
             /// </summary>
-            Field2FieldType,
+            FieldType2,
             /// <summary>
             /// 2-ge pole wartości miejsca publikacji - od jakiego numeru ma rozpoczynać numerowanie?
             /// </summary>
-            Field2AutoincrementCountFrom,
+            AutoCountFrom2,
             /// <summary>
             /// 2-ge pole wartości miejsca publikacji - czy ma uzupełniać zerami (jeśli będzie nadawany numer)?
             /// </summary>
-            Field2AutoincrementCompleteValueWithZeros,
+            AutoCompleteValueWithZeros2,
             /// <summary>
             /// 2-ge pole wartości miejsca publikacji - liczba cyfr.
             /// </summary>
-            Field2AutoincrementPositionsCount,
+            AutoPositionsCount2,
             /// <summary>
             /// 2-ge pole wartości miejsca publikacji - czy numery usuniętych dokumentów są blokowane?
             /// </summary>
-            Field2BlocValuesForDeletedDocumnets,
+            BlocValuesForDeletedDoc2,
             /// <summary>
             /// 2-ge pole wartości miejsca publikacji - czy wartość nadana automatycznie może być edytowana?
             /// </summary>
-            Field2AllowEditAutoincrementFieldValue,
+            AllowEditAutoFieldValue2,
             /// <summary>
             /// 2-ge pole wartości miejsca publikacji - nazwa pierwszego pola odniesienia.
             /// </summary>
-            Field2PrimaryReferenceFieldName,
+            PrimaryReferenceFieldName2,
             /// <summary>
             /// 2-ge pole wartości miejsca publikacji - nazwa drugiego pola odniesienia.
             /// </summary>
-            Field2SecondaryReferenceFieldName,
+            SecondaryReferenceFieldName2,
 
 
 
-            Field3FieldName,
-            Field3FieldType,
-            Field3AutoincrementCountFrom,
-            Field3AutoincrementCompleteValueWithZeros,
-            Field3AutoincrementPositionsCount,
-            Field3BlocValuesForDeletedDocumnets,
-            Field3AllowEditAutoincrementFieldValue,
-            Field3PrimaryReferenceFieldName,
-            Field3SecondaryReferenceFieldName,
+            FieldName3,
+            FieldType3,
+            AutoCountFrom3,
+            AutoCompleteValueWithZeros3,
+            AutoPositionsCount3,
+            BlocValuesForDeletedDoc3,
+            AllowEditAutoFieldValue3,
+            PrimaryReferenceFieldName3,
+            SecondaryReferenceFieldName3,
 
-            Field4FieldName,
-            Field4FieldType,
-            Field4AutoincrementCountFrom,
-            Field4AutoincrementCompleteValueWithZeros,
-            Field4AutoincrementPositionsCount,
-            Field4BlocValuesForDeletedDocumnets,
-            Field4AllowEditAutoincrementFieldValue,
-            Field4PrimaryReferenceFieldName,
-            Field4SecondaryReferenceFieldName,
+            FieldName4,
+            FieldType4,
+            AutoCountFrom4,
+            AutoCompleteValueWithZeros4,
+            AutoPositionsCount4,
+            BlocValuesForDeletedDoc4,
+            AllowEditAutoFieldValue4,
+            PrimaryReferenceFieldName4,
+            SecondaryReferenceFieldName4,
 
-            Field5FieldName,
-            Field5FieldType,
-            Field5AutoincrementCountFrom,
-            Field5AutoincrementCompleteValueWithZeros,
-            Field5AutoincrementPositionsCount,
-            Field5BlocValuesForDeletedDocumnets,
-            Field5AllowEditAutoincrementFieldValue,
-            Field5PrimaryReferenceFieldName,
-            Field5SecondaryReferenceFieldName,
+            FieldName5,
+            FieldType5,
+            AutoCountFrom5,
+            AutoCompleteValueWithZeros5,
+            AutoPositionsCount5,
+            BlocValuesForDeletedDoc5,
+            AllowEditAutoFieldValue5,
+            PrimaryReferenceFieldName5,
+            SecondaryReferenceFieldName5,
 
-            Field6FieldName,
-            Field6FieldType,
-            Field6AutoincrementCountFrom,
-            Field6AutoincrementCompleteValueWithZeros,
-            Field6AutoincrementPositionsCount,
-            Field6BlocValuesForDeletedDocumnets,
-            Field6AllowEditAutoincrementFieldValue,
-            Field6PrimaryReferenceFieldName,
-            Field6SecondaryReferenceFieldName,
+            FieldName6,
+            FieldType6,
+            AutoCountFrom6,
+            AutoCompleteValueWithZeros6,
+            AutoPositionsCount6,
+            BlocValuesForDeletedDoc6,
+            AllowEditAutoFieldValue6,
+            PrimaryReferenceFieldName6,
+            SecondaryReferenceFieldName6,
 
-            Separator1,
-            Separator2,
+            PrimarySeparator,
+            SecondarySeparator,
             Separator3,
             Separator4,
             Separator5,

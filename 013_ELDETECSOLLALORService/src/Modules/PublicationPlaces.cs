@@ -76,244 +76,244 @@ namespace ELDETEC.SOLLALOR.Service.Modules
             // Every field slot is always written, even when the field is null, so each definition
             // carries the full set of keys. An absent field stores an empty name and an empty type
             // text.
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field1FieldName.ToString()) { Text = ppp.Field1 != null ? ppp.Field1.FieldName ?? "" : "" };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.FieldName1.ToString()) { Text = ppp.Field1 != null ? ppp.Field1.FieldName ?? "" : "" };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
             // The type is stored as its enum name, not its number. ToPublicationPlace turns it
             // back with Enum.Parse, so renaming an enum member breaks reading stored definitions.
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field1FieldType.ToString()) { Text = ppp.Field1 != null ? ppp.Field1.FieldType.ToString() : "" };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.FieldType1.ToString()) { Text = ppp.Field1 != null ? ppp.Field1.FieldType.ToString() : "" };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
             // The start value is clamped to at least 1. A null field, 0 or -5 all store 1, and 7
             // stays 7. The edit path does not clamp, so edited values may be below 1.
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field1AutoincrementCountFrom.ToString()) { Integer = ppp.Field1 != null ? ppp.Field1.AutoincrementCountFrom >= 1 ? ppp.Field1.AutoincrementCountFrom : 1 : 1 };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.AutoCountFrom1.ToString()) { Integer = ppp.Field1 != null ? ppp.Field1.AutoincrementCountFrom >= 1 ? ppp.Field1.AutoincrementCountFrom : 1 : 1 };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field1AutoincrementCompleteValueWithZeros.ToString()) { Boolean = ppp.Field1 != null ? ppp.Field1.AutoincrementCompleteValueWithZeros : false };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.AutoCompleteValueWithZeros1.ToString()) { Boolean = ppp.Field1 != null ? ppp.Field1.AutoincrementCompleteValueWithZeros : false };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
             // Positions count follows the same rule: values below 1, or a missing field, become 1.
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field1AutoincrementPositionsCount.ToString()) { Integer = ppp.Field1 != null ? ppp.Field1.AutoincrementPositionsCount >= 1 ? ppp.Field1.AutoincrementPositionsCount : 1 : 1 };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.AutoPositionsCount1.ToString()) { Integer = ppp.Field1 != null ? ppp.Field1.AutoincrementPositionsCount >= 1 ? ppp.Field1.AutoincrementPositionsCount : 1 : 1 };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
             // Boolean flags default to false when the field slot is null.
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field1BlocValuesForDeletedDocumnets.ToString()) { Boolean = ppp.Field1 != null ? ppp.Field1.BlocValuesForDeletedDocumnets : false };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.BlocValuesForDeletedDoc1.ToString()) { Boolean = ppp.Field1 != null ? ppp.Field1.BlocValuesForDeletedDocumnets : false };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field1AllowEditAutoincrementFieldValue.ToString()) { Boolean = ppp.Field1 != null ? ppp.Field1.AllowEditAutoincrementFieldValue : false };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.AllowEditAutoFieldValue1.ToString()) { Boolean = ppp.Field1 != null ? ppp.Field1.AllowEditAutoincrementFieldValue : false };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
             // Reference field names fall back to an empty string, so the stored Text is never null
             // on creation.
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field1PrimaryReferenceFieldName.ToString()) { Text = ppp.Field1 != null ? ppp.Field1.PrimaryReferenceFieldName ?? "" : "" };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.PrimaryReferenceFieldName1.ToString()) { Text = ppp.Field1 != null ? ppp.Field1.PrimaryReferenceFieldName ?? "" : "" };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field1SecondaryReferenceFieldName.ToString()) { Text = ppp.Field1 != null ? ppp.Field1.SecondaryReferenceFieldName ?? "" : "" };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.SecondaryReferenceFieldName1.ToString()) { Text = ppp.Field1 != null ? ppp.Field1.SecondaryReferenceFieldName ?? "" : "" };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
             // Slot 2 repeats the slot-1 rules: empty texts, counters clamped to at least 1, flags
             // false when the slot is null.
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field2FieldName.ToString()) { Text = ppp.Field2 != null ? ppp.Field2.FieldName ?? "" : "" };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.FieldName2.ToString()) { Text = ppp.Field2 != null ? ppp.Field2.FieldName ?? "" : "" };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field2FieldType.ToString()) { Text = ppp.Field2 != null ? ppp.Field2.FieldType.ToString() : "" };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.FieldType2.ToString()) { Text = ppp.Field2 != null ? ppp.Field2.FieldType.ToString() : "" };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field2AutoincrementCountFrom.ToString()) { Integer = ppp.Field2 != null ? ppp.Field2.AutoincrementCountFrom >= 1 ? ppp.Field2.AutoincrementCountFrom : 1 : 1 };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.AutoCountFrom2.ToString()) { Integer = ppp.Field2 != null ? ppp.Field2.AutoincrementCountFrom >= 1 ? ppp.Field2.AutoincrementCountFrom : 1 : 1 };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field2AutoincrementCompleteValueWithZeros.ToString()) { Boolean = ppp.Field2 != null ? ppp.Field2.AutoincrementCompleteValueWithZeros : false };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.AutoCompleteValueWithZeros2.ToString()) { Boolean = ppp.Field2 != null ? ppp.Field2.AutoincrementCompleteValueWithZeros : false };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field2AutoincrementPositionsCount.ToString()) { Integer = ppp.Field2 != null ? ppp.Field2.AutoincrementPositionsCount >= 1 ? ppp.Field2.AutoincrementPositionsCount : 1 : 1 };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.AutoPositionsCount2.ToString()) { Integer = ppp.Field2 != null ? ppp.Field2.AutoincrementPositionsCount >= 1 ? ppp.Field2.AutoincrementPositionsCount : 1 : 1 };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field2BlocValuesForDeletedDocumnets.ToString()) { Boolean = ppp.Field2 != null ? ppp.Field2.BlocValuesForDeletedDocumnets : false };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.BlocValuesForDeletedDoc2.ToString()) { Boolean = ppp.Field2 != null ? ppp.Field2.BlocValuesForDeletedDocumnets : false };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field2AllowEditAutoincrementFieldValue.ToString()) { Boolean = ppp.Field2 != null ? ppp.Field2.AllowEditAutoincrementFieldValue : false };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.AllowEditAutoFieldValue2.ToString()) { Boolean = ppp.Field2 != null ? ppp.Field2.AllowEditAutoincrementFieldValue : false };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field2PrimaryReferenceFieldName.ToString()) { Text = ppp.Field2 != null ? ppp.Field2.PrimaryReferenceFieldName ?? "" : "" };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.PrimaryReferenceFieldName2.ToString()) { Text = ppp.Field2 != null ? ppp.Field2.PrimaryReferenceFieldName ?? "" : "" };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field2SecondaryReferenceFieldName.ToString()) { Text = ppp.Field2 != null ? ppp.Field2.SecondaryReferenceFieldName ?? "" : "" };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.SecondaryReferenceFieldName2.ToString()) { Text = ppp.Field2 != null ? ppp.Field2.SecondaryReferenceFieldName ?? "" : "" };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
             // Slot 3 follows the same defaults as slot 1.
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field3FieldName.ToString()) { Text = ppp.Field3 != null ? ppp.Field3.FieldName ?? "" : "" };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.FieldName3.ToString()) { Text = ppp.Field3 != null ? ppp.Field3.FieldName ?? "" : "" };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field3FieldType.ToString()) { Text = ppp.Field3 != null ? ppp.Field3.FieldType.ToString() : "" };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.FieldType3.ToString()) { Text = ppp.Field3 != null ? ppp.Field3.FieldType.ToString() : "" };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field3AutoincrementCountFrom.ToString()) { Integer = ppp.Field3 != null ? ppp.Field3.AutoincrementCountFrom >= 1 ? ppp.Field3.AutoincrementCountFrom : 1 : 1 };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.AutoCountFrom3.ToString()) { Integer = ppp.Field3 != null ? ppp.Field3.AutoincrementCountFrom >= 1 ? ppp.Field3.AutoincrementCountFrom : 1 : 1 };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field3AutoincrementCompleteValueWithZeros.ToString()) { Boolean = ppp.Field3 != null ? ppp.Field3.AutoincrementCompleteValueWithZeros : false };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.AutoCompleteValueWithZeros3.ToString()) { Boolean = ppp.Field3 != null ? ppp.Field3.AutoincrementCompleteValueWithZeros : false };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field3AutoincrementPositionsCount.ToString()) { Integer = ppp.Field3 != null ? ppp.Field3.AutoincrementPositionsCount >= 1 ? ppp.Field3.AutoincrementPositionsCount : 1 : 1 };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.AutoPositionsCount3.ToString()) { Integer = ppp.Field3 != null ? ppp.Field3.AutoincrementPositionsCount >= 1 ? ppp.Field3.AutoincrementPositionsCount : 1 : 1 };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field3BlocValuesForDeletedDocumnets.ToString()) { Boolean = ppp.Field3 != null ? ppp.Field3.BlocValuesForDeletedDocumnets : false };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.BlocValuesForDeletedDoc3.ToString()) { Boolean = ppp.Field3 != null ? ppp.Field3.BlocValuesForDeletedDocumnets : false };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field3AllowEditAutoincrementFieldValue.ToString()) { Boolean = ppp.Field3 != null ? ppp.Field3.AllowEditAutoincrementFieldValue : false };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.AllowEditAutoFieldValue3.ToString()) { Boolean = ppp.Field3 != null ? ppp.Field3.AllowEditAutoincrementFieldValue : false };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field3PrimaryReferenceFieldName.ToString()) { Text = ppp.Field3 != null ? ppp.Field3.PrimaryReferenceFieldName ?? "" : "" };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.PrimaryReferenceFieldName3.ToString()) { Text = ppp.Field3 != null ? ppp.Field3.PrimaryReferenceFieldName ?? "" : "" };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field3SecondaryReferenceFieldName.ToString()) { Text = ppp.Field3 != null ? ppp.Field3.SecondaryReferenceFieldName ?? "" : "" };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.SecondaryReferenceFieldName3.ToString()) { Text = ppp.Field3 != null ? ppp.Field3.SecondaryReferenceFieldName ?? "" : "" };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
             // Slot 4 follows the same defaults as slot 1.
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field4FieldName.ToString()) { Text = ppp.Field4 != null ? ppp.Field4.FieldName ?? "" : "" };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.FieldName4.ToString()) { Text = ppp.Field4 != null ? ppp.Field4.FieldName ?? "" : "" };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field4FieldType.ToString()) { Text = ppp.Field4 != null ? ppp.Field4.FieldType.ToString() : "" };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.FieldType4.ToString()) { Text = ppp.Field4 != null ? ppp.Field4.FieldType.ToString() : "" };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field4AutoincrementCountFrom.ToString()) { Integer = ppp.Field4 != null ? ppp.Field4.AutoincrementCountFrom >= 1 ? ppp.Field4.AutoincrementCountFrom : 1 : 1 };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.AutoCountFrom4.ToString()) { Integer = ppp.Field4 != null ? ppp.Field4.AutoincrementCountFrom >= 1 ? ppp.Field4.AutoincrementCountFrom : 1 : 1 };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field4AutoincrementCompleteValueWithZeros.ToString()) { Boolean = ppp.Field4 != null ? ppp.Field4.AutoincrementCompleteValueWithZeros : false };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.AutoCompleteValueWithZeros4.ToString()) { Boolean = ppp.Field4 != null ? ppp.Field4.AutoincrementCompleteValueWithZeros : false };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field4AutoincrementPositionsCount.ToString()) { Integer = ppp.Field4 != null ? ppp.Field4.AutoincrementPositionsCount >= 1 ? ppp.Field4.AutoincrementPositionsCount : 1 : 1 };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.AutoPositionsCount4.ToString()) { Integer = ppp.Field4 != null ? ppp.Field4.AutoincrementPositionsCount >= 1 ? ppp.Field4.AutoincrementPositionsCount : 1 : 1 };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field4BlocValuesForDeletedDocumnets.ToString()) { Boolean = ppp.Field4 != null ? ppp.Field4.BlocValuesForDeletedDocumnets : false };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.BlocValuesForDeletedDoc4.ToString()) { Boolean = ppp.Field4 != null ? ppp.Field4.BlocValuesForDeletedDocumnets : false };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field4AllowEditAutoincrementFieldValue.ToString()) { Boolean = ppp.Field4 != null ? ppp.Field4.AllowEditAutoincrementFieldValue : false };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.AllowEditAutoFieldValue4.ToString()) { Boolean = ppp.Field4 != null ? ppp.Field4.AllowEditAutoincrementFieldValue : false };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field4PrimaryReferenceFieldName.ToString()) { Text = ppp.Field4 != null ? ppp.Field4.PrimaryReferenceFieldName ?? "" : "" };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.PrimaryReferenceFieldName4.ToString()) { Text = ppp.Field4 != null ? ppp.Field4.PrimaryReferenceFieldName ?? "" : "" };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field4SecondaryReferenceFieldName.ToString()) { Text = ppp.Field4 != null ? ppp.Field4.SecondaryReferenceFieldName ?? "" : "" };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.SecondaryReferenceFieldName4.ToString()) { Text = ppp.Field4 != null ? ppp.Field4.SecondaryReferenceFieldName ?? "" : "" };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
             // Slot 5 follows the same defaults as slot 1.
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field5FieldName.ToString()) { Text = ppp.Field5 != null ? ppp.Field5.FieldName ?? "" : "" };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.FieldName5.ToString()) { Text = ppp.Field5 != null ? ppp.Field5.FieldName ?? "" : "" };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field5FieldType.ToString()) { Text = ppp.Field5 != null ? ppp.Field5.FieldType.ToString() : "" };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.FieldType5.ToString()) { Text = ppp.Field5 != null ? ppp.Field5.FieldType.ToString() : "" };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field5AutoincrementCountFrom.ToString()) { Integer = ppp.Field5 != null ? ppp.Field5.AutoincrementCountFrom >= 1 ? ppp.Field5.AutoincrementCountFrom : 1 : 1 };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.AutoCountFrom5.ToString()) { Integer = ppp.Field5 != null ? ppp.Field5.AutoincrementCountFrom >= 1 ? ppp.Field5.AutoincrementCountFrom : 1 : 1 };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field5AutoincrementCompleteValueWithZeros.ToString()) { Boolean = ppp.Field5 != null ? ppp.Field5.AutoincrementCompleteValueWithZeros : false };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.AutoCompleteValueWithZeros5.ToString()) { Boolean = ppp.Field5 != null ? ppp.Field5.AutoincrementCompleteValueWithZeros : false };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field5AutoincrementPositionsCount.ToString()) { Integer = ppp.Field5 != null ? ppp.Field5.AutoincrementPositionsCount >= 1 ? ppp.Field5.AutoincrementPositionsCount : 1 : 1 };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.AutoPositionsCount5.ToString()) { Integer = ppp.Field5 != null ? ppp.Field5.AutoincrementPositionsCount >= 1 ? ppp.Field5.AutoincrementPositionsCount : 1 : 1 };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field5BlocValuesForDeletedDocumnets.ToString()) { Boolean = ppp.Field5 != null ? ppp.Field5.BlocValuesForDeletedDocumnets : false };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.BlocValuesForDeletedDoc5.ToString()) { Boolean = ppp.Field5 != null ? ppp.Field5.BlocValuesForDeletedDocumnets : false };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field5AllowEditAutoincrementFieldValue.ToString()) { Boolean = ppp.Field5 != null ? ppp.Field5.AllowEditAutoincrementFieldValue : false };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.AllowEditAutoFieldValue5.ToString()) { Boolean = ppp.Field5 != null ? ppp.Field5.AllowEditAutoincrementFieldValue : false };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field5PrimaryReferenceFieldName.ToString()) { Text = ppp.Field5 != null ? ppp.Field5.PrimaryReferenceFieldName ?? "" : "" };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.PrimaryReferenceFieldName5.ToString()) { Text = ppp.Field5 != null ? ppp.Field5.PrimaryReferenceFieldName ?? "" : "" };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field5SecondaryReferenceFieldName.ToString()) { Text = ppp.Field5 != null ? ppp.Field5.SecondaryReferenceFieldName ?? "" : "" };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.SecondaryReferenceFieldName5.ToString()) { Text = ppp.Field5 != null ? ppp.Field5.SecondaryReferenceFieldName ?? "" : "" };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
             // Slot 6 follows the same defaults as slot 1.
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field6FieldName.ToString()) { Text = ppp.Field6 != null ? ppp.Field6.FieldName ?? "" : "" };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.FieldName6.ToString()) { Text = ppp.Field6 != null ? ppp.Field6.FieldName ?? "" : "" };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field6FieldType.ToString()) { Text = ppp.Field6 != null ? ppp.Field6.FieldType.ToString() : "" };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.FieldType6.ToString()) { Text = ppp.Field6 != null ? ppp.Field6.FieldType.ToString() : "" };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field6AutoincrementCountFrom.ToString()) { Integer = ppp.Field6 != null ? ppp.Field6.AutoincrementCountFrom >= 1 ? ppp.Field6.AutoincrementCountFrom : 1 : 1 };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.AutoCountFrom6.ToString()) { Integer = ppp.Field6 != null ? ppp.Field6.AutoincrementCountFrom >= 1 ? ppp.Field6.AutoincrementCountFrom : 1 : 1 };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field6AutoincrementCompleteValueWithZeros.ToString()) { Boolean = ppp.Field6 != null ? ppp.Field6.AutoincrementCompleteValueWithZeros : false };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.AutoCompleteValueWithZeros6.ToString()) { Boolean = ppp.Field6 != null ? ppp.Field6.AutoincrementCompleteValueWithZeros : false };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field6AutoincrementPositionsCount.ToString()) { Integer = ppp.Field6 != null ? ppp.Field6.AutoincrementPositionsCount >= 1 ? ppp.Field6.AutoincrementPositionsCount : 1 : 1 };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.AutoPositionsCount6.ToString()) { Integer = ppp.Field6 != null ? ppp.Field6.AutoincrementPositionsCount >= 1 ? ppp.Field6.AutoincrementPositionsCount : 1 : 1 };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field6BlocValuesForDeletedDocumnets.ToString()) { Boolean = ppp.Field6 != null ? ppp.Field6.BlocValuesForDeletedDocumnets : false };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.BlocValuesForDeletedDoc6.ToString()) { Boolean = ppp.Field6 != null ? ppp.Field6.BlocValuesForDeletedDocumnets : false };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field6AllowEditAutoincrementFieldValue.ToString()) { Boolean = ppp.Field6 != null ? ppp.Field6.AllowEditAutoincrementFieldValue : false };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.AllowEditAutoFieldValue6.ToString()) { Boolean = ppp.Field6 != null ? ppp.Field6.AllowEditAutoincrementFieldValue : false };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field6PrimaryReferenceFieldName.ToString()) { Text = ppp.Field6 != null ? ppp.Field6.PrimaryReferenceFieldName ?? "" : "" };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.PrimaryReferenceFieldName6.ToString()) { Text = ppp.Field6 != null ? ppp.Field6.PrimaryReferenceFieldName ?? "" : "" };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Field6SecondaryReferenceFieldName.ToString()) { Text = ppp.Field6 != null ? ppp.Field6.SecondaryReferenceFieldName ?? "" : "" };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.SecondaryReferenceFieldName6.ToString()) { Text = ppp.Field6 != null ? ppp.Field6.SecondaryReferenceFieldName ?? "" : "" };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
             // Only a null separator falls back to "." and an empty string is stored as given. This
             // matters because IsAnyDocumentUsingMissingPublicationPlaceFields treats an empty
             // separator as missing.
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Separator1.ToString()) { Text = ppp.PrimarySeparator ?? "." };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.PrimarySeparator.ToString()) { Text = ppp.PrimarySeparator ?? "." };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
-            tempMetadata = new MetaDataEntity(PublicationPlaceFields.Separator2.ToString()) { Text = ppp.SecondarySeparator ?? "." };
+            tempMetadata = new MetaDataEntity(PublicationPlaceFields.SecondarySeparator.ToString()) { Text = ppp.SecondarySeparator ?? "." };
             tempMetadata.Save();
             document.AddMetadata(tempMetadata);
 
@@ -517,295 +517,295 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                 {
                     // The field name for slots 1 to 4 is set without a HasMetadata check, so it
                     // relies on the creation-time key. Slots 5 and 6 add the key first.
-                    document.SetMetadata(PublicationPlaceFields.Field1FieldName.ToString(), MetaDataFields.Text, ppp.Field1.FieldName);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field1FieldType.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.FieldName1.ToString(), MetaDataFields.Text, ppp.Field1.FieldName);
+                    if (!document.HasMetadata(PublicationPlaceFields.FieldType1.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field1FieldType.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.FieldType1.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field1FieldType.ToString(), MetaDataFields.Text, ppp.Field1.FieldType.ToString());
-                    if (!document.HasMetadata(PublicationPlaceFields.Field1AutoincrementCountFrom.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.FieldType1.ToString(), MetaDataFields.Text, ppp.Field1.FieldType.ToString());
+                    if (!document.HasMetadata(PublicationPlaceFields.AutoCountFrom1.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field1AutoincrementCountFrom.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.AutoCountFrom1.ToString()));
                     }
                     // No clamping here, so an edit can store a start value or positions count of 0
                     // or below.
-                    document.SetMetadata(PublicationPlaceFields.Field1AutoincrementCountFrom.ToString(), MetaDataFields.Integer, ppp.Field1.AutoincrementCountFrom);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field1AutoincrementCompleteValueWithZeros.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.AutoCountFrom1.ToString(), MetaDataFields.Integer, ppp.Field1.AutoincrementCountFrom);
+                    if (!document.HasMetadata(PublicationPlaceFields.AutoCompleteValueWithZeros1.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field1AutoincrementCompleteValueWithZeros.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.AutoCompleteValueWithZeros1.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field1AutoincrementCompleteValueWithZeros.ToString(), MetaDataFields.Boolean, ppp.Field1.AutoincrementCompleteValueWithZeros);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field1AutoincrementPositionsCount.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.AutoCompleteValueWithZeros1.ToString(), MetaDataFields.Boolean, ppp.Field1.AutoincrementCompleteValueWithZeros);
+                    if (!document.HasMetadata(PublicationPlaceFields.AutoPositionsCount1.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field1AutoincrementPositionsCount.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.AutoPositionsCount1.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field1AutoincrementPositionsCount.ToString(), MetaDataFields.Integer, ppp.Field1.AutoincrementPositionsCount);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field1BlocValuesForDeletedDocumnets.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.AutoPositionsCount1.ToString(), MetaDataFields.Integer, ppp.Field1.AutoincrementPositionsCount);
+                    if (!document.HasMetadata(PublicationPlaceFields.BlocValuesForDeletedDoc1.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field1BlocValuesForDeletedDocumnets.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.BlocValuesForDeletedDoc1.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field1BlocValuesForDeletedDocumnets.ToString(), MetaDataFields.Boolean, ppp.Field1.BlocValuesForDeletedDocumnets);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field1AllowEditAutoincrementFieldValue.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.BlocValuesForDeletedDoc1.ToString(), MetaDataFields.Boolean, ppp.Field1.BlocValuesForDeletedDocumnets);
+                    if (!document.HasMetadata(PublicationPlaceFields.AllowEditAutoFieldValue1.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field1AllowEditAutoincrementFieldValue.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.AllowEditAutoFieldValue1.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field1AllowEditAutoincrementFieldValue.ToString(), MetaDataFields.Boolean, ppp.Field1.AllowEditAutoincrementFieldValue);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field1PrimaryReferenceFieldName.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.AllowEditAutoFieldValue1.ToString(), MetaDataFields.Boolean, ppp.Field1.AllowEditAutoincrementFieldValue);
+                    if (!document.HasMetadata(PublicationPlaceFields.PrimaryReferenceFieldName1.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field1PrimaryReferenceFieldName.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.PrimaryReferenceFieldName1.ToString()));
                     }
                     // Reference names may be stored as null on edit. The add path stores an empty
                     // string instead.
-                    document.SetMetadata(PublicationPlaceFields.Field1PrimaryReferenceFieldName.ToString(), MetaDataFields.Text, ppp.Field1.PrimaryReferenceFieldName);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field1SecondaryReferenceFieldName.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.PrimaryReferenceFieldName1.ToString(), MetaDataFields.Text, ppp.Field1.PrimaryReferenceFieldName);
+                    if (!document.HasMetadata(PublicationPlaceFields.SecondaryReferenceFieldName1.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field1SecondaryReferenceFieldName.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.SecondaryReferenceFieldName1.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field1SecondaryReferenceFieldName.ToString(), MetaDataFields.Text, ppp.Field1.SecondaryReferenceFieldName);
+                    document.SetMetadata(PublicationPlaceFields.SecondaryReferenceFieldName1.ToString(), MetaDataFields.Text, ppp.Field1.SecondaryReferenceFieldName);
                 }
                 if (ppp.Field2 != null)
                 {
-                    document.SetMetadata(PublicationPlaceFields.Field2FieldName.ToString(), MetaDataFields.Text, ppp.Field2.FieldName);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field2FieldType.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.FieldName2.ToString(), MetaDataFields.Text, ppp.Field2.FieldName);
+                    if (!document.HasMetadata(PublicationPlaceFields.FieldType2.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field2FieldType.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.FieldType2.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field2FieldType.ToString(), MetaDataFields.Text, ppp.Field2.FieldType.ToString());
-                    if (!document.HasMetadata(PublicationPlaceFields.Field2AutoincrementCountFrom.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.FieldType2.ToString(), MetaDataFields.Text, ppp.Field2.FieldType.ToString());
+                    if (!document.HasMetadata(PublicationPlaceFields.AutoCountFrom2.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field2AutoincrementCountFrom.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.AutoCountFrom2.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field2AutoincrementCountFrom.ToString(), MetaDataFields.Integer, ppp.Field2.AutoincrementCountFrom);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field2AutoincrementCompleteValueWithZeros.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.AutoCountFrom2.ToString(), MetaDataFields.Integer, ppp.Field2.AutoincrementCountFrom);
+                    if (!document.HasMetadata(PublicationPlaceFields.AutoCompleteValueWithZeros2.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field2AutoincrementCompleteValueWithZeros.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.AutoCompleteValueWithZeros2.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field2AutoincrementCompleteValueWithZeros.ToString(), MetaDataFields.Boolean, ppp.Field2.AutoincrementCompleteValueWithZeros);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field2AutoincrementPositionsCount.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.AutoCompleteValueWithZeros2.ToString(), MetaDataFields.Boolean, ppp.Field2.AutoincrementCompleteValueWithZeros);
+                    if (!document.HasMetadata(PublicationPlaceFields.AutoPositionsCount2.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field2AutoincrementPositionsCount.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.AutoPositionsCount2.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field2AutoincrementPositionsCount.ToString(), MetaDataFields.Integer, ppp.Field2.AutoincrementPositionsCount);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field2BlocValuesForDeletedDocumnets.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.AutoPositionsCount2.ToString(), MetaDataFields.Integer, ppp.Field2.AutoincrementPositionsCount);
+                    if (!document.HasMetadata(PublicationPlaceFields.BlocValuesForDeletedDoc2.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field2BlocValuesForDeletedDocumnets.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.BlocValuesForDeletedDoc2.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field2BlocValuesForDeletedDocumnets.ToString(), MetaDataFields.Boolean, ppp.Field2.BlocValuesForDeletedDocumnets);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field2AllowEditAutoincrementFieldValue.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.BlocValuesForDeletedDoc2.ToString(), MetaDataFields.Boolean, ppp.Field2.BlocValuesForDeletedDocumnets);
+                    if (!document.HasMetadata(PublicationPlaceFields.AllowEditAutoFieldValue2.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field2AllowEditAutoincrementFieldValue.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.AllowEditAutoFieldValue2.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field2AllowEditAutoincrementFieldValue.ToString(), MetaDataFields.Boolean, ppp.Field2.AllowEditAutoincrementFieldValue);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field2PrimaryReferenceFieldName.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.AllowEditAutoFieldValue2.ToString(), MetaDataFields.Boolean, ppp.Field2.AllowEditAutoincrementFieldValue);
+                    if (!document.HasMetadata(PublicationPlaceFields.PrimaryReferenceFieldName2.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field2PrimaryReferenceFieldName.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.PrimaryReferenceFieldName2.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field2PrimaryReferenceFieldName.ToString(), MetaDataFields.Text, ppp.Field2.PrimaryReferenceFieldName);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field2SecondaryReferenceFieldName.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.PrimaryReferenceFieldName2.ToString(), MetaDataFields.Text, ppp.Field2.PrimaryReferenceFieldName);
+                    if (!document.HasMetadata(PublicationPlaceFields.SecondaryReferenceFieldName2.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field2SecondaryReferenceFieldName.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.SecondaryReferenceFieldName2.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field2SecondaryReferenceFieldName.ToString(), MetaDataFields.Text, ppp.Field2.SecondaryReferenceFieldName);
+                    document.SetMetadata(PublicationPlaceFields.SecondaryReferenceFieldName2.ToString(), MetaDataFields.Text, ppp.Field2.SecondaryReferenceFieldName);
                 }
                 if (ppp.Field3 != null)
                 {
-                    document.SetMetadata(PublicationPlaceFields.Field3FieldName.ToString(), MetaDataFields.Text, ppp.Field3.FieldName);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field3FieldType.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.FieldName3.ToString(), MetaDataFields.Text, ppp.Field3.FieldName);
+                    if (!document.HasMetadata(PublicationPlaceFields.FieldType3.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field3FieldType.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.FieldType3.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field3FieldType.ToString(), MetaDataFields.Text, ppp.Field3.FieldType.ToString());
-                    if (!document.HasMetadata(PublicationPlaceFields.Field3AutoincrementCountFrom.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.FieldType3.ToString(), MetaDataFields.Text, ppp.Field3.FieldType.ToString());
+                    if (!document.HasMetadata(PublicationPlaceFields.AutoCountFrom3.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field3AutoincrementCountFrom.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.AutoCountFrom3.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field3AutoincrementCountFrom.ToString(), MetaDataFields.Integer, ppp.Field3.AutoincrementCountFrom);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field3AutoincrementCompleteValueWithZeros.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.AutoCountFrom3.ToString(), MetaDataFields.Integer, ppp.Field3.AutoincrementCountFrom);
+                    if (!document.HasMetadata(PublicationPlaceFields.AutoCompleteValueWithZeros3.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field3AutoincrementCompleteValueWithZeros.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.AutoCompleteValueWithZeros3.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field3AutoincrementCompleteValueWithZeros.ToString(), MetaDataFields.Boolean, ppp.Field3.AutoincrementCompleteValueWithZeros);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field3AutoincrementPositionsCount.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.AutoCompleteValueWithZeros3.ToString(), MetaDataFields.Boolean, ppp.Field3.AutoincrementCompleteValueWithZeros);
+                    if (!document.HasMetadata(PublicationPlaceFields.AutoPositionsCount3.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field3AutoincrementPositionsCount.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.AutoPositionsCount3.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field3AutoincrementPositionsCount.ToString(), MetaDataFields.Integer, ppp.Field3.AutoincrementPositionsCount);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field3BlocValuesForDeletedDocumnets.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.AutoPositionsCount3.ToString(), MetaDataFields.Integer, ppp.Field3.AutoincrementPositionsCount);
+                    if (!document.HasMetadata(PublicationPlaceFields.BlocValuesForDeletedDoc3.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field3BlocValuesForDeletedDocumnets.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.BlocValuesForDeletedDoc3.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field3BlocValuesForDeletedDocumnets.ToString(), MetaDataFields.Boolean, ppp.Field3.BlocValuesForDeletedDocumnets);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field3AllowEditAutoincrementFieldValue.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.BlocValuesForDeletedDoc3.ToString(), MetaDataFields.Boolean, ppp.Field3.BlocValuesForDeletedDocumnets);
+                    if (!document.HasMetadata(PublicationPlaceFields.AllowEditAutoFieldValue3.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field3AllowEditAutoincrementFieldValue.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.AllowEditAutoFieldValue3.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field3AllowEditAutoincrementFieldValue.ToString(), MetaDataFields.Boolean, ppp.Field3.AllowEditAutoincrementFieldValue);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field3PrimaryReferenceFieldName.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.AllowEditAutoFieldValue3.ToString(), MetaDataFields.Boolean, ppp.Field3.AllowEditAutoincrementFieldValue);
+                    if (!document.HasMetadata(PublicationPlaceFields.PrimaryReferenceFieldName3.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field3PrimaryReferenceFieldName.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.PrimaryReferenceFieldName3.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field3PrimaryReferenceFieldName.ToString(), MetaDataFields.Text, ppp.Field3.PrimaryReferenceFieldName);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field3SecondaryReferenceFieldName.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.PrimaryReferenceFieldName3.ToString(), MetaDataFields.Text, ppp.Field3.PrimaryReferenceFieldName);
+                    if (!document.HasMetadata(PublicationPlaceFields.SecondaryReferenceFieldName3.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field3SecondaryReferenceFieldName.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.SecondaryReferenceFieldName3.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field3SecondaryReferenceFieldName.ToString(), MetaDataFields.Text, ppp.Field3.SecondaryReferenceFieldName);
+                    document.SetMetadata(PublicationPlaceFields.SecondaryReferenceFieldName3.ToString(), MetaDataFields.Text, ppp.Field3.SecondaryReferenceFieldName);
                 }
                 if (ppp.Field4 != null)
                 {
-                    document.SetMetadata(PublicationPlaceFields.Field4FieldName.ToString(), MetaDataFields.Text, ppp.Field4.FieldName);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field4FieldType.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.FieldName4.ToString(), MetaDataFields.Text, ppp.Field4.FieldName);
+                    if (!document.HasMetadata(PublicationPlaceFields.FieldType4.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field4FieldType.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.FieldType4.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field4FieldType.ToString(), MetaDataFields.Text, ppp.Field4.FieldType.ToString());
-                    if (!document.HasMetadata(PublicationPlaceFields.Field4AutoincrementCountFrom.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.FieldType4.ToString(), MetaDataFields.Text, ppp.Field4.FieldType.ToString());
+                    if (!document.HasMetadata(PublicationPlaceFields.AutoCountFrom4.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field4AutoincrementCountFrom.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.AutoCountFrom4.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field4AutoincrementCountFrom.ToString(), MetaDataFields.Integer, ppp.Field4.AutoincrementCountFrom);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field4AutoincrementCompleteValueWithZeros.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.AutoCountFrom4.ToString(), MetaDataFields.Integer, ppp.Field4.AutoincrementCountFrom);
+                    if (!document.HasMetadata(PublicationPlaceFields.AutoCompleteValueWithZeros4.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field4AutoincrementCompleteValueWithZeros.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.AutoCompleteValueWithZeros4.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field4AutoincrementCompleteValueWithZeros.ToString(), MetaDataFields.Boolean, ppp.Field4.AutoincrementCompleteValueWithZeros);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field4AutoincrementPositionsCount.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.AutoCompleteValueWithZeros4.ToString(), MetaDataFields.Boolean, ppp.Field4.AutoincrementCompleteValueWithZeros);
+                    if (!document.HasMetadata(PublicationPlaceFields.AutoPositionsCount4.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field4AutoincrementPositionsCount.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.AutoPositionsCount4.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field4AutoincrementPositionsCount.ToString(), MetaDataFields.Integer, ppp.Field4.AutoincrementPositionsCount);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field4BlocValuesForDeletedDocumnets.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.AutoPositionsCount4.ToString(), MetaDataFields.Integer, ppp.Field4.AutoincrementPositionsCount);
+                    if (!document.HasMetadata(PublicationPlaceFields.BlocValuesForDeletedDoc4.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field4BlocValuesForDeletedDocumnets.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.BlocValuesForDeletedDoc4.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field4BlocValuesForDeletedDocumnets.ToString(), MetaDataFields.Boolean, ppp.Field4.BlocValuesForDeletedDocumnets);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field4AllowEditAutoincrementFieldValue.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.BlocValuesForDeletedDoc4.ToString(), MetaDataFields.Boolean, ppp.Field4.BlocValuesForDeletedDocumnets);
+                    if (!document.HasMetadata(PublicationPlaceFields.AllowEditAutoFieldValue4.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field4AllowEditAutoincrementFieldValue.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.AllowEditAutoFieldValue4.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field4AllowEditAutoincrementFieldValue.ToString(), MetaDataFields.Boolean, ppp.Field4.AllowEditAutoincrementFieldValue);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field4PrimaryReferenceFieldName.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.AllowEditAutoFieldValue4.ToString(), MetaDataFields.Boolean, ppp.Field4.AllowEditAutoincrementFieldValue);
+                    if (!document.HasMetadata(PublicationPlaceFields.PrimaryReferenceFieldName4.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field4PrimaryReferenceFieldName.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.PrimaryReferenceFieldName4.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field4PrimaryReferenceFieldName.ToString(), MetaDataFields.Text, ppp.Field4.PrimaryReferenceFieldName);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field4SecondaryReferenceFieldName.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.PrimaryReferenceFieldName4.ToString(), MetaDataFields.Text, ppp.Field4.PrimaryReferenceFieldName);
+                    if (!document.HasMetadata(PublicationPlaceFields.SecondaryReferenceFieldName4.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field4SecondaryReferenceFieldName.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.SecondaryReferenceFieldName4.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field4SecondaryReferenceFieldName.ToString(), MetaDataFields.Text, ppp.Field4.SecondaryReferenceFieldName);
+                    document.SetMetadata(PublicationPlaceFields.SecondaryReferenceFieldName4.ToString(), MetaDataFields.Text, ppp.Field4.SecondaryReferenceFieldName);
                 }
                 if (ppp.Field5 != null)
                 {
                     // Slot 5 also adds the FieldName key when it is missing, so definitions
                     // created with fewer slots gain it here.
-                    if (!document.HasMetadata(PublicationPlaceFields.Field5FieldName.ToString()))
+                    if (!document.HasMetadata(PublicationPlaceFields.FieldName5.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field5FieldName.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.FieldName5.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field5FieldName.ToString(), MetaDataFields.Text, ppp.Field5.FieldName);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field5FieldType.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.FieldName5.ToString(), MetaDataFields.Text, ppp.Field5.FieldName);
+                    if (!document.HasMetadata(PublicationPlaceFields.FieldType5.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field5FieldType.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.FieldType5.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field5FieldType.ToString(), MetaDataFields.Text, ppp.Field5.FieldType.ToString());
-                    if (!document.HasMetadata(PublicationPlaceFields.Field5AutoincrementCountFrom.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.FieldType5.ToString(), MetaDataFields.Text, ppp.Field5.FieldType.ToString());
+                    if (!document.HasMetadata(PublicationPlaceFields.AutoCountFrom5.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field5AutoincrementCountFrom.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.AutoCountFrom5.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field5AutoincrementCountFrom.ToString(), MetaDataFields.Integer, ppp.Field5.AutoincrementCountFrom);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field5AutoincrementCompleteValueWithZeros.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.AutoCountFrom5.ToString(), MetaDataFields.Integer, ppp.Field5.AutoincrementCountFrom);
+                    if (!document.HasMetadata(PublicationPlaceFields.AutoCompleteValueWithZeros5.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field5AutoincrementCompleteValueWithZeros.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.AutoCompleteValueWithZeros5.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field5AutoincrementCompleteValueWithZeros.ToString(), MetaDataFields.Boolean, ppp.Field5.AutoincrementCompleteValueWithZeros);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field5AutoincrementPositionsCount.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.AutoCompleteValueWithZeros5.ToString(), MetaDataFields.Boolean, ppp.Field5.AutoincrementCompleteValueWithZeros);
+                    if (!document.HasMetadata(PublicationPlaceFields.AutoPositionsCount5.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field5AutoincrementPositionsCount.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.AutoPositionsCount5.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field5AutoincrementPositionsCount.ToString(), MetaDataFields.Integer, ppp.Field5.AutoincrementPositionsCount);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field5BlocValuesForDeletedDocumnets.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.AutoPositionsCount5.ToString(), MetaDataFields.Integer, ppp.Field5.AutoincrementPositionsCount);
+                    if (!document.HasMetadata(PublicationPlaceFields.BlocValuesForDeletedDoc5.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field5BlocValuesForDeletedDocumnets.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.BlocValuesForDeletedDoc5.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field5BlocValuesForDeletedDocumnets.ToString(), MetaDataFields.Boolean, ppp.Field5.BlocValuesForDeletedDocumnets);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field5AllowEditAutoincrementFieldValue.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.BlocValuesForDeletedDoc5.ToString(), MetaDataFields.Boolean, ppp.Field5.BlocValuesForDeletedDocumnets);
+                    if (!document.HasMetadata(PublicationPlaceFields.AllowEditAutoFieldValue5.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field5AllowEditAutoincrementFieldValue.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.AllowEditAutoFieldValue5.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field5AllowEditAutoincrementFieldValue.ToString(), MetaDataFields.Boolean, ppp.Field5.AllowEditAutoincrementFieldValue);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field5PrimaryReferenceFieldName.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.AllowEditAutoFieldValue5.ToString(), MetaDataFields.Boolean, ppp.Field5.AllowEditAutoincrementFieldValue);
+                    if (!document.HasMetadata(PublicationPlaceFields.PrimaryReferenceFieldName5.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field5PrimaryReferenceFieldName.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.PrimaryReferenceFieldName5.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field5PrimaryReferenceFieldName.ToString(), MetaDataFields.Text, ppp.Field5.PrimaryReferenceFieldName);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field5SecondaryReferenceFieldName.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.PrimaryReferenceFieldName5.ToString(), MetaDataFields.Text, ppp.Field5.PrimaryReferenceFieldName);
+                    if (!document.HasMetadata(PublicationPlaceFields.SecondaryReferenceFieldName5.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field5SecondaryReferenceFieldName.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.SecondaryReferenceFieldName5.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field5SecondaryReferenceFieldName.ToString(), MetaDataFields.Text, ppp.Field5.SecondaryReferenceFieldName);
+                    document.SetMetadata(PublicationPlaceFields.SecondaryReferenceFieldName5.ToString(), MetaDataFields.Text, ppp.Field5.SecondaryReferenceFieldName);
                 }
                 if (ppp.Field6 != null)
                 {
                     // Slot 6 adds the FieldName key on demand in the same way.
-                    if (!document.HasMetadata(PublicationPlaceFields.Field6FieldName.ToString()))
+                    if (!document.HasMetadata(PublicationPlaceFields.FieldName6.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field6FieldName.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.FieldName6.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field6FieldName.ToString(), MetaDataFields.Text, ppp.Field6.FieldName);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field6FieldType.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.FieldName6.ToString(), MetaDataFields.Text, ppp.Field6.FieldName);
+                    if (!document.HasMetadata(PublicationPlaceFields.FieldType6.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field6FieldType.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.FieldType6.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field6FieldType.ToString(), MetaDataFields.Text, ppp.Field6.FieldType.ToString());
-                    if (!document.HasMetadata(PublicationPlaceFields.Field6AutoincrementCountFrom.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.FieldType6.ToString(), MetaDataFields.Text, ppp.Field6.FieldType.ToString());
+                    if (!document.HasMetadata(PublicationPlaceFields.AutoCountFrom6.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field6AutoincrementCountFrom.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.AutoCountFrom6.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field6AutoincrementCountFrom.ToString(), MetaDataFields.Integer, ppp.Field6.AutoincrementCountFrom);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field6AutoincrementCompleteValueWithZeros.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.AutoCountFrom6.ToString(), MetaDataFields.Integer, ppp.Field6.AutoincrementCountFrom);
+                    if (!document.HasMetadata(PublicationPlaceFields.AutoCompleteValueWithZeros6.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field6AutoincrementCompleteValueWithZeros.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.AutoCompleteValueWithZeros6.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field6AutoincrementCompleteValueWithZeros.ToString(), MetaDataFields.Boolean, ppp.Field6.AutoincrementCompleteValueWithZeros);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field6AutoincrementPositionsCount.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.AutoCompleteValueWithZeros6.ToString(), MetaDataFields.Boolean, ppp.Field6.AutoincrementCompleteValueWithZeros);
+                    if (!document.HasMetadata(PublicationPlaceFields.AutoPositionsCount6.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field6AutoincrementPositionsCount.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.AutoPositionsCount6.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field6AutoincrementPositionsCount.ToString(), MetaDataFields.Integer, ppp.Field6.AutoincrementPositionsCount);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field6BlocValuesForDeletedDocumnets.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.AutoPositionsCount6.ToString(), MetaDataFields.Integer, ppp.Field6.AutoincrementPositionsCount);
+                    if (!document.HasMetadata(PublicationPlaceFields.BlocValuesForDeletedDoc6.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field6BlocValuesForDeletedDocumnets.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.BlocValuesForDeletedDoc6.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field6BlocValuesForDeletedDocumnets.ToString(), MetaDataFields.Boolean, ppp.Field6.BlocValuesForDeletedDocumnets);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field6AllowEditAutoincrementFieldValue.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.BlocValuesForDeletedDoc6.ToString(), MetaDataFields.Boolean, ppp.Field6.BlocValuesForDeletedDocumnets);
+                    if (!document.HasMetadata(PublicationPlaceFields.AllowEditAutoFieldValue6.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field6AllowEditAutoincrementFieldValue.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.AllowEditAutoFieldValue6.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field6AllowEditAutoincrementFieldValue.ToString(), MetaDataFields.Boolean, ppp.Field6.AllowEditAutoincrementFieldValue);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field6PrimaryReferenceFieldName.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.AllowEditAutoFieldValue6.ToString(), MetaDataFields.Boolean, ppp.Field6.AllowEditAutoincrementFieldValue);
+                    if (!document.HasMetadata(PublicationPlaceFields.PrimaryReferenceFieldName6.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field6PrimaryReferenceFieldName.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.PrimaryReferenceFieldName6.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field6PrimaryReferenceFieldName.ToString(), MetaDataFields.Text, ppp.Field6.PrimaryReferenceFieldName);
-                    if (!document.HasMetadata(PublicationPlaceFields.Field6SecondaryReferenceFieldName.ToString()))
+                    document.SetMetadata(PublicationPlaceFields.PrimaryReferenceFieldName6.ToString(), MetaDataFields.Text, ppp.Field6.PrimaryReferenceFieldName);
+                    if (!document.HasMetadata(PublicationPlaceFields.SecondaryReferenceFieldName6.ToString()))
                     {
-                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Field6SecondaryReferenceFieldName.ToString()));
+                        document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.SecondaryReferenceFieldName6.ToString()));
                     }
-                    document.SetMetadata(PublicationPlaceFields.Field6SecondaryReferenceFieldName.ToString(), MetaDataFields.Text, ppp.Field6.SecondaryReferenceFieldName);
+                    document.SetMetadata(PublicationPlaceFields.SecondaryReferenceFieldName6.ToString(), MetaDataFields.Text, ppp.Field6.SecondaryReferenceFieldName);
                 }
                 // Separators are always written, even when null. Unlike the null field slots, a
                 // null separator overwrites the stored one.
-                if (!document.HasMetadata(PublicationPlaceFields.Separator1.ToString()))
+                if (!document.HasMetadata(PublicationPlaceFields.PrimarySeparator.ToString()))
                 {
-                    document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Separator1.ToString()));
+                    document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.PrimarySeparator.ToString()));
                 }
-                document.SetMetadata(PublicationPlaceFields.Separator1.ToString(), MetaDataFields.Text, ppp.PrimarySeparator);
-                if (!document.HasMetadata(PublicationPlaceFields.Separator2.ToString()))
+                document.SetMetadata(PublicationPlaceFields.PrimarySeparator.ToString(), MetaDataFields.Text, ppp.PrimarySeparator);
+                if (!document.HasMetadata(PublicationPlaceFields.SecondarySeparator.ToString()))
                 {
-                    document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Separator2.ToString()));
+                    document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.SecondarySeparator.ToString()));
                 }
-                document.SetMetadata(PublicationPlaceFields.Separator2.ToString(), MetaDataFields.Text, ppp.SecondarySeparator);
+                document.SetMetadata(PublicationPlaceFields.SecondarySeparator.ToString(), MetaDataFields.Text, ppp.SecondarySeparator);
                 if (!document.HasMetadata(PublicationPlaceFields.Separator3.ToString()))
                 {
                     document.AddMetadata(new MetaDataEntity(PublicationPlaceFields.Separator3.ToString()));
@@ -1088,61 +1088,61 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                 publicationPlace.Field1 = new PublicationPlaceFieldPrototypeVO();
             else
             {
-                publicationPlace.Field1.FieldName = document[PublicationPlaceFields.Field1FieldName.ToString()].Text;
+                publicationPlace.Field1.FieldName = document[PublicationPlaceFields.FieldName1.ToString()].Text;
                 // FieldType is parsed by enum name, so stored text that is not a valid name makes
                 // Enum.Parse throw.
-                if (document.HasMetadata(PublicationPlaceFields.Field1FieldType.ToString())) publicationPlace.Field1.FieldType = (PublicationPlaceFieldType)Enum.Parse(typeof(PublicationPlaceFieldType), document[PublicationPlaceFields.Field1FieldType.ToString()].Text);
+                if (document.HasMetadata(PublicationPlaceFields.FieldType1.ToString())) publicationPlace.Field1.FieldType = (PublicationPlaceFieldType)Enum.Parse(typeof(PublicationPlaceFieldType), document[PublicationPlaceFields.FieldType1.ToString()].Text);
                 // Missing numeric values default to 1 and missing flags to false, matching the
                 // add-path defaults.
-                if (document.HasMetadata(PublicationPlaceFields.Field1AutoincrementCountFrom.ToString())) publicationPlace.Field1.AutoincrementCountFrom = (int)(document[PublicationPlaceFields.Field1AutoincrementCountFrom.ToString()].Integer ?? 1);
-                if (document.HasMetadata(PublicationPlaceFields.Field1AutoincrementCompleteValueWithZeros.ToString())) publicationPlace.Field1.AutoincrementCompleteValueWithZeros = document[PublicationPlaceFields.Field1AutoincrementCompleteValueWithZeros.ToString()].Boolean ?? false;
-                if (document.HasMetadata(PublicationPlaceFields.Field1AutoincrementPositionsCount.ToString())) publicationPlace.Field1.AutoincrementPositionsCount = (int)(document[PublicationPlaceFields.Field1AutoincrementPositionsCount.ToString()].Integer ?? 1);
-                if (document.HasMetadata(PublicationPlaceFields.Field1BlocValuesForDeletedDocumnets.ToString())) publicationPlace.Field1.BlocValuesForDeletedDocumnets = document[PublicationPlaceFields.Field1BlocValuesForDeletedDocumnets.ToString()].Boolean ?? false;
-                if (document.HasMetadata(PublicationPlaceFields.Field1AllowEditAutoincrementFieldValue.ToString())) publicationPlace.Field1.AllowEditAutoincrementFieldValue = document[PublicationPlaceFields.Field1AllowEditAutoincrementFieldValue.ToString()].Boolean ?? false;
-                if (document.HasMetadata(PublicationPlaceFields.Field1PrimaryReferenceFieldName.ToString())) publicationPlace.Field1.PrimaryReferenceFieldName = document[PublicationPlaceFields.Field1PrimaryReferenceFieldName.ToString()].Text;
-                if (document.HasMetadata(PublicationPlaceFields.Field1SecondaryReferenceFieldName.ToString())) publicationPlace.Field1.SecondaryReferenceFieldName = document[PublicationPlaceFields.Field1SecondaryReferenceFieldName.ToString()].Text;
+                if (document.HasMetadata(PublicationPlaceFields.AutoCountFrom1.ToString())) publicationPlace.Field1.AutoincrementCountFrom = (int)(document[PublicationPlaceFields.AutoCountFrom1.ToString()].Integer ?? 1);
+                if (document.HasMetadata(PublicationPlaceFields.AutoCompleteValueWithZeros1.ToString())) publicationPlace.Field1.AutoincrementCompleteValueWithZeros = document[PublicationPlaceFields.AutoCompleteValueWithZeros1.ToString()].Boolean ?? false;
+                if (document.HasMetadata(PublicationPlaceFields.AutoPositionsCount1.ToString())) publicationPlace.Field1.AutoincrementPositionsCount = (int)(document[PublicationPlaceFields.AutoPositionsCount1.ToString()].Integer ?? 1);
+                if (document.HasMetadata(PublicationPlaceFields.BlocValuesForDeletedDoc1.ToString())) publicationPlace.Field1.BlocValuesForDeletedDocumnets = document[PublicationPlaceFields.BlocValuesForDeletedDoc1.ToString()].Boolean ?? false;
+                if (document.HasMetadata(PublicationPlaceFields.AllowEditAutoFieldValue1.ToString())) publicationPlace.Field1.AllowEditAutoincrementFieldValue = document[PublicationPlaceFields.AllowEditAutoFieldValue1.ToString()].Boolean ?? false;
+                if (document.HasMetadata(PublicationPlaceFields.PrimaryReferenceFieldName1.ToString())) publicationPlace.Field1.PrimaryReferenceFieldName = document[PublicationPlaceFields.PrimaryReferenceFieldName1.ToString()].Text;
+                if (document.HasMetadata(PublicationPlaceFields.SecondaryReferenceFieldName1.ToString())) publicationPlace.Field1.SecondaryReferenceFieldName = document[PublicationPlaceFields.SecondaryReferenceFieldName1.ToString()].Text;
             }
             if (publicationPlace.Field2 == null)
                 publicationPlace.Field2 = new PublicationPlaceFieldPrototypeVO();
             else
             {
-                publicationPlace.Field2.FieldName = document[PublicationPlaceFields.Field2FieldName.ToString()].Text;
-                if (document.HasMetadata(PublicationPlaceFields.Field2FieldType.ToString())) publicationPlace.Field2.FieldType = (PublicationPlaceFieldType)Enum.Parse(typeof(PublicationPlaceFieldType), document[PublicationPlaceFields.Field2FieldType.ToString()].Text);
-                if (document.HasMetadata(PublicationPlaceFields.Field2AutoincrementCountFrom.ToString())) publicationPlace.Field2.AutoincrementCountFrom = (int)(document[PublicationPlaceFields.Field2AutoincrementCountFrom.ToString()].Integer ?? 1);
-                if (document.HasMetadata(PublicationPlaceFields.Field2AutoincrementCompleteValueWithZeros.ToString())) publicationPlace.Field2.AutoincrementCompleteValueWithZeros = document[PublicationPlaceFields.Field2AutoincrementCompleteValueWithZeros.ToString()].Boolean ?? false;
-                if (document.HasMetadata(PublicationPlaceFields.Field2AutoincrementPositionsCount.ToString())) publicationPlace.Field2.AutoincrementPositionsCount = (int)(document[PublicationPlaceFields.Field2AutoincrementPositionsCount.ToString()].Integer ?? 1);
-                if (document.HasMetadata(PublicationPlaceFields.Field2BlocValuesForDeletedDocumnets.ToString())) publicationPlace.Field2.BlocValuesForDeletedDocumnets = document[PublicationPlaceFields.Field2BlocValuesForDeletedDocumnets.ToString()].Boolean ?? false;
-                if (document.HasMetadata(PublicationPlaceFields.Field2AllowEditAutoincrementFieldValue.ToString())) publicationPlace.Field2.AllowEditAutoincrementFieldValue = document[PublicationPlaceFields.Field2AllowEditAutoincrementFieldValue.ToString()].Boolean ?? false;
-                if (document.HasMetadata(PublicationPlaceFields.Field2PrimaryReferenceFieldName.ToString())) publicationPlace.Field2.PrimaryReferenceFieldName = document[PublicationPlaceFields.Field2PrimaryReferenceFieldName.ToString()].Text;
-                if (document.HasMetadata(PublicationPlaceFields.Field2SecondaryReferenceFieldName.ToString())) publicationPlace.Field2.SecondaryReferenceFieldName = document[PublicationPlaceFields.Field2SecondaryReferenceFieldName.ToString()].Text;
+                publicationPlace.Field2.FieldName = document[PublicationPlaceFields.FieldName2.ToString()].Text;
+                if (document.HasMetadata(PublicationPlaceFields.FieldType2.ToString())) publicationPlace.Field2.FieldType = (PublicationPlaceFieldType)Enum.Parse(typeof(PublicationPlaceFieldType), document[PublicationPlaceFields.FieldType2.ToString()].Text);
+                if (document.HasMetadata(PublicationPlaceFields.AutoCountFrom2.ToString())) publicationPlace.Field2.AutoincrementCountFrom = (int)(document[PublicationPlaceFields.AutoCountFrom2.ToString()].Integer ?? 1);
+                if (document.HasMetadata(PublicationPlaceFields.AutoCompleteValueWithZeros2.ToString())) publicationPlace.Field2.AutoincrementCompleteValueWithZeros = document[PublicationPlaceFields.AutoCompleteValueWithZeros2.ToString()].Boolean ?? false;
+                if (document.HasMetadata(PublicationPlaceFields.AutoPositionsCount2.ToString())) publicationPlace.Field2.AutoincrementPositionsCount = (int)(document[PublicationPlaceFields.AutoPositionsCount2.ToString()].Integer ?? 1);
+                if (document.HasMetadata(PublicationPlaceFields.BlocValuesForDeletedDoc2.ToString())) publicationPlace.Field2.BlocValuesForDeletedDocumnets = document[PublicationPlaceFields.BlocValuesForDeletedDoc2.ToString()].Boolean ?? false;
+                if (document.HasMetadata(PublicationPlaceFields.AllowEditAutoFieldValue2.ToString())) publicationPlace.Field2.AllowEditAutoincrementFieldValue = document[PublicationPlaceFields.AllowEditAutoFieldValue2.ToString()].Boolean ?? false;
+                if (document.HasMetadata(PublicationPlaceFields.PrimaryReferenceFieldName2.ToString())) publicationPlace.Field2.PrimaryReferenceFieldName = document[PublicationPlaceFields.PrimaryReferenceFieldName2.ToString()].Text;
+                if (document.HasMetadata(PublicationPlaceFields.SecondaryReferenceFieldName2.ToString())) publicationPlace.Field2.SecondaryReferenceFieldName = document[PublicationPlaceFields.SecondaryReferenceFieldName2.ToString()].Text;
             }
             if (publicationPlace.Field3 == null)
                 publicationPlace.Field3 = new PublicationPlaceFieldPrototypeVO();
             else
             {
-                publicationPlace.Field3.FieldName = document[PublicationPlaceFields.Field3FieldName.ToString()].Text;
-                if (document.HasMetadata(PublicationPlaceFields.Field3FieldType.ToString())) publicationPlace.Field3.FieldType = (PublicationPlaceFieldType)Enum.Parse(typeof(PublicationPlaceFieldType), document[PublicationPlaceFields.Field3FieldType.ToString()].Text);
-                if (document.HasMetadata(PublicationPlaceFields.Field3AutoincrementCountFrom.ToString())) publicationPlace.Field3.AutoincrementCountFrom = (int)(document[PublicationPlaceFields.Field3AutoincrementCountFrom.ToString()].Integer ?? 1);
-                if (document.HasMetadata(PublicationPlaceFields.Field3AutoincrementCompleteValueWithZeros.ToString())) publicationPlace.Field3.AutoincrementCompleteValueWithZeros = document[PublicationPlaceFields.Field3AutoincrementCompleteValueWithZeros.ToString()].Boolean ?? false;
-                if (document.HasMetadata(PublicationPlaceFields.Field3AutoincrementPositionsCount.ToString())) publicationPlace.Field3.AutoincrementPositionsCount = (int)(document[PublicationPlaceFields.Field3AutoincrementPositionsCount.ToString()].Integer ?? 1);
-                if (document.HasMetadata(PublicationPlaceFields.Field3BlocValuesForDeletedDocumnets.ToString())) publicationPlace.Field3.BlocValuesForDeletedDocumnets = document[PublicationPlaceFields.Field3BlocValuesForDeletedDocumnets.ToString()].Boolean ?? false;
-                if (document.HasMetadata(PublicationPlaceFields.Field3AllowEditAutoincrementFieldValue.ToString())) publicationPlace.Field3.AllowEditAutoincrementFieldValue = document[PublicationPlaceFields.Field3AllowEditAutoincrementFieldValue.ToString()].Boolean ?? false;
-                if (document.HasMetadata(PublicationPlaceFields.Field3PrimaryReferenceFieldName.ToString())) publicationPlace.Field3.PrimaryReferenceFieldName = document[PublicationPlaceFields.Field3PrimaryReferenceFieldName.ToString()].Text;
-                if (document.HasMetadata(PublicationPlaceFields.Field3SecondaryReferenceFieldName.ToString())) publicationPlace.Field3.SecondaryReferenceFieldName = document[PublicationPlaceFields.Field3SecondaryReferenceFieldName.ToString()].Text;
+                publicationPlace.Field3.FieldName = document[PublicationPlaceFields.FieldName3.ToString()].Text;
+                if (document.HasMetadata(PublicationPlaceFields.FieldType3.ToString())) publicationPlace.Field3.FieldType = (PublicationPlaceFieldType)Enum.Parse(typeof(PublicationPlaceFieldType), document[PublicationPlaceFields.FieldType3.ToString()].Text);
+                if (document.HasMetadata(PublicationPlaceFields.AutoCountFrom3.ToString())) publicationPlace.Field3.AutoincrementCountFrom = (int)(document[PublicationPlaceFields.AutoCountFrom3.ToString()].Integer ?? 1);
+                if (document.HasMetadata(PublicationPlaceFields.AutoCompleteValueWithZeros3.ToString())) publicationPlace.Field3.AutoincrementCompleteValueWithZeros = document[PublicationPlaceFields.AutoCompleteValueWithZeros3.ToString()].Boolean ?? false;
+                if (document.HasMetadata(PublicationPlaceFields.AutoPositionsCount3.ToString())) publicationPlace.Field3.AutoincrementPositionsCount = (int)(document[PublicationPlaceFields.AutoPositionsCount3.ToString()].Integer ?? 1);
+                if (document.HasMetadata(PublicationPlaceFields.BlocValuesForDeletedDoc3.ToString())) publicationPlace.Field3.BlocValuesForDeletedDocumnets = document[PublicationPlaceFields.BlocValuesForDeletedDoc3.ToString()].Boolean ?? false;
+                if (document.HasMetadata(PublicationPlaceFields.AllowEditAutoFieldValue3.ToString())) publicationPlace.Field3.AllowEditAutoincrementFieldValue = document[PublicationPlaceFields.AllowEditAutoFieldValue3.ToString()].Boolean ?? false;
+                if (document.HasMetadata(PublicationPlaceFields.PrimaryReferenceFieldName3.ToString())) publicationPlace.Field3.PrimaryReferenceFieldName = document[PublicationPlaceFields.PrimaryReferenceFieldName3.ToString()].Text;
+                if (document.HasMetadata(PublicationPlaceFields.SecondaryReferenceFieldName3.ToString())) publicationPlace.Field3.SecondaryReferenceFieldName = document[PublicationPlaceFields.SecondaryReferenceFieldName3.ToString()].Text;
             }
             if (publicationPlace.Field4 == null)
                 publicationPlace.Field4 = new PublicationPlaceFieldPrototypeVO();
             else
             {
-                publicationPlace.Field4.FieldName = document[PublicationPlaceFields.Field4FieldName.ToString()].Text;
-                if (document.HasMetadata(PublicationPlaceFields.Field4FieldType.ToString())) publicationPlace.Field4.FieldType = (PublicationPlaceFieldType)Enum.Parse(typeof(PublicationPlaceFieldType), document[PublicationPlaceFields.Field4FieldType.ToString()].Text);
-                if (document.HasMetadata(PublicationPlaceFields.Field4AutoincrementCountFrom.ToString())) publicationPlace.Field4.AutoincrementCountFrom = (int)(document[PublicationPlaceFields.Field4AutoincrementCountFrom.ToString()].Integer ?? 1);
-                if (document.HasMetadata(PublicationPlaceFields.Field4AutoincrementCompleteValueWithZeros.ToString())) publicationPlace.Field4.AutoincrementCompleteValueWithZeros = document[PublicationPlaceFields.Field4AutoincrementCompleteValueWithZeros.ToString()].Boolean ?? false;
-                if (document.HasMetadata(PublicationPlaceFields.Field4AutoincrementPositionsCount.ToString())) publicationPlace.Field4.AutoincrementPositionsCount = (int)(document[PublicationPlaceFields.Field4AutoincrementPositionsCount.ToString()].Integer ?? 1);
-                if (document.HasMetadata(PublicationPlaceFields.Field4BlocValuesForDeletedDocumnets.ToString())) publicationPlace.Field4.BlocValuesForDeletedDocumnets = document[PublicationPlaceFields.Field4BlocValuesForDeletedDocumnets.ToString()].Boolean ?? false;
-                if (document.HasMetadata(PublicationPlaceFields.Field4AllowEditAutoincrementFieldValue.ToString())) publicationPlace.Field4.AllowEditAutoincrementFieldValue = document[PublicationPlaceFields.Field4AllowEditAutoincrementFieldValue.ToString()].Boolean ?? false;
-                if (document.HasMetadata(PublicationPlaceFields.Field4PrimaryReferenceFieldName.ToString())) publicationPlace.Field4.PrimaryReferenceFieldName = document[PublicationPlaceFields.Field4PrimaryReferenceFieldName.ToString()].Text;
-                if (document.HasMetadata(PublicationPlaceFields.Field4SecondaryReferenceFieldName.ToString())) publicationPlace.Field4.SecondaryReferenceFieldName = document[PublicationPlaceFields.Field4SecondaryReferenceFieldName.ToString()].Text;
+                publicationPlace.Field4.FieldName = document[PublicationPlaceFields.FieldName4.ToString()].Text;
+                if (document.HasMetadata(PublicationPlaceFields.FieldType4.ToString())) publicationPlace.Field4.FieldType = (PublicationPlaceFieldType)Enum.Parse(typeof(PublicationPlaceFieldType), document[PublicationPlaceFields.FieldType4.ToString()].Text);
+                if (document.HasMetadata(PublicationPlaceFields.AutoCountFrom4.ToString())) publicationPlace.Field4.AutoincrementCountFrom = (int)(document[PublicationPlaceFields.AutoCountFrom4.ToString()].Integer ?? 1);
+                if (document.HasMetadata(PublicationPlaceFields.AutoCompleteValueWithZeros4.ToString())) publicationPlace.Field4.AutoincrementCompleteValueWithZeros = document[PublicationPlaceFields.AutoCompleteValueWithZeros4.ToString()].Boolean ?? false;
+                if (document.HasMetadata(PublicationPlaceFields.AutoPositionsCount4.ToString())) publicationPlace.Field4.AutoincrementPositionsCount = (int)(document[PublicationPlaceFields.AutoPositionsCount4.ToString()].Integer ?? 1);
+                if (document.HasMetadata(PublicationPlaceFields.BlocValuesForDeletedDoc4.ToString())) publicationPlace.Field4.BlocValuesForDeletedDocumnets = document[PublicationPlaceFields.BlocValuesForDeletedDoc4.ToString()].Boolean ?? false;
+                if (document.HasMetadata(PublicationPlaceFields.AllowEditAutoFieldValue4.ToString())) publicationPlace.Field4.AllowEditAutoincrementFieldValue = document[PublicationPlaceFields.AllowEditAutoFieldValue4.ToString()].Boolean ?? false;
+                if (document.HasMetadata(PublicationPlaceFields.PrimaryReferenceFieldName4.ToString())) publicationPlace.Field4.PrimaryReferenceFieldName = document[PublicationPlaceFields.PrimaryReferenceFieldName4.ToString()].Text;
+                if (document.HasMetadata(PublicationPlaceFields.SecondaryReferenceFieldName4.ToString())) publicationPlace.Field4.SecondaryReferenceFieldName = document[PublicationPlaceFields.SecondaryReferenceFieldName4.ToString()].Text;
             }
             if (publicationPlace.Field5 == null)
                 publicationPlace.Field5 = new PublicationPlaceFieldPrototypeVO();
@@ -1150,45 +1150,45 @@ namespace ELDETEC.SOLLALOR.Service.Modules
             {
                 // Slots 5 and 6 also check that the FieldName key exists, since older definitions
                 // may not have it.
-                if (document.HasMetadata(PublicationPlaceFields.Field5FieldName.ToString())) publicationPlace.Field5.FieldName = document[PublicationPlaceFields.Field5FieldName.ToString()].Text;
-                if (document.HasMetadata(PublicationPlaceFields.Field5FieldType.ToString())) publicationPlace.Field5.FieldType = (PublicationPlaceFieldType)Enum.Parse(typeof(PublicationPlaceFieldType), document[PublicationPlaceFields.Field5FieldType.ToString()].Text);
-                if (document.HasMetadata(PublicationPlaceFields.Field5AutoincrementCountFrom.ToString())) publicationPlace.Field5.AutoincrementCountFrom = (int)(document[PublicationPlaceFields.Field5AutoincrementCountFrom.ToString()].Integer ?? 1);
-                if (document.HasMetadata(PublicationPlaceFields.Field5AutoincrementCompleteValueWithZeros.ToString())) publicationPlace.Field5.AutoincrementCompleteValueWithZeros = document[PublicationPlaceFields.Field5AutoincrementCompleteValueWithZeros.ToString()].Boolean ?? false;
-                if (document.HasMetadata(PublicationPlaceFields.Field5AutoincrementPositionsCount.ToString())) publicationPlace.Field5.AutoincrementPositionsCount = (int)(document[PublicationPlaceFields.Field5AutoincrementPositionsCount.ToString()].Integer ?? 1);
-                if (document.HasMetadata(PublicationPlaceFields.Field5BlocValuesForDeletedDocumnets.ToString())) publicationPlace.Field5.BlocValuesForDeletedDocumnets = document[PublicationPlaceFields.Field5BlocValuesForDeletedDocumnets.ToString()].Boolean ?? false;
-                if (document.HasMetadata(PublicationPlaceFields.Field5AllowEditAutoincrementFieldValue.ToString())) publicationPlace.Field5.AllowEditAutoincrementFieldValue = document[PublicationPlaceFields.Field5AllowEditAutoincrementFieldValue.ToString()].Boolean ?? false;
-                if (document.HasMetadata(PublicationPlaceFields.Field5PrimaryReferenceFieldName.ToString())) publicationPlace.Field5.PrimaryReferenceFieldName = document[PublicationPlaceFields.Field5PrimaryReferenceFieldName.ToString()].Text;
-                if (document.HasMetadata(PublicationPlaceFields.Field5SecondaryReferenceFieldName.ToString())) publicationPlace.Field5.SecondaryReferenceFieldName = document[PublicationPlaceFields.Field5SecondaryReferenceFieldName.ToString()].Text;
+                if (document.HasMetadata(PublicationPlaceFields.FieldName5.ToString())) publicationPlace.Field5.FieldName = document[PublicationPlaceFields.FieldName5.ToString()].Text;
+                if (document.HasMetadata(PublicationPlaceFields.FieldType5.ToString())) publicationPlace.Field5.FieldType = (PublicationPlaceFieldType)Enum.Parse(typeof(PublicationPlaceFieldType), document[PublicationPlaceFields.FieldType5.ToString()].Text);
+                if (document.HasMetadata(PublicationPlaceFields.AutoCountFrom5.ToString())) publicationPlace.Field5.AutoincrementCountFrom = (int)(document[PublicationPlaceFields.AutoCountFrom5.ToString()].Integer ?? 1);
+                if (document.HasMetadata(PublicationPlaceFields.AutoCompleteValueWithZeros5.ToString())) publicationPlace.Field5.AutoincrementCompleteValueWithZeros = document[PublicationPlaceFields.AutoCompleteValueWithZeros5.ToString()].Boolean ?? false;
+                if (document.HasMetadata(PublicationPlaceFields.AutoPositionsCount5.ToString())) publicationPlace.Field5.AutoincrementPositionsCount = (int)(document[PublicationPlaceFields.AutoPositionsCount5.ToString()].Integer ?? 1);
+                if (document.HasMetadata(PublicationPlaceFields.BlocValuesForDeletedDoc5.ToString())) publicationPlace.Field5.BlocValuesForDeletedDocumnets = document[PublicationPlaceFields.BlocValuesForDeletedDoc5.ToString()].Boolean ?? false;
+                if (document.HasMetadata(PublicationPlaceFields.AllowEditAutoFieldValue5.ToString())) publicationPlace.Field5.AllowEditAutoincrementFieldValue = document[PublicationPlaceFields.AllowEditAutoFieldValue5.ToString()].Boolean ?? false;
+                if (document.HasMetadata(PublicationPlaceFields.PrimaryReferenceFieldName5.ToString())) publicationPlace.Field5.PrimaryReferenceFieldName = document[PublicationPlaceFields.PrimaryReferenceFieldName5.ToString()].Text;
+                if (document.HasMetadata(PublicationPlaceFields.SecondaryReferenceFieldName5.ToString())) publicationPlace.Field5.SecondaryReferenceFieldName = document[PublicationPlaceFields.SecondaryReferenceFieldName5.ToString()].Text;
             }
             if (publicationPlace.Field6 == null)
                 publicationPlace.Field6 = new PublicationPlaceFieldPrototypeVO();
             else
             {
-                if (document.HasMetadata(PublicationPlaceFields.Field6FieldName.ToString())) publicationPlace.Field6.FieldName = document[PublicationPlaceFields.Field6FieldName.ToString()].Text;
-                if (document.HasMetadata(PublicationPlaceFields.Field6FieldType.ToString())) publicationPlace.Field6.FieldType = (PublicationPlaceFieldType)Enum.Parse(typeof(PublicationPlaceFieldType), document[PublicationPlaceFields.Field6FieldType.ToString()].Text);
-                if (document.HasMetadata(PublicationPlaceFields.Field6AutoincrementCountFrom.ToString())) publicationPlace.Field6.AutoincrementCountFrom = (int)(document[PublicationPlaceFields.Field6AutoincrementCountFrom.ToString()].Integer ?? 1);
-                if (document.HasMetadata(PublicationPlaceFields.Field6AutoincrementCompleteValueWithZeros.ToString())) publicationPlace.Field6.AutoincrementCompleteValueWithZeros = document[PublicationPlaceFields.Field6AutoincrementCompleteValueWithZeros.ToString()].Boolean ?? false;
-                if (document.HasMetadata(PublicationPlaceFields.Field6AutoincrementPositionsCount.ToString())) publicationPlace.Field6.AutoincrementPositionsCount = (int)(document[PublicationPlaceFields.Field6AutoincrementPositionsCount.ToString()].Integer ?? 1);
-                if (document.HasMetadata(PublicationPlaceFields.Field6BlocValuesForDeletedDocumnets.ToString())) publicationPlace.Field6.BlocValuesForDeletedDocumnets = document[PublicationPlaceFields.Field6BlocValuesForDeletedDocumnets.ToString()].Boolean ?? false;
-                if (document.HasMetadata(PublicationPlaceFields.Field6AllowEditAutoincrementFieldValue.ToString())) publicationPlace.Field6.AllowEditAutoincrementFieldValue = document[PublicationPlaceFields.Field6AllowEditAutoincrementFieldValue.ToString()].Boolean ?? false;
-                if (document.HasMetadata(PublicationPlaceFields.Field6PrimaryReferenceFieldName.ToString())) publicationPlace.Field6.PrimaryReferenceFieldName = document[PublicationPlaceFields.Field6PrimaryReferenceFieldName.ToString()].Text;
-                if (document.HasMetadata(PublicationPlaceFields.Field6SecondaryReferenceFieldName.ToString())) publicationPlace.Field6.SecondaryReferenceFieldName = document[PublicationPlaceFields.Field6SecondaryReferenceFieldName.ToString()].Text;
+                if (document.HasMetadata(PublicationPlaceFields.FieldName6.ToString())) publicationPlace.Field6.FieldName = document[PublicationPlaceFields.FieldName6.ToString()].Text;
+                if (document.HasMetadata(PublicationPlaceFields.FieldType6.ToString())) publicationPlace.Field6.FieldType = (PublicationPlaceFieldType)Enum.Parse(typeof(PublicationPlaceFieldType), document[PublicationPlaceFields.FieldType6.ToString()].Text);
+                if (document.HasMetadata(PublicationPlaceFields.AutoCountFrom6.ToString())) publicationPlace.Field6.AutoincrementCountFrom = (int)(document[PublicationPlaceFields.AutoCountFrom6.ToString()].Integer ?? 1);
+                if (document.HasMetadata(PublicationPlaceFields.AutoCompleteValueWithZeros6.ToString())) publicationPlace.Field6.AutoincrementCompleteValueWithZeros = document[PublicationPlaceFields.AutoCompleteValueWithZeros6.ToString()].Boolean ?? false;
+                if (document.HasMetadata(PublicationPlaceFields.AutoPositionsCount6.ToString())) publicationPlace.Field6.AutoincrementPositionsCount = (int)(document[PublicationPlaceFields.AutoPositionsCount6.ToString()].Integer ?? 1);
+                if (document.HasMetadata(PublicationPlaceFields.BlocValuesForDeletedDoc6.ToString())) publicationPlace.Field6.BlocValuesForDeletedDocumnets = document[PublicationPlaceFields.BlocValuesForDeletedDoc6.ToString()].Boolean ?? false;
+                if (document.HasMetadata(PublicationPlaceFields.AllowEditAutoFieldValue6.ToString())) publicationPlace.Field6.AllowEditAutoincrementFieldValue = document[PublicationPlaceFields.AllowEditAutoFieldValue6.ToString()].Boolean ?? false;
+                if (document.HasMetadata(PublicationPlaceFields.PrimaryReferenceFieldName6.ToString())) publicationPlace.Field6.PrimaryReferenceFieldName = document[PublicationPlaceFields.PrimaryReferenceFieldName6.ToString()].Text;
+                if (document.HasMetadata(PublicationPlaceFields.SecondaryReferenceFieldName6.ToString())) publicationPlace.Field6.SecondaryReferenceFieldName = document[PublicationPlaceFields.SecondaryReferenceFieldName6.ToString()].Text;
             }
             // A separator that was never stored stays at the object's default, not ".".
-            if (document.HasMetadata(PublicationPlaceFields.Separator1.ToString()))
+            if (document.HasMetadata(PublicationPlaceFields.PrimarySeparator.ToString()))
             {
-                var metadata = document[PublicationPlaceFields.Separator1.ToString()];
+                var metadata = document[PublicationPlaceFields.PrimarySeparator.ToString()];
                 if (metadata != null)
                 {
-                    publicationPlace.PrimarySeparator = document[PublicationPlaceFields.Separator1.ToString()].Text;
+                    publicationPlace.PrimarySeparator = document[PublicationPlaceFields.PrimarySeparator.ToString()].Text;
                 }
             }
-            if (document.HasMetadata(PublicationPlaceFields.Separator2.ToString()))
+            if (document.HasMetadata(PublicationPlaceFields.SecondarySeparator.ToString()))
             {
-                var metadata = document[PublicationPlaceFields.Separator2.ToString()];
+                var metadata = document[PublicationPlaceFields.SecondarySeparator.ToString()];
                 if (metadata != null)
                 {
-                    publicationPlace.SecondarySeparator = document[PublicationPlaceFields.Separator2.ToString()].Text;
+                    publicationPlace.SecondarySeparator = document[PublicationPlaceFields.SecondarySeparator.ToString()].Text;
                 }
             }
             if (document.HasMetadata(PublicationPlaceFields.Separator3.ToString()))
