@@ -27,8 +27,46 @@ namespace SD.LLBLGen.Pro.LinqSupportClasses
 
 		public Type ElementType { get { return typeof(T); } }
 		public Expression Expression { get { return Rows.Expression; } }
-		public IQueryProvider Provider { get { return Rows.Provider; } }
+		public IQueryProvider Provider { get { return new AggregateProvider(Rows.Provider); } }
 		public IEnumerator<T> GetEnumerator() { return Rows.GetEnumerator(); }
+		IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+	}
+
+	/// <summary>
+	/// Runs queries in memory as the database would answer them: MAX, MIN and AVG over no rows are
+	/// NULL, which a value-typed result reads as its default (LINQ to objects would throw).
+	/// </summary>
+	internal sealed class AggregateProvider : IQueryProvider
+	{
+		private readonly IQueryProvider _inner;
+		public AggregateProvider(IQueryProvider inner) { _inner = inner; }
+
+		public IQueryable CreateQuery(Expression expression) { return _inner.CreateQuery(expression); }
+		public IQueryable<TElement> CreateQuery<TElement>(Expression expression) { return new AggregateQuery<TElement>(this, _inner.CreateQuery<TElement>(expression)); }
+		public object Execute(Expression expression) { return _inner.Execute(expression); }
+
+		public TResult Execute<TResult>(Expression expression)
+		{
+			var call = expression as MethodCallExpression;
+			if(call != null && call.Method.DeclaringType == typeof(Queryable) && (call.Method.Name == "Max" || call.Method.Name == "Min" || call.Method.Name == "Average")
+				&& !((IQueryable)_inner.CreateQuery(call.Arguments[0])).Cast<object>().Any())
+			{
+				return default(TResult);
+			}
+			return _inner.Execute<TResult>(expression);
+		}
+	}
+
+	internal sealed class AggregateQuery<T> : IQueryable<T>
+	{
+		private readonly AggregateProvider _provider;
+		private readonly IQueryable<T> _inner;
+		public AggregateQuery(AggregateProvider provider, IQueryable<T> inner) { _provider = provider; _inner = inner; }
+
+		public Type ElementType { get { return typeof(T); } }
+		public Expression Expression { get { return _inner.Expression; } }
+		public IQueryProvider Provider { get { return _provider; } }
+		public IEnumerator<T> GetEnumerator() { return _inner.GetEnumerator(); }
 		IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
 	}
 
