@@ -238,7 +238,7 @@ CREATE TABLE "dbo"."User" (
     "LastName" varchar(256),
     "Email" varchar(256),
     "IsActive" integer NOT NULL,
-    "IsAnonymous" integer NOT NULL,
+    "IsAnonymous" integer NOT NULL DEFAULT 0,
     "PasswordModificationDate" timestamp,
     "ShouldChangePassword" integer NOT NULL DEFAULT 0,
     "Salt" bytea,
