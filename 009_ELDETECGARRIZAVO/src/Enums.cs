@@ -721,9 +721,7 @@ namespace ELDETEC.GARRIZA.VO
             Free,
             Reserved,
             Used,
-            Invalid,
-            // 019's name for a number a saved document holds
-            Blocked = Used
+            Invalid
         }
 
         /// <summary>
@@ -750,12 +748,7 @@ namespace ELDETEC.GARRIZA.VO
             Text,
             Year,
             Dictionary,
-            Autoincrement,
-            // an unused slot (013 PublicationPlaces), a numeric field (013 Initializer)
-            None,
-            Numbers,
-            // 019's name for Autoincrement
-            TowMemberAutoincrement = Autoincrement
+            Autoincrement
         }
 
     }

@@ -88,7 +88,7 @@ namespace ELDETEC.GARRIZA.LexIntegration
                 switch (lexVersion)
                 {
                     case SollalorConfigParamsKeys.LexPossibleVersions.Intranet:
-                    case SollalorConfigParamsKeys.LexPossibleVersions.IntranetLegacy:
+                    case SollalorConfigParamsKeys.LexPossibleVersions.DVD:
                         lexApi = new LexIntranetApi();
                         break;
                     case SollalorConfigParamsKeys.LexPossibleVersions.Online:

@@ -118,7 +118,7 @@ namespace ELDETEC.SOLLALOR.Utils.Configuration
         /// marked RequiredOnCondition.
         /// </summary>
         public enum LexPossibleModes { On, Off };
-        public enum LexPossibleVersions { DVD, Intranet, Online, IntranetLegacy = DVD /* 018's name: the lex.ini (DVD) install */ };
+        public enum LexPossibleVersions { DVD, Intranet, Online };
 
 
         /// <summary>

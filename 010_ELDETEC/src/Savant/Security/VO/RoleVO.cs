@@ -28,14 +28,12 @@ namespace ELDETEC.Savant.Security.VO
         public RoleVO()
         { }
 
-#if !NO_MODEL
         public RoleVO(ELDETEC.GARRIZA.Model.LLBLGen.Database.EntityClasses.RoleEntity roleEntity)
         {
             Name = roleEntity.Name;
             Description = roleEntity.Description;
             RoleType = (RoleTypes)roleEntity.Type;
         }
-#endif
 
         #endregion constructor
     }

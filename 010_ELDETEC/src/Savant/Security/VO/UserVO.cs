@@ -37,7 +37,6 @@ namespace ELDETEC.Savant.Security.VO
         public UserVO()
         { }
 
-#if !NO_MODEL
         public UserVO(ELDETEC.GARRIZA.Model.LLBLGen.Database.EntityClasses.UserEntity userEntity)
         {
             var profileVO = new ProfileVO
@@ -54,7 +53,6 @@ namespace ELDETEC.Savant.Security.VO
             Password = userEntity.IsAnonymous > 0 ? userEntity.Login : "";
             UserType = (UserTypes)userEntity.Type;
         }
-#endif
 
         #endregion Constructor
 
