@@ -10,11 +10,11 @@ using FluorineFx;
 using log4net;
 using ELDETEC.GARRIZA.Model.LLBLGen.Database.EntityClasses;
 using ELDETEC.SOLLALOR.Utils.Authorization;
+using AppContext = ELDETEC.SOLLALOR.Utils.Authorization.AppContext;
 using ELDETEC.Savant.Security.VO;
 using ELDETEC.SOLLALOR.Service.VO;
 using ELDETEC.Savant.Security.Management;
 using System.Timers;
-using AppContext = ELDETEC.SOLLALOR.Utils.Authorization.AppContext;
 namespace ELDETEC.Savant.Security
 {
     public class Gateway
@@ -309,7 +309,7 @@ namespace ELDETEC.Savant.Security
                 // Nobody cares about this resource, just let it go without checking
                 return new AccessInfo()
                 {
-                    Allow = AccessType.Delete | AccessType.Edit | AccessType.View,
+                    Allow = AccessType.Execute | AccessType.Write | AccessType.Read,
                     Deny = (AccessType)0
                 };
             }
@@ -334,8 +334,8 @@ namespace ELDETEC.Savant.Security
                     // Usefull when we are testing access only
                     return new AccessInfo()
                     {
-                        Allow = AccessType.View,
-                        Deny = AccessType.Delete | AccessType.Edit | AccessType.View,
+                        Allow = AccessType.Read,
+                        Deny = AccessType.Execute | AccessType.Write | AccessType.Read,
                     };
                 }
             }

@@ -16,10 +16,10 @@ using ELDETEC.GARRIZA.Model.LLBLGen.Database.HelperClasses;
 using ELDETEC.Savant.Security.AuthorizationUtils;
 using ELDETEC.SOLLALOR.Utils;
 using ELDETEC.SOLLALOR.Utils.Authorization;
+using AppContext = ELDETEC.SOLLALOR.Utils.Authorization.AppContext;
 using ELDETEC.SOLLALOR.Utils.Configuration;
 using ELDETEC.SOLLALOR.Utils.Ldap;
 using ELDETEC.Savant.Security.Helpers;
-using AppContext = ELDETEC.SOLLALOR.Utils.Authorization.AppContext;
 
 namespace ELDETEC.Savant.Security
 {

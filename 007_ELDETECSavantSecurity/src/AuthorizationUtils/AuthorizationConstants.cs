@@ -28,6 +28,6 @@ namespace ELDETEC.Savant.Security.AuthorizationUtils
     /// </summary>
     public static class AccessRights
     {
-        public const AccessType EDIT_ACCESS = AccessType.Edit;
+        public const AccessType EDIT_ACCESS = AccessType.Write;
     }
 }

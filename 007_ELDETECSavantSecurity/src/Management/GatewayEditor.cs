@@ -491,7 +491,7 @@ namespace ELDETEC.Savant.Security.Management
         {
             FunctionWrapper futureResult = delegate
             {
-                // Same as the overload above, with the user type fixed to WINDOWS.
+                // Same as the overload above, with the user type fixed to GARRIZA.
                 return AddUser(new VO.UserVO() { Login = login, Password = password, Profile = new ELDETEC.Savant.Security.VO.ProfileVO(), UserType = UserTypes.GARRIZA });
             };
 

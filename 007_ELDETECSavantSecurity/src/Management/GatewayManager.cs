@@ -440,7 +440,7 @@ namespace ELDETEC.Savant.Security.Management
 
 		private void CannotEditUser(UserVO user)
 		{
-			if (user != null && (user.UserType == UserTypes.LDAP || user.UserType == UserTypes.CUSTOM))
+			if (user != null && user.UserType == UserTypes.LDAP)
 			{
 				throw new Exception(AuthorizationConstants.CANNOT_LDAP_ON);
 			}
