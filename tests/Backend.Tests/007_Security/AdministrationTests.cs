@@ -146,7 +146,7 @@ namespace Backend.Tests.Security
         public void Info_lists_users_roles_tasks_resources_and_their_connections()
         {
             new GatewayEditor().RegisterResource("Rejestr umów");
-            new GatewayEditor().AssignRoleToResource("Rejestr umów", "Administrator", AccessType.View, AccessType.None);
+            new GatewayEditor().AssignRoleToResource("Rejestr umów", "Administrator", AccessType.Read, AccessType.None);
 
             Assert.Equal(new[] { "Admin", "Gosc" }, _info.GetUsers().Select(u => u.Login).OrderBy(l => l));
             Assert.Equal(new[] { "Administrator", "Administrator systemowy", "Wszyscy" }, _info.GetRoles().Select(r => r.Name).OrderBy(n => n));
@@ -158,7 +158,7 @@ namespace Backend.Tests.Security
             Assert.Equal(RoleTypes.SYS, sysAdmin.RoleType);
             Assert.Equal("Admin", sysAdmin.AssignedUsers.Single().UserInfo.Login);
             Assert.Equal("Administration", sysAdmin.AssignedTasks.Single().TaskName);
-            Assert.Equal(9, sysAdmin.AssignedResources.Count(r => r.Allow == (int)AccessType.AccessAll && r.Deny == (int)AccessType.Deny));
+            Assert.Equal(9, sysAdmin.AssignedResources.Count(r => r.Allow == (int)AccessType.All && r.Deny == (int)AccessType.None));
 
             TaskVO administration = _info.GetTaskConnections("Administration");
             Assert.Equal(9, administration.AssignedResources.Count);

@@ -22,26 +22,26 @@ namespace Backend.Tests.Security
             editor.AddRole("Kierownicy", "Rola testowa", RoleTypes.GARRIZA);
             editor.AssignRoleToUser("kierownik", "Kierownicy");
             editor.AddTask("Raporty", null);
-            editor.AssignRoleToTask("Raporty", "Kierownicy", AccessType.View | AccessType.Edit, AccessType.None);
+            editor.AssignRoleToTask("Raporty", "Kierownicy", AccessType.Read | AccessType.Write, AccessType.None);
             editor.RegisterResource(typeof(MetaDocumentEntity));
             editor.AssignResourceToTask(typeof(MetaDocumentEntity), "Raporty");
             editor.RegisterResource("Rejestr umów");
-            editor.AssignRoleToResource("Rejestr umów", "Kierownicy", AccessType.View, AccessType.None);
+            editor.AssignRoleToResource("Rejestr umów", "Kierownicy", AccessType.Read, AccessType.None);
             new GatewayStarter().Login("kierownik", "Tajne.12");
 
             var gateway = new Gateway();
-            Assert.Equal(AccessType.View | AccessType.Edit, gateway.CanPerform("Raporty"));
+            Assert.Equal(AccessType.Read | AccessType.Write, gateway.CanPerform("Raporty"));
             Assert.Equal(AccessType.None, gateway.CanPerform("Administration"));
-            Assert.Equal(AccessType.View | AccessType.Edit, gateway.HasAccess(typeof(MetaDocumentEntity))); // via the task
+            Assert.Equal(AccessType.Read | AccessType.Write, gateway.HasAccess(typeof(MetaDocumentEntity))); // via the task
             Assert.Equal(AccessType.None, gateway.HasAccess(typeof(UserEntity)));                           // Administration's resource
-            Assert.True(gateway.HasAccess("Rejestr umów", AccessType.View));                                // via the role
-            Assert.False(gateway.HasAccess("Rejestr umów", AccessType.Edit));
+            Assert.True(gateway.HasAccess("Rejestr umów", AccessType.Read));                                // via the role
+            Assert.False(gateway.HasAccess("Rejestr umów", AccessType.Write));
 
             // A deny given to another role of the user wins over the allow.
-            editor.AssignRoleToTask("Raporty", "Wszyscy", AccessType.None, AccessType.Edit);
-            editor.AssignRoleToResource("Rejestr umów", "Wszyscy", AccessType.None, AccessType.View);
-            Assert.Equal(AccessType.View, gateway.CanPerform("Raporty"));
-            Assert.False(gateway.HasAccess("Rejestr umów", AccessType.View));
+            editor.AssignRoleToTask("Raporty", "Wszyscy", AccessType.None, AccessType.Write);
+            editor.AssignRoleToResource("Rejestr umów", "Wszyscy", AccessType.None, AccessType.Read);
+            Assert.Equal(AccessType.Read, gateway.CanPerform("Raporty"));
+            Assert.False(gateway.HasAccess("Rejestr umów", AccessType.Read));
         }
 
         [Fact]
@@ -52,9 +52,9 @@ namespace Backend.Tests.Security
             new GatewayStarter().Login("szefowa", "Tajne.12");
 
             var gateway = new Gateway();
-            // GatewaySystem grants (AccessAll, Deny); 003 Startup enables the Administration module on CRUD.
-            Assert.Equal(AccessType.CRUD, gateway.CanPerform("Administration"));
-            Assert.Equal(AccessType.AccessAll, gateway.HasAccess(typeof(UserEntity)));
+            // GatewaySystem grants (All, None); 003 Startup enables the Administration module when it reads All.
+            Assert.Equal(AccessType.All, gateway.CanPerform("Administration"));
+            Assert.Equal(AccessType.All, gateway.HasAccess(typeof(UserEntity)));
         }
     }
 }

@@ -8,6 +8,7 @@ using Backend.Tests.Support;
 using ELDETEC.GARRIZA.Model.LLBLGen.Database.CollectionClasses;
 using ELDETEC.GARRIZA.Model.LLBLGen.Database.HelperClasses;
 using ELDETEC.GARRIZA.VO.Enums;
+using ELDETEC.Savant.Security.Helpers;
 using ELDETEC.Savant.Security.Management;
 
 namespace Backend.Tests.Security
@@ -39,7 +40,7 @@ namespace Backend.Tests.Security
         public static TokenCollection LiveTokens(string login)
         {
             var tokens = new TokenCollection();
-            tokens.GetMulti((TokenFields.UserId == ELDETEC.Savant.Security.Helpers.GatewayHelpers.GetUserByName(login).Id)
+            tokens.GetMulti((TokenFields.UserId == GatewayHelpers.GetUserByName(login).Id)
                 & (TokenFields.StartDate <= DateTime.Now) & (TokenFields.EndDate >= DateTime.Now));
             return tokens;
         }
