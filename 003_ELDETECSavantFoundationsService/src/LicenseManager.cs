@@ -4,7 +4,6 @@ using ELDETEC.Savant.Globals;
 using ELDETEC.Savant.Globals.VO;
 using ELDETEC.Savant.Globals.VO.Unique;
 using ELDETEC.Savant.LicenseReader;
-using ELDETEC.Savant.Security.ExceptionSavant;
 using ELDETEC.SOLLALOR.Utils.Configuration;
 using ELDETEC.GARRIZA.VO.Enums;
 
