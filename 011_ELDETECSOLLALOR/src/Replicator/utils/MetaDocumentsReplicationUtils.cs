@@ -5,7 +5,6 @@ using System.Data;
 using System.Collections.Generic;
 using ELDETEC.SOLLALOR.Service.VO;
 using ELDETEC.SOLLALOR.Utils.Database;
-using ELDETEC.SOLLALOR.Utils.VO;
 
 namespace ELDETEC.SOLLALOR.Replicator.utils
 {
