@@ -65,7 +65,7 @@ namespace Backend.Tests.Security
         public void Logout_in_a_web_session_ends_the_token_of_the_sessions_client()
         {
             SecurityDatabase.AddUser("jan", "Tajne.12", "Administrator");
-            SecurityDatabase.InWebRequest(LoginAndLogoutInTheSession);
+            SecurityDatabase.InWebRequest("Gateway.aspx", "", LoginAndLogoutInTheSession);
             Assert.Empty(SecurityDatabase.LiveTokens("jan"));
         }
 

@@ -46,12 +46,13 @@ namespace Backend.Tests.Security
         }
 
         /// <summary>
-        /// Runs the action inside a web request with an InProc session (test only: the tests run
-        /// outside ASP.NET), in an ASP.NET application domain on a folder whose web.config is the
-        /// tests' configuration (the web application reads its settings there) and whose bin is
-        /// the test output.
+        /// Runs the action inside a web request for the page and query, with an InProc session
+        /// (test only: the tests run outside ASP.NET), and returns what it wrote to the response.
+        /// It runs in an ASP.NET application domain on a folder whose web.config is the tests'
+        /// configuration (the web application reads its settings there) and whose bin is the
+        /// test output.
         /// </summary>
-        public static void InWebRequest(CrossAppDomainDelegate action)
+        public static string InWebRequest(string page, string query, CrossAppDomainDelegate action)
         {
             string bin = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/');
             string folder = Path.Combine(Path.GetTempPath(), "backend-tests-web" + bin.Replace('/', '_'));
@@ -60,20 +61,23 @@ namespace Backend.Tests.Security
             if (!Directory.Exists(Path.Combine(folder, "bin")))
                 Process.Start("ln", "-s " + bin + " " + Path.Combine(folder, "bin")).WaitForExit();
             var host = (WebHost)ApplicationHost.CreateApplicationHost(typeof(WebHost), "/", folder);
-            host.Run(action);
+            return host.Run(page, query, action);
         }
 
         public sealed class WebHost : MarshalByRefObject
         {
-            public void Run(CrossAppDomainDelegate action)
+            public string Run(string page, string query, CrossAppDomainDelegate action)
             {
-                var context = new HttpContext(new SimpleWorkerRequest("Gateway.aspx", "", new StringWriter()));
+                var output = new StringWriter();
+                var context = new HttpContext(new SimpleWorkerRequest(page, query, output));
                 SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("test-session",
                     new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true,
                     HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
                 HttpContext.Current = context;
                 try { action(); }
                 catch (Exception e) { throw new Exception(e.ToString()); } // xunit's exceptions don't cross domains
+                context.Response.Flush();
+                return output.ToString();
             }
         }
     }
