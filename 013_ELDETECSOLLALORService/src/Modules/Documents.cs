@@ -708,10 +708,12 @@ namespace ELDETEC.SOLLALOR.Service.Modules
             MetaDocumentEntity documentEnt;
 
             // An ID of 0 marks a new document. Any other ID loads the existing entity, which is
-            // then updated in place.
+            // then updated in place, with the document's type (ChangeMetaDocumentType sets a new one).
             if ( document.ID != 0 )
             {
                 documentEnt = new MetaDocumentEntity( document.ID );
+                documentEnt.PrimaryType = (int) document.Type.PrimaryType;
+                documentEnt.SecondaryType = document.Type.SecondaryType;
             }
             else
             {

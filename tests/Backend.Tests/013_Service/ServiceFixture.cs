@@ -4,6 +4,10 @@ using System.Configuration;
 using System.IO;
 using System.Linq;
 using Backend.Tests.Support;
+using Lucene.Net.Analysis.Core;
+using Lucene.Net.Documents;
+using Lucene.Net.Index;
+using Lucene.Net.Util;
 using ELDETEC.Savant.Security;
 using ELDETEC.SOLLALOR.Service;
 using ELDETEC.SOLLALOR.Service.Initialization;
@@ -29,12 +33,31 @@ namespace Backend.Tests.Service
             var root = ConfigurationManager.AppSettings["RootPath"];
             if (Directory.Exists(root)) Directory.Delete(root, true);
             Directory.CreateDirectory(ConfigurationManager.AppSettings["TempPath"]);
+            WriteSynonyms(ConfigurationManager.AppSettings["LuceneIndexDir"], new[] { "budżet", "budżetu", "budżetem" });
             TestDatabase.Reset();
 
             Initializer.Initialize();
             Initializer.DoNothing();
             Service = new ServiceFacade();
             Login("Admin", "Admin");
+        }
+
+        /// <summary>
+        /// The synonym index a deployment brings at LuceneIndexDir (020's FlexEngine reads it; nothing
+        /// in the code builds it): one entry per word, its forms in LUC_SYN.
+        /// </summary>
+        private static void WriteSynonyms(string directory, params string[][] words)
+        {
+            var config = new IndexWriterConfig(LuceneVersion.LUCENE_48, new KeywordAnalyzer());
+            using (var writer = new IndexWriter(Lucene.Net.Store.FSDirectory.Open(directory), config))
+            {
+                foreach (var forms in words)
+                {
+                    var entry = new Document();
+                    foreach (var form in forms) entry.Add(new StringField("LUC_SYN", form, Field.Store.YES));
+                    writer.AddDocument(entry);
+                }
+            }
         }
 
         public void Login(string login, string password)

@@ -89,7 +89,7 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.PublicationPlaces
         {
             var filter = new FilterCarrierVO
             {
-                Kinds = new List<MetaDocumentTypeVO> { new MetaDocumentTypeVO( MetaDocumentType.PublicationPlacePrototype, null ) }
+                Kinds = new List<MetaDocumentTypeVO> { new MetaDocumentTypeVO( MetaDocumentType.SollalorDocument, null ) }
             };
 
             var metaDocumentVOs = ProxyManager.DocumentProxy.GetMetaDocuments(filter);

@@ -40,7 +40,7 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.PublicationPlaces
 
             var filter = new FilterCarrierVO();
             filter.PublicationPlacePrototypes = new List<PublicationPlacePrototypeVO> { publicationPlacePrototype};
-            filter.Kinds = new List<MetaDocumentTypeVO> { new MetaDocumentTypeVO( MetaDocumentType.PublicationPlacePrototype ) };
+            filter.Kinds = new List<MetaDocumentTypeVO> { new MetaDocumentTypeVO( MetaDocumentType.SollalorDocument ) };
 
             var metaDocumentVOs = ProxyManager.DocumentProxy.GetMetaDocuments(filter);
 
