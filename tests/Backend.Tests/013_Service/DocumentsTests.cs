@@ -18,22 +18,11 @@ namespace Backend.Tests.Service
         private readonly ServiceFixture fixture;
         public DocumentsTests(ServiceFixture fixture) { this.fixture = fixture; }
 
-        private static readonly MetaDocumentTypeVO Resolution = new MetaDocumentTypeVO(MetaDocumentType.SollalorDocument, "Uchwała");
-
-        private PublicationPlacePrototypeVO Unpublished
-        {
-            get { return fixture.Service.GetPublicationPlacePrototypes().Single(p => p.Name == "Niepublikowane"); }
-        }
+        private static readonly MetaDocumentTypeVO Resolution = ServiceFixture.Resolution;
 
         private MetaDocumentVO Save(string title, string year, string number, DateTime date, PublicationPlacePrototypeVO place = null)
         {
-            var document = fixture.NewDocument(Resolution, new Dictionary<string, object>
-            {
-                { "Tytuł", title },
-                { "Miejsce publikacji", new PublicationPlaceVO { Prototype = place ?? Unpublished, FieldValue1 = year, FieldValue2 = number, FieldValue3 = "1" } },
-                { "Data dokumentu", ServiceFixture.Date(date.Year, date.Month, date.Day) },
-            });
-            return fixture.Service.SaveMetaDocument(document, false);
+            return fixture.SaveResolution(title, year, number, date, place);
         }
 
         private List<MetaDocumentVO> ById(long id)

@@ -78,6 +78,20 @@ namespace Backend.Tests.Service
             return document;
         }
 
+        public static readonly MetaDocumentTypeVO Resolution = new MetaDocumentTypeVO(MetaDocumentType.SollalorDocument, "Uchwała");
+
+        /// <summary>Saves a resolution ("Uchwała", installed) in the place (default: the installed "Niepublikowane").</summary>
+        public MetaDocumentVO SaveResolution(string title, string year, string number, DateTime date, PublicationPlacePrototypeVO place = null)
+        {
+            var document = NewDocument(Resolution, new Dictionary<string, object>
+            {
+                { "Tytuł", title },
+                { "Miejsce publikacji", new PublicationPlaceVO { Prototype = place ?? Service.GetPublicationPlacePrototypes().Single(p => p.Name == "Niepublikowane"), FieldValue1 = year, FieldValue2 = number, FieldValue3 = "1" } },
+                { "Data dokumentu", Date(date.Year, date.Month, date.Day) },
+            });
+            return Service.SaveMetaDocument(document, false);
+        }
+
         public static IntervalVO Date(int year, int month, int day)
         {
             return new IntervalVO { From = new DateVO(new DateTime(year, month, day)) };

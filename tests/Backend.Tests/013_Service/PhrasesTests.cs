@@ -1,0 +1,95 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using ELDETEC.GARRIZA.VO.Enums;
+using ELDETEC.Savant.Service.VO;
+using ELDETEC.SOLLALOR.Service.VO;
+using ELDETEC.SOLLALOR.Utils.Exceptions;
+using Xunit;
+
+namespace Backend.Tests.Service
+{
+    /// <summary>Phrases, intelligent text lists and publication place dictionaries (ServiceFacade, job group 4; kept in 022's dictionaries).</summary>
+    [Collection("Service")]
+    public class PhrasesTests
+    {
+        private readonly ServiceFixture fixture;
+        public PhrasesTests(ServiceFixture fixture) { this.fixture = fixture; }
+
+        private PhraseVO Tree()
+        {
+            return fixture.Service.GetPhrase(null, EffectStatus.All, new DateVO(DateTime.Now), true, true);
+        }
+
+        private static PhraseVO Find(PhraseVO node, string path)
+        {
+            if (node.ToString() == path) return node;
+            return node.Children.Select(c => Find(c, path)).FirstOrDefault(p => p != null);
+        }
+
+        [Fact]
+        public void Phrases_are_added_renamed_given_documents_and_removed()
+        {
+            var s = fixture.Service;
+            var root = Tree();
+            Assert.NotNull(Find(root, "Hasła\\Struktura"));
+
+            var parent = Find(root, "Hasła\\Indeks zagadnień");
+            s.AddPhrase(parent, new PhraseVO("Podatki"));
+            var duplicate = Assert.Throws<SollalorUserException>(() => s.AddPhrase(Find(Tree(), "Hasła\\Indeks zagadnień"), new PhraseVO("podatki")));
+            Assert.Contains(ErrorMessage.ChildByTheSameNameAlreadyExists_104014.ToString(), duplicate.Message);
+
+            s.EditPhrase(Find(Tree(), "Hasła\\Indeks zagadnień\\Podatki"), "Podatki lokalne", null);
+            var phrase = Find(Tree(), "Hasła\\Indeks zagadnień\\Podatki lokalne");
+            Assert.NotNull(phrase);
+
+            var document = fixture.SaveResolution("Uchwała w sprawie podatku od nieruchomości", "2014", "40", new DateTime(2014, 11, 20));
+            s.AssignDocumentToPhrases(phrase, document);
+            phrase = Find(Tree(), "Hasła\\Indeks zagadnień\\Podatki lokalne");
+            Assert.Equal(new List<long> { document.ID }, phrase.Value);
+            Assert.Contains(phrase.ToString(), fixture.Service.GetMetaDocuments(new FilterCarrierVO { Identifiers = new List<long> { document.ID } }).Single().GetPhrasesList());
+
+            var inUse = Assert.Throws<SollalorUserException>(() => s.DeletePhrase(phrase, false));
+            Assert.Contains(ErrorMessage.CanNotRemovePhraseWithDocuments_104018.ToString(), inUse.Message);
+            s.UnassignDocumentFromPhrases(document);
+            s.DeletePhrase(Find(Tree(), "Hasła\\Indeks zagadnień\\Podatki lokalne"), false);
+            Assert.Null(Find(Tree(), "Hasła\\Indeks zagadnień\\Podatki lokalne"));
+        }
+
+        [Fact]
+        public void Intelligent_text_lists_keep_words_per_field()
+        {
+            var s = fixture.Service;
+            var field = s.AddDefinedFieldPrototype(new DefinedFieldPrototypeVO { Name = "Organ wydający", Type = DefinedFieldType.IntelligentText });
+            s.AddIntelligentText(field, new WordVO("Rada Gminy", "RG"));
+            s.AddIntelligentText(field, new WordVO("Burmistrz", "B"));
+            Assert.Equal(new[] { "Burmistrz", "Rada Gminy" }, s.GetIntelligentTextList("Organ wydający").Select(w => w.FullName).ToArray());
+            var duplicate = Assert.Throws<SollalorUserException>(() => s.AddIntelligentText(field, new WordVO("Burmistrz", "B")));
+            Assert.Contains(ErrorMessage.DuplicatedElementFoundWithGivenKey.ToString(), duplicate.Message);
+
+            s.EditIntelligentText(field, new WordVO("Burmistrz", "B"), new WordVO("Wójt", "W"));
+            s.DeleteIntelligentText(field, new WordVO("Rada Gminy", "RG"));
+            Assert.Equal(new[] { "Wójt" }, s.GetIntelligentTextList("Organ wydający").Select(w => w.FullName).ToArray());
+        }
+
+        [Fact]
+        public void Publication_place_dictionaries_are_created_filled_and_removed()
+        {
+            var s = fixture.Service;
+            s.CreatePublicationPlaceFieldDictionary("Wydziały");
+            Assert.Contains("Wydziały", s.GetPublicationPlacesDictionariesNames());
+            var exists = Assert.Throws<SollalorUserException>(() => s.CreatePublicationPlaceFieldDictionary("Wydziały"));
+            Assert.Contains(ErrorMessage.DictionaryAlreadyExistWithGivenName.ToString(), exists.Message);
+
+            s.AddPublicationPlaceDictionaryWord("Wydziały", new WordVO("Wydział Finansowy", "WF"));
+            s.EditPublicationPlaceFieldDictionaryElement("Wydziały", new WordVO("Wydział Finansowy", "WF"), new WordVO("Wydział Budżetu", "WB"));
+            var elements = s.GetPublicationPlaceDictionaryElements("Wydziały");
+            Assert.Equal("WB", elements.DictionaryElements.Single().ShortName);
+            s.DeletePublicationPlaceFieldDictionaryElement("Wydziały", new WordVO("Wydział Budżetu", "WB"));
+            Assert.Empty(s.GetPublicationPlaceDictionaryElements("Wydziały").DictionaryElements);
+
+            s.DeletePublicationPlaceFieldDictionary("Wydziały");
+            Assert.DoesNotContain("Wydziały", s.GetPublicationPlacesDictionariesNames());
+        }
+    }
+}
