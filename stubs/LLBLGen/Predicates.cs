@@ -97,6 +97,8 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 					default: return "1=0";
 				}
 			}
+			// SQL Server compares a bit column with 1 or 0 (019 asks IsUsed == 1); PostgreSQL's boolean wants true or false.
+			if(_field.DataType == typeof(bool) && !(value is bool) && value is IConvertible) { value = Convert.ToInt64(value) != 0; }
 			string parameter = context.AddParameter(value);
 			if(CaseSensitiveCollation && value is string)
 			{

@@ -34,12 +34,25 @@ namespace Backend.Tests.Service
             if (Directory.Exists(root)) Directory.Delete(root, true);
             Directory.CreateDirectory(ConfigurationManager.AppSettings["TempPath"]);
             WriteSynonyms(ConfigurationManager.AppSettings["LuceneIndexDir"], new[] { "budżet", "budżetu", "budżetem" });
-            TestDatabase.Reset();
+            InstallSchema();
 
             Initializer.Initialize();
             Initializer.DoNothing();
             Service = new ServiceFacade();
             Login("Admin", "Admin");
+        }
+
+        /// <summary>A new database as 008 Setup makes one: schema dbo from WK.SOLLALOR.sql (with its notification templates).</summary>
+        private static void InstallSchema()
+        {
+            var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!File.Exists(Path.Combine(dir.FullName, "WK.SOLLALOR.sql"))) dir = dir.Parent;
+            using (var connection = new Npgsql.NpgsqlConnection(TestDatabase.ConnectionString))
+            {
+                connection.Open();
+                var script = "DROP SCHEMA IF EXISTS dbo CASCADE;\n" + File.ReadAllText(Path.Combine(dir.FullName, "WK.SOLLALOR.sql"));
+                using (var command = new Npgsql.NpgsqlCommand(script, connection)) command.ExecuteNonQuery();
+            }
         }
 
         /// <summary>
