@@ -744,7 +744,7 @@ namespace ELDETEC.SOLLALOR.Service.Initialization
             dfp8.Save();
 
             //Opublikowany w PSI przez
-            DefinedFieldPrototypeEntity dfp9 = new DefinedFieldPrototypeEntity { Name = "Opublikowany w PSI przez", Type = DefinedFieldType.MultilineText.ToString(), DefaultValue = "", IsSystemField = 1 };
+            DefinedFieldPrototypeEntity dfp9 = new DefinedFieldPrototypeEntity { Name = "Opublikowany w PSI przez", Type = DefinedFieldType.Text.ToString(), DefaultValue = "", IsSystemField = 1 };
             dfp9.Save();
 
             //Nieoceniony co do obowiązywania
@@ -760,9 +760,9 @@ namespace ELDETEC.SOLLALOR.Service.Initialization
             dfp12.Save();
 
             //1 wersjonowanie
-            DefinedFieldPrototypeEntity test1 = new DefinedFieldPrototypeEntity { Name = "Error 1.1: NOT TO BE SHOWN", Type = DefinedFieldType.MultilineText.ToString(), DefaultValue = "", IsSystemField = 1 };
+            DefinedFieldPrototypeEntity test1 = new DefinedFieldPrototypeEntity { Name = "Error 1.1: NOT TO BE SHOWN", Type = DefinedFieldType.Text.ToString(), DefaultValue = "", IsSystemField = 1 };
             test1.Save();
-            DefinedFieldPrototypeEntity test2 = new DefinedFieldPrototypeEntity { Name = "Error 1.2: NOT TO BE SHOWN", Type = DefinedFieldType.MultilineText.ToString(), DefaultValue = "", IsSystemField = 1 };
+            DefinedFieldPrototypeEntity test2 = new DefinedFieldPrototypeEntity { Name = "Error 1.2: NOT TO BE SHOWN", Type = DefinedFieldType.Text.ToString(), DefaultValue = "", IsSystemField = 1 };
             test2.Save();
 
             //Data Dokumentu edytowalna
@@ -790,7 +790,7 @@ namespace ELDETEC.SOLLALOR.Service.Initialization
             dfp18.Save();
 
             //Numer
-            DefinedFieldPrototypeEntity dfp19 = new DefinedFieldPrototypeEntity { Name = "Numer", Type = DefinedFieldType.MultilineText.ToString(), DefaultValue = "", IsSystemField = 1 };
+            DefinedFieldPrototypeEntity dfp19 = new DefinedFieldPrototypeEntity { Name = "Numer", Type = DefinedFieldType.Text.ToString(), DefaultValue = "", IsSystemField = 1 };
             dfp19.Save();
 
             //Archiwalny

@@ -15,14 +15,21 @@ namespace Backend.Tests.Support
         public readonly List<string> Requests = new List<string>();
         public readonly string Root;
 
-        public LocalHttpServer(Func<HttpListenerRequest, string> answer)
+        public LocalHttpServer(Func<HttpListenerRequest, string> answer) : this(null, answer) { }
+
+        /// <summary>Listens on the given root (e.g. an address a setting names), or on a free port when it is null.</summary>
+        public LocalHttpServer(string root, Func<HttpListenerRequest, string> answer)
         {
             _answer = answer;
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            Root = "http://127.0.0.1:" + port + "/";
+            if (root == null)
+            {
+                var probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+                root = "http://127.0.0.1:" + port + "/";
+            }
+            Root = root;
             _listener.Prefixes.Add(Root);
             _listener.Start();
             new Thread(Serve) { IsBackground = true }.Start();
