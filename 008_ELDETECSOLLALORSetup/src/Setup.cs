@@ -1859,7 +1859,7 @@ namespace ELDETEC.SOLLALOR.Setup
                 {
                     // The token after the version string is the optional application root. For
                     // "-clv 3.2.1 C:\App" this is "C:\App". With no token it is null, and the file
-                    // checked below becomes a relative "license.xml".
+                    // checked below is the configured root path's "license.xml", the one read below.
                     string licenseFolder = GetTextAfterText(garrizaNewVersion, args);
 
                     // Split never returns null. A version with fewer than three parts, such as
@@ -1869,7 +1869,7 @@ namespace ELDETEC.SOLLALOR.Setup
                     //Pobranie licencji
                     if (versions != null && versions.Length >= 3)
                     {
-                        string licenseFile = Path.Combine(licenseFolder ?? String.Empty, "license.xml");
+                        string licenseFile = Path.Combine(licenseFolder ?? AppConfigManager.GetValueByKey(SollalorConfigParamsKeys.ROOT_PATH_KEY, null) ?? String.Empty, "license.xml");
                         if (!File.Exists(licenseFile))
                         {
                             return -2300;

@@ -216,8 +216,8 @@ WHERE
             Versions.Add(new Version(2, 8, 0, 65), VersionUpdate28065);
             Versions.Add(new Version(2, 9, 0, 32), VersionUpdate29032);
             Versions.Add(new Version(2, 9, 0, 45), VersionUpdate29045);
-            Versions.Add(new Version(2, 9, 0, 68), VersionUpdate29070);
-            Versions.Add(new Version(2, 9, 0, 76), VersionUpdate29077);
+            Versions.Add(new Version(2, 9, 0, 70), VersionUpdate29070);
+            Versions.Add(new Version(2, 9, 0, 77), VersionUpdate29077);
         }
 
         /// <summary>
