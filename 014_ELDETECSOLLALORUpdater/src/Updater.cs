@@ -24,6 +24,8 @@ using log4net.Config;
 using System.Configuration;
 using Microsoft.SqlServer.Management.Common;
 using ELDETEC.SOLLALOR.Updater.Datasets;
+using Modules = ELDETEC.SOLLALOR.Service.Modules;
+using Proxy = ELDETEC.SOLLALOR.Service.Proxy;
 
 namespace ELDETEC.SOLLALOR.Updater
 {
