@@ -11,26 +11,20 @@ using ELDETEC.Savant.Security.Management;
 using ELDETEC.Savant.Security.VO;
 using ELDETEC.Savant.Service.VO;
 using ELDETEC.SOLLALOR.Utils;
-using ELDETEC.Savant.Utils;
 using ELDETEC.SOLLALOR.Service.VO;
 using ELDETEC.GARRIZA.VO.Enums;
-using ELDETEC.GARRIZA.VO.Interfaces;
+using ELDETEC.GARRIZA.Model.LLBLGen.Database;
 using ELDETEC.GARRIZA.Model.LLBLGen.Database.EntityClasses;
 using ELDETEC.GARRIZA.Model.LLBLGen.Database.HelperClasses;
 using ELDETEC.GARRIZA.Model.LLBLGen.Database.CollectionClasses;
 using SD.LLBLGen.Pro.ORMSupportClasses;
-using ELDETEC.SOLLALOR.Service.Extentions.OrmExtentions.Misc;
-using ELDETEC.SOLLALOR.Service.Extentions;
 using ELDETEC.GARRIZA.Model;
-using ELDETEC.GARRIZA.Model.Extentions;
 using ELDETEC.SOLLALOR.Utils.Authorization;
 using AppContext = ELDETEC.SOLLALOR.Utils.Authorization.AppContext;
 using ELDETEC.SOLLALOR.Utils.Exceptions;
 using ELDETEC.SOLLALOR.Utils.Collections;
 using ELDETEC.SOLLALOR.Service.Proxy;
-using ELDETEC.SOLLALOR.Service.EntityConverters;
 using ELDETEC.Savant.Globals.VO.Unique;
-using ELDETEC.SOLLALOR.Service.Modules.Tools;
 using ELDETEC.SOLLALOR.Service.Proxy.Documents;
 
 namespace ELDETEC.SOLLALOR.Service.Modules
@@ -2515,6 +2509,15 @@ namespace ELDETEC.SOLLALOR.Service.Modules
 
                 return null;
             }
+        }
+
+        /// <summary>
+        /// Saves a document the service itself changed (phrases, assigned fields), without
+        /// publishing it to BIP.
+        /// </summary>
+        public static MetaDocumentVO SaveMetaDocumentByApp( MetaDocumentVO document, List<AssignedDefinedFieldPrototypeVO> assignedPrototypes = null )
+        {
+            return SaveMetaDocument( document, assignedPrototypes, false );
         }
 
         /// <summary>

@@ -23,6 +23,8 @@ using ELDETEC.Savant.Service.VO;
 
 namespace ELDETEC.SOLLALOR.Service.Modules
 {
+    // Dictionary<,> is the BCL one here, not ELDETEC.Savant.Collections.Dictionaries.Dictionary<,>.
+    using System.Collections.Generic;
 
     /// <summary>
     /// Klasa publiczna rejestracji powiadomień dokumentów Reporter
