@@ -96,6 +96,9 @@ namespace ELDETEC.SOLLALOR.Utils.Exceptions
         UnableToChaneDocumentType,
         UserDoesNotHaveAccessToResource_104005,
         WRONG_DOCUMENT_TYPE,
-        WordToDeleteNotExist
+        WordToDeleteNotExist,
+        // 014 Updater
+        VIS_REL_EDGE_PROTOTYPE_DOESNT_EXIST,
+        FOUND_MORE_THEN_ONE_RELATION_EDGE
     }
 }
