@@ -182,7 +182,7 @@ namespace FluorineFx.Host
                         var typeName = ConfigurationManager.AppSettings["FluorineFx.LoginCommand"];
                         if (string.IsNullOrEmpty(typeName))
                             throw new ConfigurationErrorsException("No login command is configured (appSettings FluorineFx.LoginCommand).");
-                        var command = (ILoginCommand)Activator.CreateInstance(BuildManager.GetType(typeName, true));
+                        var command = (ILoginCommand)Activator.CreateInstance(Type.GetType(typeName, false) ?? BuildManager.GetType(typeName, true));
                         command.Start();
                         _loginCommand = command;
                     }
