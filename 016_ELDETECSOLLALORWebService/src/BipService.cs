@@ -6,11 +6,7 @@ using System.Web.Services;
 
 using ELDETEC.SOLLALOR.Service.Proxy;
 using ELDETEC.SOLLALOR.Service.VO;
-using ELDETEC.SOLLALOR.Service.VO.DocumentVO;
-using ELDETEC.SOLLALOR.Service.Exceptions;
 using ELDETEC.SOLLALOR.Service.Initialization;
-using ELDETEC.SOLLALOR.Service.ModelVO;
-using ELDETEC.SOLLALOR.Service.DAO;
 using ELDETEC.SOLLALOR.Service.Modules;
 using ELDETEC.SOLLALOR.Utils.Configuration;
 

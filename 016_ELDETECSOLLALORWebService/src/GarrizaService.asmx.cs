@@ -4,7 +4,6 @@ using System.Web.Services;
 
 using ELDETEC.SOLLALOR.WebService.ImporterServiceDTO;
 using ELDETEC.SOLLALOR.WebService.ImporterServiceDTO.FieldsTypes;
-using ELDETEC.SOLLALOR.WebService.Conversions;
 
 using ELDETEC.SOLLALOR.Service.Modules;
 using ELDETEC.SOLLALOR.Service;

@@ -43,7 +43,7 @@ namespace ELDETEC.SOLLALOR.WebService
     [XmlInclude(typeof(IntervalDTO))]
     [XmlInclude(typeof(KeyValueDTO))]
     [XmlInclude(typeof(MetaDocumentDTO))]
-    public class ImporterService : WebService
+    public class ImporterService : System.Web.Services.WebService
     {
         /// <summary>
         /// Session timeout handed to Auth.Login for every importer sign-in.
