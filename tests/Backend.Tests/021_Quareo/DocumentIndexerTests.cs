@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using ELDETEC.Quareo.Analyzers;
 using ELDETEC.Quareo.Engine;
+using ELDETEC.SOLLALOR.Service.Quareo;
 using Lucene.Net.Analysis.Core;
 using Lucene.Net.Documents;
 using Lucene.Net.Index;
@@ -20,26 +21,13 @@ namespace Backend.Tests.Quareo
         private const string Token = "aUJO63IsHTc7";
         private readonly string root = Path.Combine(Path.GetTempPath(), "quareo-" + Guid.NewGuid().ToString("N"));
         private string IndexDir { get { return Path.Combine(root, "SOLLALORIndex"); } }
-        private string FlexDir { get { return Path.Combine(root, "indexdir"); } }
-
-        /// <summary>Parses queries as 013's SollalorDocumentIndexer does.</summary>
-        private class ParsingIndexer : DocumentIndexer
-        {
-            private readonly string flexDir;
-            public ParsingIndexer(string directory, OperatingMode mode, string flexDir) : base(directory, mode) { this.flexDir = flexDir; }
-
-            protected override Query GetSimilarQuery(string query)
-            {
-                var parser = new QueryParser(LuceneVersion.LUCENE_48, CONTENT_FIELD, new PolishAnalyzer(new FlexEngine(flexDir)));
-                parser.DefaultOperator = Operator.AND;
-                parser.AutoGeneratePhraseQueries = true;
-                return parser.Parse(query);
-            }
-        }
+        /// <summary>Where 013's SollalorDocumentIndexer reads the synonyms: the configured LuceneIndexDir.</summary>
+        private string FlexDir { get { return SollalorDocumentIndexer.LuceneIndexDir; } }
 
         public void Dispose()
         {
             if (Directory.Exists(root)) Directory.Delete(root, true);
+            if (Directory.Exists(FlexDir)) Directory.Delete(FlexDir, true);
         }
 
         /// <summary>The synonym index as FlexEngine reads it: one document per word, its forms in LUC_SYN.</summary>
@@ -81,7 +69,7 @@ namespace Backend.Tests.Quareo
 
         private string Ids(string query)
         {
-            using (var indexer = new ParsingIndexer(IndexDir, OperatingMode.Search, FlexDir))
+            using (var indexer = new SollalorDocumentIndexer(IndexDir, OperatingMode.Search))
             {
                 return string.Join(",", indexer.Search(query, 100).Select(h => h.id).OrderBy(id => id));
             }
@@ -99,7 +87,7 @@ namespace Backend.Tests.Quareo
             }
             Assert.Equal("", Ids("stara"));
             Assert.Equal("7", Ids("uchwała AND rady"));
-            using (var indexer = new ParsingIndexer(IndexDir, OperatingMode.Search, FlexDir))
+            using (var indexer = new SollalorDocumentIndexer(IndexDir, OperatingMode.Search))
             {
                 var hits = indexer.SearchGetHit("rady");
                 Assert.Equal(Token + " Uchwała nr 5", indexer.Doc(hits.ScoreDocs.Single().Doc).Get("TITLE"));
@@ -148,7 +136,7 @@ namespace Backend.Tests.Quareo
         public void RejectsALeadingWildcardAndUnbalancedQuotes()
         {
             IndexSamples();
-            using (var indexer = new ParsingIndexer(IndexDir, OperatingMode.Search, FlexDir))
+            using (var indexer = new SollalorDocumentIndexer(IndexDir, OperatingMode.Search))
             {
                 foreach (var query in new[] { "*owa", "\"umowa najmu" })
                 {
