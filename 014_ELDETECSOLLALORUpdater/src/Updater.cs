@@ -24,6 +24,8 @@ using log4net.Config;
 using System.Configuration;
 using Microsoft.SqlServer.Management.Common;
 using ELDETEC.SOLLALOR.Updater.Datasets;
+using Modules = ELDETEC.SOLLALOR.Service.Modules;
+using Proxy = ELDETEC.SOLLALOR.Service.Proxy;
 
 namespace ELDETEC.SOLLALOR.Updater
 {
@@ -216,8 +218,8 @@ WHERE
             Versions.Add(new Version(2, 8, 0, 65), VersionUpdate28065);
             Versions.Add(new Version(2, 9, 0, 32), VersionUpdate29032);
             Versions.Add(new Version(2, 9, 0, 45), VersionUpdate29045);
-            Versions.Add(new Version(2, 9, 0, 68), VersionUpdate29070);
-            Versions.Add(new Version(2, 9, 0, 76), VersionUpdate29077);
+            Versions.Add(new Version(2, 9, 0, 70), VersionUpdate29070);
+            Versions.Add(new Version(2, 9, 0, 77), VersionUpdate29077);
         }
 
         /// <summary>
