@@ -8,9 +8,9 @@ using Xunit;
 namespace Backend.Tests.Flex
 {
     /// <summary>
-    /// 017's remoting services (AuthenticationHandler, Startup, GatewayInfo, GatewayManager, ServiceFacade) called
-    /// by name with JSON arguments through Gateway.aspx, each session a Flex client. No licence can be made
-    /// here: the login command refuses every login, and the logged-in calls begin behind that gate.
+    /// 017's remoting services called by name with JSON arguments through the gateway, each session a Flex
+    /// client, logged in behind the licence gate (no licence can be made here; the refusals in front of it
+    /// are in FlexApplicationTests).
     /// </summary>
     public class FlexServicesTests : IClassFixture<FlexGateway>
     {
@@ -34,20 +34,6 @@ namespace Backend.Tests.Flex
         private string Refusal(string session, string body)
         {
             return Assert.Throws<GatewayError>(() => _gateway.Call(session, body)).Message;
-        }
-
-        [Fact]
-        public void Without_a_licence_the_login_command_and_the_licence_status_are_refused()
-        {
-            int adminTokens = SecurityDatabase.LiveTokens("Admin").Count;
-
-            Assert.Contains("license.xml", Refusal("guest", "{\"command\": \"login\", \"username\": \"Admin\", \"password\": \"Admin\"}"));
-            Assert.Equal(adminTokens, SecurityDatabase.LiveTokens("Admin").Count);
-            Assert.False((bool)_gateway.Call("guest", "AuthenticationHandler", "IsAuthenticated"));
-            Assert.Contains("license.xml", Refusal("guest", "{\"service\": \"AuthenticationHandler\", \"method\": \"GetLicenseStatus\"}"));
-            Assert.Contains("license.xml", Refusal("guest", "{\"service\": \"Startup\", \"method\": \"GetLicenseInfo\"}"));
-            Assert.Contains("license.xml", Refusal("guest", "{\"service\": \"Startup\", \"method\": \"GetModulesList\"}"));
-            Assert.Equal("SECURITY_EXCEPTION_2|Session already expired", Refusal("guest", "{\"command\": \"logout\"}"));
         }
 
         [Fact]
@@ -127,14 +113,6 @@ namespace Backend.Tests.Flex
             Assert.True(Guid.TryParse((string)((Dictionary<string, object>)call("GetFileUploadId", new object[] { 1024 }))["FileGuid"], out _));
             Assert.Equal("Disabled", call("TestBipConnection", new object[0]));
             Assert.Equal("Wszyscy", ((Dictionary<string, object>)call("GetDefaultRole", new object[0]))["Name"]);
-        }
-
-        [Fact]
-        public void Unknown_services_methods_and_arguments_are_answered_with_an_error()
-        {
-            Assert.Equal("No remoting service named Nowhere.", Refusal("guest", "{\"service\": \"Nowhere\", \"method\": \"GetUsers\"}"));
-            Assert.Equal("GatewayInfo has no method GetUsers taking 1 arguments.", Refusal("guest", "{\"service\": \"GatewayInfo\", \"method\": \"GetUsers\", \"args\": [1]}"));
-            Assert.StartsWith("The arguments do not fit ServiceFacade.GetFileRequest", Refusal("guest", "{\"service\": \"ServiceFacade\", \"method\": \"GetFileRequest\", \"args\": [\"no guid\"]}"));
         }
     }
 }

@@ -33,6 +33,14 @@ namespace Backend.Tests.Support
                 return response.Content.ReadAsStringAsync().Result;
         }
 
+        /// <summary>POST of a body (e.g. JSON to Gateway.aspx) to a path below the application's root; returns the answer's body.</summary>
+        public string Post(string path, string body, string contentType = "application/json")
+        {
+            using (var content = new StringContent(body, Encoding.UTF8, contentType))
+            using (var response = _client.PostAsync(BaseUrl + path, content).Result)
+                return response.Content.ReadAsStringAsync().Result;
+        }
+
         /// <summary>
         /// Posts a SOAP 1.1 envelope to an .asmx service: calls method (in the service's XML namespace) with the
         /// given parameter elements, and returns the answering envelope (a fault too).
