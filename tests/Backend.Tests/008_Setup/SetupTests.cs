@@ -11,10 +11,6 @@ using ELDETEC.GARRIZA.VO.Enums;
 using ELDETEC.Savant.Security;
 using ELDETEC.Savant.Security.Management;
 using ELDETEC.SOLLALOR.Service.VO;
-using Lucene.Net.Analysis.Core;
-using Lucene.Net.Documents;
-using Lucene.Net.Index;
-using Lucene.Net.Util;
 using Xunit;
 using AppContext = ELDETEC.SOLLALOR.Utils.Authorization.AppContext;
 
@@ -73,18 +69,6 @@ namespace Backend.Tests.Setup
             var file = new FileEntity { Name = name, Extension = Path.GetExtension(name).TrimStart('.'), Data = System.Text.Encoding.UTF8.GetBytes(text), Date = DateTime.Now };
             file.Save();
             return new List<FileInfoVO> { new FileInfoVO { ID = file.Id, Name = name } };
-        }
-
-        /// <summary>The word forms' index that 013's search analyzer reads (the product ships its own): one word here.</summary>
-        private static void SynonymIndex(string dir, params string[] forms)
-        {
-            var config = new IndexWriterConfig(LuceneVersion.LUCENE_48, new KeywordAnalyzer()) { OpenMode = OpenMode.CREATE };
-            using (var writer = new IndexWriter(Lucene.Net.Store.FSDirectory.Open(dir), config))
-            {
-                var word = new Document();
-                foreach (var form in forms) word.Add(new StringField("LUC_SYN", form, Field.Store.YES));
-                writer.AddDocument(word);
-            }
         }
 
         private MetaDocumentVO SaveDocument(string title, string number, Dictionary<string, object> files)
@@ -160,7 +144,7 @@ namespace Backend.Tests.Setup
             AssertCode(0, Run("-l -s"));
 
             Assert.True(Directory.Exists(index));
-            SynonymIndex(ConfigurationManager.AppSettings["LuceneIndexDir"], "deszczowy", "deszczowej");
+            ServiceFixture.WriteSynonyms(ConfigurationManager.AppSettings["LuceneIndexDir"], new[] { "deszczowy", "deszczowej" });
             var found = fixture.Service.GetMetaDocuments(new FilterCarrierVO { FilesQuery = "deszczowy" });
             Assert.Equal(new[] { saved.ID }, found.Select(d => d.ID));
         }

@@ -57,11 +57,11 @@ namespace Backend.Tests.Service
 
         /// <summary>
         /// The synonym index a deployment brings at LuceneIndexDir (020's FlexEngine reads it; nothing
-        /// in the code builds it): one entry per word, its forms in LUC_SYN.
+        /// in the code builds it): one entry per word, its forms in LUC_SYN; it replaces the one there.
         /// </summary>
-        private static void WriteSynonyms(string directory, params string[][] words)
+        internal static void WriteSynonyms(string directory, params string[][] words)
         {
-            var config = new IndexWriterConfig(LuceneVersion.LUCENE_48, new KeywordAnalyzer());
+            var config = new IndexWriterConfig(LuceneVersion.LUCENE_48, new KeywordAnalyzer()) { OpenMode = OpenMode.CREATE };
             using (var writer = new IndexWriter(Lucene.Net.Store.FSDirectory.Open(directory), config))
             {
                 foreach (var forms in words)

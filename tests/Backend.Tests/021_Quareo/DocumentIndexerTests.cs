@@ -5,12 +5,9 @@ using System.Linq;
 using ELDETEC.Quareo.Analyzers;
 using ELDETEC.Quareo.Engine;
 using ELDETEC.SOLLALOR.Service.Quareo;
-using Lucene.Net.Analysis.Core;
-using Lucene.Net.Documents;
-using Lucene.Net.Index;
 using Lucene.Net.QueryParsers.Classic;
 using Lucene.Net.Search;
-using Lucene.Net.Util;
+using Backend.Tests.Service;
 using Pwp.Utils.Configuration;
 using Xunit;
 
@@ -30,21 +27,6 @@ namespace Backend.Tests.Quareo
             if (Directory.Exists(FlexDir)) Directory.Delete(FlexDir, true);
         }
 
-        /// <summary>The synonym index as FlexEngine reads it: one document per word, its forms in LUC_SYN.</summary>
-        private static void BuildFlexIndex(string dir, params string[][] words)
-        {
-            var config = new IndexWriterConfig(LuceneVersion.LUCENE_48, new KeywordAnalyzer());
-            using (var writer = new IndexWriter(Lucene.Net.Store.FSDirectory.Open(dir), config))
-            {
-                foreach (var forms in words)
-                {
-                    var doc = new Document();
-                    foreach (var form in forms) doc.Add(new StringField("LUC_SYN", form, Field.Store.YES));
-                    writer.AddDocument(doc);
-                }
-            }
-        }
-
         /// <summary>Adds a document with the fields 013's QuareoHandeler.Add gives it.</summary>
         private void Add(DocumentIndexer indexer, long id, string text, string title = "", string keywords = "")
         {
@@ -57,7 +39,7 @@ namespace Backend.Tests.Quareo
 
         private void IndexSamples()
         {
-            BuildFlexIndex(FlexDir, new[] { "dom", "domu", "domem" });
+            ServiceFixture.WriteSynonyms(FlexDir, new[] { "dom", "domu", "domem" });
             DocumentIndexer.CreateIndex(IndexDir);
             using (var indexer = new DocumentIndexer(IndexDir, OperatingMode.Modify))
             {
@@ -78,7 +60,7 @@ namespace Backend.Tests.Quareo
         [Fact]
         public void CreatesIndexAddsReplacesAndRemovesADocument()
         {
-            BuildFlexIndex(FlexDir);
+            ServiceFixture.WriteSynonyms(FlexDir);
             DocumentIndexer.CreateIndex(IndexDir);
             using (var indexer = new DocumentIndexer(IndexDir, OperatingMode.Modify))
             {
@@ -103,7 +85,7 @@ namespace Backend.Tests.Quareo
             // The base indexer looks forms up in "indexdir" beside the running program.
             string binFlexDir = Path.Combine(BaseConfiguration.BinPath, "indexdir");
             IndexSamples();
-            BuildFlexIndex(binFlexDir, new[] { "dom", "domu", "domem" });
+            ServiceFixture.WriteSynonyms(binFlexDir, new[] { "dom", "domu", "domem" });
             try
             {
                 using (var indexer = new DocumentIndexer(IndexDir, OperatingMode.Default))

@@ -15,7 +15,6 @@ namespace Backend.Tests.XmlExporter
         private const string Exe = "XmlExporter.exe";
         private static readonly string ConnectionString = ConfigurationManager.AppSettings["MainConnectionString"];
 
-        // Tiny database helper (the shared Support/TestDatabase is not on main yet).
         private static void Execute(string sql, params object[] values)
         {
             using (var connection = new NpgsqlConnection(ConnectionString))
@@ -26,12 +25,6 @@ namespace Backend.Tests.XmlExporter
                 connection.Open();
                 command.ExecuteNonQuery();
             }
-        }
-
-        private static void EmptyTables()
-        {
-            foreach (var table in new[] { "Item", "Dictionary", "FileRequest", "File" })
-                Execute("DELETE FROM \"dbo\".\"" + table + "\"");
         }
 
         // An Item Key/Value as 022's ComplexDictionary.Encode writes it: one char per BinaryFormatter byte.
@@ -70,7 +63,7 @@ namespace Backend.Tests.XmlExporter
         [Fact]
         public void ExportsEveryTableAndAFileRunAgainAppendsToTheOutputFile()
         {
-            EmptyTables();
+            TestDatabase.Reset();
             var dictionary = AddDictionary("Słownik");
             AddItem(dictionary, Encode("klucz"), Encode("wartosc"));
             AddItem(dictionary, "not encoded", null);
@@ -100,7 +93,7 @@ namespace Backend.Tests.XmlExporter
         [Fact]
         public void PrintsThePhraseTreeOnlyWithP()
         {
-            EmptyTables();
+            TestDatabase.Reset();
             var dictionary = AddDictionary("ELDETEC.SOLLALOR.Phrases");
             foreach (var path in new[] { @"Hasła\Prawo\Karne", @"Hasła\Finanse", @"Hasła\Prawo\Cywilne" })
                 AddItem(dictionary, Encode("ELDETEC.SOLLALOR.Service.VO.PhraseVO" + path), null);
