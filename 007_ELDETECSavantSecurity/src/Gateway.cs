@@ -260,7 +260,7 @@ namespace ELDETEC.Savant.Security
             }
             set
             {
-                _taskPerResource = value;
+                _taskPerResource = null;
             }
         }
 

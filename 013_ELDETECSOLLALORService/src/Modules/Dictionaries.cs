@@ -262,7 +262,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
       {
         iTVOs.Add(dictionaryName, new List<WordVO>());
       }
-      else throw new SollalorUserException(ErrorMessage.DictionaryAlreadyExistWithGivenName);
+      else throw new SollalorUserException(ErrorMessage.DICTIONARY_ALREADY_EXISTS);
     }
 
     /// <summary>
@@ -293,7 +293,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
               throw new SollalorUserException(ErrorMessage.CanNotRemoveDictionaryBecauseIsUsedInPublicationPlace);
             }
           }
-          else throw new SollalorUserException(ErrorMessage.DictionaryWithGivenNameDoesNotExist);
+          else throw new SollalorUserException(ErrorMessage.DICTIONARY_DOES_NOT_EXISTS);
         }
         else Logger.Warn("Try to delete word when dictionary is NULL or EMPTY!");
       }
@@ -340,7 +340,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
         var iTVOs = GetIntelligentTextDictionary();
         if (!iTVOs.Keys.Contains(dictionaryName))
         {
-          throw new SollalorUserException(ErrorMessage.DictionaryWithGivenNameDoesNotExist);
+          throw new SollalorUserException(ErrorMessage.DICTIONARY_DOES_NOT_EXISTS);
         }
 
         // REJECT operation if field with the same name as given dictionaryName is detected

@@ -825,7 +825,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
             foreach (var field in currentFields)
             {
                 if (field.DefinedFieldPrototype.Id == newDfp.Id)
-                    throw new SollalorUserException(ErrorMessage.THIS_FIELD_IS_ALREADY_ASSIGNED);
+                    throw new SollalorUserException(ErrorMessage.ITEM_ALREADY_ASSINGED);
             }
 
             currentFields.Sort(AssignedDefinedFieldPrototypeFields.Index.FieldIndex, ListSortDirection.Ascending);
@@ -878,7 +878,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
             foreach (var assignedField in currentAssignedFields)
             {
                 if (assignedField.DefinedFieldPrototype.Id == newAssigned.Prototype.ID)
-                    throw new SollalorUserException(ErrorMessage.THIS_FIELD_IS_ALREADY_ASSIGNED);
+                    throw new SollalorUserException(ErrorMessage.ITEM_ALREADY_ASSINGED);
             }
 
             currentAssignedFields.Sort(AssignedDefinedFieldPrototypeFields.Index.FieldIndex, ListSortDirection.Ascending);
@@ -1212,7 +1212,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                 throw new SollalorUserException(ErrorMessage.THERE_IS_ALREADY_A_DOCUMENTS_TYPE_WITH_THIS_NAME);
             // sprawdzenie czy nazwa nie zawiera "_"
             if (definedField.Name.Contains('_'))
-                throw new SollalorUserException(ErrorMessage.NAME_CANNOT_CONTAINS_UNDERSCORE);
+                throw new SollalorUserException(ErrorMessage.CONTAINS_RESTRICTED_CHARS);
 
             var field = new DefinedFieldPrototypeEntity
                             {
@@ -1262,11 +1262,11 @@ namespace ELDETEC.SOLLALOR.Service.Modules
             List<WordVO> words = null;
 
             if (definedField.Name.Contains('_'))
-                throw new SollalorUserException(ErrorMessage.NAME_CANNOT_CONTAINS_UNDERSCORE);
+                throw new SollalorUserException(ErrorMessage.CONTAINS_RESTRICTED_CHARS);
             // The check counts the edited field with its new sortable flag in place of its stored
             // one. This rejects an edit that would leave no field sortable.
             if (!DefinedFieldCollectionContainsAtLeastOneSortableField(definedField))
-                throw new SollalorUserException(ErrorMessage.THERE_MUST_BE_AT_LEAST_ONE_SORTABLE_FIELD);
+                throw new SollalorUserException(ErrorMessage.SHOULD_LEAVE_AT_LEAST_ONE_SORTABLE_FIELD);
 
             // A field may keep its own name, but it may not take the name of a different field.
             var prototype = GetDefinedFieldPrototype(definedField.Name);

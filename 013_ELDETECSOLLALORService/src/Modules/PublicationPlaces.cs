@@ -875,7 +875,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
             var gateway = new Savant.Security.Gateway();
             if (!gateway.HasAccess(ppp.GetUniqueID(), AccessType.Execute))
             {
-                throw new SollalorUserException(ErrorMessage.AccessDenied);
+                throw new SollalorUserException(ErrorMessage.ACCESS_DENIED);
             }
             var filter = new FilterCarrierVO()
             {

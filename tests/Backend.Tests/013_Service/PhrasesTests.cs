@@ -79,7 +79,7 @@ namespace Backend.Tests.Service
             s.CreatePublicationPlaceFieldDictionary("Wydziały");
             Assert.Contains("Wydziały", s.GetPublicationPlacesDictionariesNames());
             var exists = Assert.Throws<SollalorUserException>(() => s.CreatePublicationPlaceFieldDictionary("Wydziały"));
-            Assert.Contains(ErrorMessage.DictionaryAlreadyExistWithGivenName.ToString(), exists.Message);
+            Assert.Contains(ErrorMessage.DICTIONARY_ALREADY_EXISTS.ToString(), exists.Message);
 
             s.AddPublicationPlaceDictionaryWord("Wydziały", new WordVO("Wydział Finansowy", "WF"));
             s.EditPublicationPlaceFieldDictionaryElement("Wydziały", new WordVO("Wydział Finansowy", "WF"), new WordVO("Wydział Budżetu", "WB"));

@@ -44,7 +44,7 @@ namespace Backend.Tests.Service
             var exists = Assert.Throws<SollalorUserException>(() => s.AddDefinedFieldPrototype(new DefinedFieldPrototypeVO { Name = "Sygnatura akt", Type = DefinedFieldType.Text }));
             Assert.Contains(ErrorMessage.THERE_IS_ALREADY_A_DOCUMENTS_TYPE_WITH_THIS_NAME.ToString(), exists.Message);
             var underscore = Assert.Throws<SollalorUserException>(() => s.AddDefinedFieldPrototype(new DefinedFieldPrototypeVO { Name = "Sygnatura_akt", Type = DefinedFieldType.Text }));
-            Assert.Contains(ErrorMessage.NAME_CANNOT_CONTAINS_UNDERSCORE.ToString(), underscore.Message);
+            Assert.Contains(ErrorMessage.CONTAINS_RESTRICTED_CHARS.ToString(), underscore.Message);
 
             var type = new MetaDocumentTypeVO(MetaDocumentType.SollalorDocument, "Notatka");
             var assigned = new AssignedDefinedFieldPrototypeVO { Prototype = field, Index = 1, State = AssignedFieldState.Visible, DefaultValue = "" };
@@ -53,7 +53,7 @@ namespace Backend.Tests.Service
             Assert.Equal(1, fields.Single(f => f.Prototype.Name == "Sygnatura akt").Index);
             Assert.Equal(fields.Count, fields.Select(f => f.Index).Distinct().Count());
             var again = Assert.Throws<SollalorUserException>(() => s.AssignDefinedFieldPrototype(assigned, type));
-            Assert.Contains(ErrorMessage.THIS_FIELD_IS_ALREADY_ASSIGNED.ToString(), again.Message);
+            Assert.Contains(ErrorMessage.ITEM_ALREADY_ASSINGED.ToString(), again.Message);
 
             s.UnassignDefinedFieldPrototype(fields.Single(f => f.Prototype.Name == "Sygnatura akt"), type, false);
             Assert.DoesNotContain(s.GetAssignedDefinedFields(type), f => f.Prototype.Name == "Sygnatura akt");

@@ -67,7 +67,7 @@ namespace Backend.Tests.Service
                 fixture.Login("Gosc", "Gosc");
                 var editorsOnly = new List<AccessVO> { new AccessVO { Group = "Redaktor", Allow = AccessType.All } };
                 var ex = Assert.Throws<SollalorUserException>(() => s.AddPublicationPlacePrototype(Prototype("Monitor", "M.P.", editorsOnly)));
-                Assert.Contains(ErrorMessage.SERVICE_ACCESSDENIED.ToString(), ex.Message);
+                Assert.Contains(ErrorMessage.ACCESS_DENIED.ToString(), ex.Message);
             }
             finally
             {

@@ -16,7 +16,7 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.PublicationPlaces
             var security = new Gateway();
             if (!security.TestAccess(ppp.AccessList, AccessType.Write))
             {
-                throw new SollalorUserException(ErrorMessage.SERVICE_ACCESSDENIED);
+                throw new SollalorUserException(ErrorMessage.ACCESS_DENIED);
             }
 
             return InnerProxy.AddPublicationPlacePrototype(ppp);
@@ -27,12 +27,12 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.PublicationPlaces
             var security = new Gateway();
             if (!security.HasAccess(ppp.GetUniqueID(), AccessType.Write))
             {
-                throw new SollalorUserException(ErrorMessage.SERVICE_ACCESSDENIED);
+                throw new SollalorUserException(ErrorMessage.ACCESS_DENIED);
             }
 
             if (!security.TestAccess(ppp.AccessList, AccessType.Write))
             {
-                throw new SollalorUserException(ErrorMessage.SERVICE_ACCESSDENIED);
+                throw new SollalorUserException(ErrorMessage.ACCESS_DENIED);
             }
 
             var ret = InnerProxy.EditPublicationPlacePrototype(ppp);
@@ -48,7 +48,7 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.PublicationPlaces
                 {
                     if (ppp == null || !security.HasAccess(ppp.GetUniqueID(), AccessType.Write))
                     {
-                        throw new SollalorUserException(ErrorMessage.SERVICE_ACCESSDENIED);
+                        throw new SollalorUserException(ErrorMessage.ACCESS_DENIED);
                     }
                 }
             }
@@ -62,7 +62,7 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.PublicationPlaces
             var security = new Gateway();
             if ( !security.HasAccess( ppp.GetUniqueID(), AccessType.Write ) )
             {
-                throw new SollalorUserException( ErrorMessage.SERVICE_ACCESSDENIED );
+                throw new SollalorUserException( ErrorMessage.ACCESS_DENIED );
             }
             
             var ret = InnerProxy.RemovePublicationPlacePrototype(ppp, force);
@@ -150,7 +150,7 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.PublicationPlaces
             var security = new Gateway();
             if ( !security.HasAccess( vo.GetUniqueID(), AccessType.Read ) )
             {
-                throw new SollalorUserException( ErrorMessage.SERVICE_ACCESSDENIED );
+                throw new SollalorUserException( ErrorMessage.ACCESS_DENIED );
             }
             return InnerProxy.ToPublicationPlace( document );
         }
