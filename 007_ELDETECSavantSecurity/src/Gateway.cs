@@ -260,7 +260,7 @@ namespace ELDETEC.Savant.Security
             }
             set
             {
-                _taskPerResource = null;
+                _taskPerResource = value;
             }
         }
 

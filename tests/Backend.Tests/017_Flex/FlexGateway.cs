@@ -21,7 +21,7 @@ namespace Backend.Tests.Flex
 {
     /// <summary>
     /// 017's services behind the FluorineFx stand-in's Gateway.aspx handler, as the web application serves
-    /// them (016 does not build yet, so not through the running application): an ASP.NET application
+    /// them (behind the licence gate, which refuses every login in the running application): an ASP.NET application
     /// domain on the tests' configuration, whose bin is the test output (017, the stand-in), takes JSON
     /// bodies in named sessions; a new session runs AppContext.NewSession() as Global.asax does. The
     /// database is installed there as 008 Setup does (Initializer.Initialize: Admin/Admin, roles, types).
