@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using Backend.Tests.Support;
@@ -132,6 +133,17 @@ namespace Backend.Tests.WebService
 
             Assert.Contains("Dokument dodany do GARRIZA", All(_unpublished, "Message"));
             Assert.Contains(All(_unpublished, "Message"), m => m.StartsWith("Dokumnet nie jest przypisany do żadnego hasła."));
+        }
+
+        [Fact]
+        public void InstalledApplicationFindsADocumentByAWordOfItsTitle()
+        {
+            // .ci/install-web's empty synonym index is what the search opens; logged in behind the licence gate.
+            var gateway = new Flex.FlexGateway(Path.Combine(WebApplication.FindRoot(), "016_ELDETECSOLLALORWebService", "Web.config"));
+            gateway.Call("office", "BehindTheLicenceGate", "Login", "Admin", "Admin");
+            var filter = new Dictionary<string, object> { { "__type", "ELDETEC.SOLLALOR.Service.VO.FilterCarrierVO" }, { "FilesQuery", "ceny" } };
+            var found = (object[])gateway.Call("office", "ServiceFacade", "GetMetaDocuments", filter);
+            Assert.Equal(Id("MP 2024/7/Rada"), Convert.ToInt64(((Dictionary<string, object>)found.Single())["ID"]));
         }
 
         [Fact]

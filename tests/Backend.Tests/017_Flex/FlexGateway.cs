@@ -30,21 +30,30 @@ namespace Backend.Tests.Flex
     {
         private readonly Host _host;
 
-        public FlexGateway()
+        public FlexGateway() : this(null)
         {
-            var root = ConfigurationManager.AppSettings["RootPath"];
-            if (Directory.Exists(root)) Directory.Delete(root, true); // no license.xml
-            Directory.CreateDirectory(ConfigurationManager.AppSettings["TempPath"]);
-            TestDatabase.Reset();
+        }
+
+        /// <summary>On the web application's Web.config and its installed database and indexes, when given; else on the tests' configuration, installed here.</summary>
+        internal FlexGateway(string webConfig)
+        {
+            if (webConfig == null)
+            {
+                var root = ConfigurationManager.AppSettings["RootPath"];
+                if (Directory.Exists(root)) Directory.Delete(root, true); // no license.xml
+                Directory.CreateDirectory(ConfigurationManager.AppSettings["TempPath"]);
+                TestDatabase.Reset();
+            }
 
             string bin = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/');
-            string folder = Path.Combine(Path.GetTempPath(), "backend-tests-flex" + bin.Replace('/', '_'));
+            string folder = Path.Combine(Path.GetTempPath(), "backend-tests-flex" + (webConfig == null ? "" : "-web") + bin.Replace('/', '_'));
             Directory.CreateDirectory(folder);
-            File.Copy(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile, Path.Combine(folder, "web.config"), true);
+            File.Copy(webConfig ?? AppDomain.CurrentDomain.SetupInformation.ConfigurationFile, Path.Combine(folder, "web.config"), true);
             if (!Directory.Exists(Path.Combine(folder, "bin")))
                 Process.Start("ln", "-s " + bin + " " + Path.Combine(folder, "bin")).WaitForExit();
             _host = (Host)ApplicationHost.CreateApplicationHost(typeof(Host), "/", folder);
-            _host.Install();
+            if (webConfig == null)
+                _host.Install();
         }
 
         /// <summary>Posts the body to Gateway.aspx in the named session; returns the answer's "result", or throws the "error" as a GatewayError.</summary>

@@ -1,20 +1,17 @@
 using System;
-using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Http;
 using System.Text;
-using ELDETEC.Quareo.Engine;
-using ELDETEC.SOLLALOR.Service.Initialization;
 using Xunit;
 
 namespace Backend.Tests.Support
 {
     /// <summary>
     /// The web application (016 folder) served by .ci/start-web on http://127.0.0.1:8080/, started once for the
-    /// tests of the "Web" collection and stopped after them, on a database installed as 008 Setup installs it
-    /// (013's Initializer.Initialize, and the empty full-text index in the application's folder). Requests share one cookie container,
+    /// tests of the "Web" collection and stopped after them, on a database installed by the README's commands
+    /// (the schema as .ci/start-db loads it, then .ci/install-web). Requests share one cookie container,
     /// so they share one ASP.NET session.
     /// </summary>
     public sealed class WebApplication : IDisposable
@@ -26,17 +23,10 @@ namespace Backend.Tests.Support
 
         public WebApplication()
         {
-            var root = ConfigurationManager.AppSettings["RootPath"];
-            if (Directory.Exists(root)) Directory.Delete(root, true);
-            Directory.CreateDirectory(ConfigurationManager.AppSettings["TempPath"]);
             TestDatabase.Reset();
             var appData = Path.Combine(FindRoot(), "016_ELDETECSOLLALORWebService", "App_Data");
             if (Directory.Exists(appData)) Directory.Delete(appData, true);
-            // 008 Setup installs from a process of its own: here from a domain of its own, so that the service
-            // layer's caches in this domain (the 013 tests install again) do not keep what this install made.
-            var setup = AppDomain.CreateDomain("Setup", null, AppDomain.CurrentDomain.SetupInformation);
-            try { setup.DoCallBack(Install); }
-            finally { AppDomain.Unload(setup); }
+            RunScript("install-web");
             RunScript("start-web");
             _client = new HttpClient(new HttpClientHandler { CookieContainer = Cookies }) { Timeout = TimeSpan.FromMinutes(30) };
         }
@@ -81,13 +71,6 @@ namespace Backend.Tests.Support
         {
             _client.Dispose();
             RunScript("stop-web");
-        }
-
-        private static void Install()
-        {
-            Initializer.Initialize();
-            // Setup builds the empty full-text index in the folder its settings name: the application's.
-            DocumentIndexer.CreateIndex(Path.Combine(FindRoot(), "016_ELDETECSOLLALORWebService", "App_Data", "Lucene", "SOLLALORIndex"));
         }
 
         /// <summary>The checkout's root folder (the one holding .ci/).</summary>
