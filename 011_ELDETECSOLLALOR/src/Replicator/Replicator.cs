@@ -188,7 +188,7 @@ namespace ELDETEC.SOLLALOR.Replicator {
         /// <returns></returns>
         public static String Version {
             get {
-                String fileName = Path.Combine(AppConfigManager.GetValueByKeyOrTwrowException(SollalorConfigParamsKeys.ROOT_PATH_KEY), "Bin/ELDETEC.SOLLALOR.Replicator.dll");
+                String fileName = Path.Combine(AppConfigManager.GetValueByKeyOrTwrowException(SollalorConfigParamsKeys.ROOT_PATH_KEY), "bin/ELDETEC.SOLLALOR.Replicator.dll");
                 Logger.Debug(@"CALL > Assembly.LoadFile(""" + fileName + @""")");
                 Assembly a = Assembly.LoadFile(fileName);
                 String version = a.GetName().Version.ToString();
