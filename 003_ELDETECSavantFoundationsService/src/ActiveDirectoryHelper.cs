@@ -279,8 +279,9 @@ namespace ELDETEC.Savant.Foundations.Service
         private List<AdGroupVO> NewGetUserGroupsFromAd(string username)
         {
             List<AdGroupVO> roles = new List<AdGroupVO>();
-            DirectoryEntry rootEntry = LdapUtils.GetInitializedDirectoryEntry();
-            DirectorySearcher deSearch = new DirectorySearcher();
+            using (DirectoryEntry rootEntry = LdapUtils.GetInitializedDirectoryEntry())
+            using (DirectorySearcher deSearch = new DirectorySearcher())
+            {
             deSearch.SearchRoot = rootEntry;
             // If more than one entry has this samAccountName, only the first match is used.
             deSearch.Filter = "(samAccountName=" + EscapeLdapFilterValue(username) + ")";
@@ -289,7 +290,8 @@ namespace ELDETEC.Savant.Foundations.Service
             SearchResult result = deSearch.FindOne();
             if (result != null)
             {
-                DirectoryEntry root = result.GetDirectoryEntry();
+                using (DirectoryEntry root = result.GetDirectoryEntry())
+                {
                 // tokenGroups is a constructed attribute that a normal search does not return, so
                 // it has to be fetched explicitly on the user's own entry. It holds the SIDs of
                 // all security groups the user belongs to, nested groups included.
@@ -300,7 +302,8 @@ namespace ELDETEC.Savant.Foundations.Service
                 {
                     SecurityIdentifier group = new SecurityIdentifier(tokenGroup, 0);
 
-                    DirectorySearcher groupDeSearch = new DirectorySearcher();
+                    using (DirectorySearcher groupDeSearch = new DirectorySearcher())
+                    {
                     groupDeSearch.SearchRoot = rootEntry;
                     // The string form of a SID starts with "S-" and holds only letters, digits and
                     // hyphens, so it can go into the filter unescaped.
@@ -321,7 +324,10 @@ namespace ELDETEC.Savant.Foundations.Service
                             roles.Add(group1);
                         }
                     }
+                    }
                 }
+                }
+            }
             }
             return roles;
         }
