@@ -431,7 +431,8 @@ namespace ELDETEC.Savant.Security
                 currentClientInstanceId = FluorineContext.Current.Client.Id;
                 // The id is cached in the session so later calls made outside a Fluorine context
                 // can still find the token.
-                HttpContext.Current.Session["GarrizaFlexCurrentClientId"] = currentClientInstanceId;
+                if (HttpContext.Current != null && HttpContext.Current.Session != null)
+                    HttpContext.Current.Session["GarrizaFlexCurrentClientId"] = currentClientInstanceId;
                 clientIdNull = false;
             }
             else if (HttpContext.Current != null && HttpContext.Current.Session != null && HttpContext.Current.Session["GarrizaFlexCurrentClientId"] != null)
