@@ -374,9 +374,10 @@ namespace ELDETEC.SOLLALOR.Setup
                 // Drop SOLLALOR20
                 if (args.Contains("-d"))
                 {
-                    // -d does not return. The run continues to the switches below, so "-d -i"
+                    // -d returns only when the drop fails. Otherwise the run continues to the switches below, so "-d -i"
                     // drops and then recreates the SOLLALOR database.
-                    InterpretDropSollalorDatabase(args);
+                    int dropSollalorRetCode = InterpretDropSollalorDatabase(args);
+                    if (dropSollalorRetCode != 0) return dropSollalorRetCode;
 
                     // Flag used later to print help
                     backslashD = true;
