@@ -8,8 +8,8 @@ namespace ELDETEC.GARRIZA.VO.Extensions
 {
     public static class Extensions
     {
-        private static Dictionary<string, List<DateTime>> starts;
-        private static Dictionary<string, List<DateTime>> ends;
+        private static Dictionary<string, List<DateTime>> starts = new Dictionary<string, List<DateTime>>();
+        private static Dictionary<string, List<DateTime>> ends = new Dictionary<string, List<DateTime>>();
 
         public static void SemiProfiler()
         {
