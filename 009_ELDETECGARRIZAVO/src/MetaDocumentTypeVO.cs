@@ -51,7 +51,7 @@ namespace ELDETEC.GARRIZA.VO
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return PrimaryType.GetHashCode() ^ (SecondaryType == null ? 0 : SecondaryType.GetHashCode());
         }
 
         public override bool Equals(object obj)
