@@ -98,7 +98,7 @@ namespace ELDETEC.GARRIZA.VO
         {
             if (this.Type.PrimaryType == Enums.MetaDocumentType.SollalorDocument)
             {
-                if (this.DocumentField("Nieoceniony co do obowiązywania") != null && (bool)this.DocumentFieldValue("Nieoceniony co do obowiązywania"))
+                if (this.DocumentField("Nieoceniony co do obowiązywania") != null && (this.DocumentFieldValue("Nieoceniony co do obowiązywania") as bool?) == true)
                 {
                     return Enums.EffectStatus.Unknown;
                 }
@@ -139,7 +139,7 @@ namespace ELDETEC.GARRIZA.VO
                 if (this.DocumentField("Uchylenie z dniem") != null)
                 {
                     IntervalVO interval = (IntervalVO)this.DocumentFieldValue("Uchylenie z dniem");
-                    DateVO overridedDate = interval.From;
+                    DateVO overridedDate = interval != null ? interval.From : null;
 
                     if (overridedDate != null && !overridedDate.IsEmpty() && (overridedDate.CompareTo(now) == -1 || (overridedDate.Year == now.Year && overridedDate.Month == now.Month && overridedDate.Day == now.Day)))
                     {
@@ -309,7 +309,7 @@ namespace ELDETEC.GARRIZA.VO
                         {
                             IComparable ao = (IComparable)af.Value;
                             IComparable bo = (IComparable)bf.Value;
-                            int aor = ((ao.CompareTo(bo)) * ((sortOrder == Enums.SortOrder.Ascending) ? 1 : -1));
+                            int aor = ((Comparer.Default.Compare(ao, bo)) * ((sortOrder == Enums.SortOrder.Ascending) ? 1 : -1));
                             if (aor == 0)
                                 return (SortByNextNumber(a, b) * ((sortOrder == Enums.SortOrder.Ascending) ? 1 : -1));
                             else
@@ -498,10 +498,10 @@ namespace ELDETEC.GARRIZA.VO
         {
             Int64 af = -1, bf = -1;
 
-            if (a != null && a.Fields.Exists(f => f.AssignedDefinedField.Prototype.Name == "Numer wewnętrzny dokumentu")) af = ((Int64)a.DocumentFieldValue("Numer wewnętrzny dokumentu"));
-            if (b != null && b.Fields.Exists(f => f.AssignedDefinedField.Prototype.Name == "Numer wewnętrzny dokumentu")) bf = ((Int64)b.DocumentFieldValue("Numer wewnętrzny dokumentu"));
-            if (a != null && a.Fields.Exists(f => f.AssignedDefinedField.Prototype.Name == "Numer wewnętrzny wersji roboczej")) af = ((Int64)a.DocumentFieldValue("Numer wewnętrzny wersji roboczej"));
-            if (b != null && b.Fields.Exists(f => f.AssignedDefinedField.Prototype.Name == "Numer wewnętrzny wersji roboczej")) bf = ((Int64)b.DocumentFieldValue("Numer wewnętrzny wersji roboczej"));
+            if (a != null && a.Fields.Exists(f => f.AssignedDefinedField.Prototype.Name == "Numer wewnętrzny dokumentu")) af = ((a.DocumentFieldValue("Numer wewnętrzny dokumentu") as Int64?) ?? -1);
+            if (b != null && b.Fields.Exists(f => f.AssignedDefinedField.Prototype.Name == "Numer wewnętrzny dokumentu")) bf = ((b.DocumentFieldValue("Numer wewnętrzny dokumentu") as Int64?) ?? -1);
+            if (a != null && a.Fields.Exists(f => f.AssignedDefinedField.Prototype.Name == "Numer wewnętrzny wersji roboczej")) af = ((a.DocumentFieldValue("Numer wewnętrzny wersji roboczej") as Int64?) ?? -1);
+            if (b != null && b.Fields.Exists(f => f.AssignedDefinedField.Prototype.Name == "Numer wewnętrzny wersji roboczej")) bf = ((b.DocumentFieldValue("Numer wewnętrzny wersji roboczej") as Int64?) ?? -1);
 
             return af.CompareTo(bf);
         }
