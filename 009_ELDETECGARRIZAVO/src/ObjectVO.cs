@@ -172,7 +172,8 @@ namespace ELDETEC.GARRIZA.VO
 
             public int GetHashCode(ObjectVO bx)
             {
-                return bx.GetHashCode();
+                string id = bx.GetUniqueID();
+                return id == null ? 0 : id.GetHashCode();
             }
 
             #endregion
