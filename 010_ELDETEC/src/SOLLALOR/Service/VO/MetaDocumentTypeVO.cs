@@ -79,7 +79,7 @@ namespace ELDETEC.SOLLALOR.Service.VO
 
     public override int GetHashCode()
     {
-      return base.GetHashCode();
+      return PrimaryType.GetHashCode() ^ (SecondaryType == null ? 0 : SecondaryType.GetHashCode());
     }
 
     public override bool Equals(object obj)
