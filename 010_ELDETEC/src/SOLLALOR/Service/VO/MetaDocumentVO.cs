@@ -131,9 +131,9 @@ namespace ELDETEC.SOLLALOR.Service.VO
                 else
                 {
                     Fields.Add(field);
-                    // Registers the new field in the cache right away. Dictionary.Add throws on a
-                    // duplicate key, which the ContainsField check above keeps from happening.
-                    _fieldsCache.Add(field.AssignedDefinedField.Prototype.Name,field);
+                    // Registers the new field in the cache right away, replacing any entry left
+                    // for a field of the same name that is no longer in Fields.
+                    _fieldsCache[field.AssignedDefinedField.Prototype.Name] = field;
                     return GetField(field.AssignedDefinedField.Prototype.Name);
                 }
             }
@@ -423,14 +423,14 @@ namespace ELDETEC.SOLLALOR.Service.VO
 
                     if (aField != null && bField != null)
                     {
-                        // Field values must implement IComparable. A null value on the left side
-                        // throws here.
+                        // Field values must implement IComparable. A null value sorts before
+                        // any other value.
                         IComparable avalue = (IComparable)aField.Value;
                         IComparable bvalue = (IComparable)bField.Value;
 
                         // Multiplying by -1 reverses the order for a descending sort. Ties fall
                         // back to the internal number, with the same direction applied.
-                        var result = avalue.CompareTo(bvalue) * (sortOrder == SortOrder.Ascending ? 1 : -1);
+                        var result = Comparer.Default.Compare(avalue, bvalue) * (sortOrder == SortOrder.Ascending ? 1 : -1);
                         if (result == 0)
                             return SortByNextNumber(a, b) * (sortOrder == SortOrder.Ascending ? 1 : -1);
                         else
@@ -468,13 +468,12 @@ namespace ELDETEC.SOLLALOR.Service.VO
                             bList = bList.GetRange(1, bList.Count - 1);
 
                             var result = avalue.CompareTo(bvalue) * (sortOrder == SortOrder.Ascending ? 1 : -1);
-                            if (result == 0)
-                                return SortByNextNumber(a, b) * (sortOrder == SortOrder.Ascending ? 1 : -1);
-                            else
+                            compare = result;
+                            if (compare != 0)
                                 return result;                               
                         }
 
-                        return compare;
+                        return SortByNextNumber(a, b) * (sortOrder == SortOrder.Ascending ? 1 : -1);
                     }
                     else
                     {
