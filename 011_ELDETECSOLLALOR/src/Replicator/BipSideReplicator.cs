@@ -254,6 +254,7 @@ namespace ELDETEC.SOLLALOR.Replicator
 						DatabaseUtils.TurnOnBipDatabaseClean();
 						Logger.Debug("Switch connection strings in web.config file[CALL > BipSideReplicator.EndDataTransfer();]");
 						EndDataTransfer();
+						IsReplicating = false;
 						Logger.Debug("CALL > Response.Write(Replicator.Encrypt(Replicator.FINISHED))");
 						response.Write(Replicator.Encrypt("FINISHED"));
 						Logger.Debug("!!! PSI SIDE REPLICATION FINISHED !!!");
