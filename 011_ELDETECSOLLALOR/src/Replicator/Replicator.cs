@@ -233,8 +233,8 @@ namespace ELDETEC.SOLLALOR.Replicator {
         /// <param name="token"></param>
         /// <returns></returns>
         public static bool CheckAuthenticationToken(String token) {
-            Logger.Debug(@"START, END > CheckAuthenticationToken(token): return true");
-            return true;
+            Logger.Debug(@"START, END > CheckAuthenticationToken(token): return token == CreateAuthenticationToken()");
+            return String.Equals(token, CreateAuthenticationToken(), StringComparison.Ordinal);
         }
 
         /// <summary>
