@@ -146,7 +146,14 @@ namespace ELDETEC.SOLLALOR.Replicator
                     Logger.Debug("CALL > CheckConnection()");
                     // A short-timeout test at startup records the initial ConnectionStatus without
                     // blocking type initialisation for hours.
-                    CheckConnection(false);
+                    try
+                    {
+                        CheckConnection(false);
+                    }
+                    catch (Exception ex)
+                    {
+                        Logger.Error(ex.Message, ex);
+                    }
                 }
                 else
                 {
@@ -561,7 +568,15 @@ namespace ELDETEC.SOLLALOR.Replicator
                 LastUpdateStatus = "Aktualizacja w toku";
 
                 Logger.Debug("CALL > CheckConnection()");
-                CheckConnection();
+                try
+                {
+                    CheckConnection();
+                }
+                catch (Exception ex)
+                {
+                    Logger.Fatal(ex.Message, ex);
+                    LastUpdateStatus = "Błąd aktualizacji";
+                }
 
                 // Before this point, only a failed test request or a failed decryption can change
                 // the status.
@@ -596,9 +611,9 @@ namespace ELDETEC.SOLLALOR.Replicator
                     }
 
                     // Errors in cleaning, copying or file sync are handled here. The server is
-                    // told ERROR_DURING_REPLICATION, and execution then falls through to the
-                    // success status below. Only failures in the handshake or the database check
-                    // reach the outer catch.
+                    // told ERROR_DURING_REPLICATION, and the error is then passed on to the
+                    // outer catch, which records the failed status. Failures in the handshake or
+                    // the database check reach the outer catch directly.
                     try
                     {
                         Logger.Debug("CALL > CleanTables()");
@@ -620,6 +635,7 @@ namespace ELDETEC.SOLLALOR.Replicator
                         //END DATA TRANSFER
                         Logger.Debug("CALL > EndDataTransfer(ERROR_DURING_REPLICATION)");
                         EndDataTransfer("ERROR_DURING_REPLICATION");
+                        throw;
                     }
 
                     Logger.Debug("LastUpdateStatus = \"Aktualizacja zakończona pomyślnie\"");
