@@ -192,28 +192,35 @@ namespace ELDETEC.SOLLALOR.Service
                         //pobranie z 2giego rekordu -> rekord 2gi zwirca rozmairy bazy danych
                         oRdr.NextResult();
 
-                        // Only the last file row's size is kept; sizes of the other files are not
-                        // added together.
+                        // The sizes of the data file rows are converted to MB and added together.
+                        // Log files do not count toward the database size limit.
+                        double totalSize = 0;
                         while (oRdr.Read())
                         {
                             size = oRdr["size"].ToString();
+                            if (oRdr["usage"].ToString().Trim() == "log only")
+                                continue;
+                            // Example: "8192 KB" becomes 8192 / 1024 = 8 MB, if UnitSpace orders units
+                            // with MB at a lower index than KB.
+                            var rowSizeArray = size.Split(new char[] { ' ' });
+                            double rowSizeValue;
+                            double.TryParse(rowSizeArray[0], out rowSizeValue);
+                            var rowUnit = (UnitSpace)System.Enum.Parse(typeof(UnitSpace), rowSizeArray[1]);
+                            totalSize += RecalculateValueBetweenUnits(rowSizeValue, rowUnit, UnitSpace.MB);
                         }
 
                         //pobranie rozmiaru bazy danych
                         var sizeArray = size.Split(new char[] { ' ' });
 
                         double sizeValue;
-                        // A failed parse leaves sizeValue at 0, which is then stored as the
-                        // current size.
+                        // A failed parse leaves sizeValue at 0.
                         double.TryParse(sizeArray[0], out sizeValue);
                         string unit = sizeArray[1];
 
                         //powinno zwrocic MB
                         var dbUnit = (UnitSpace)System.Enum.Parse(typeof(UnitSpace), unit);
 
-                        // Example: "8192 KB" becomes 8192 / 1024 = 8 MB, if UnitSpace orders units
-                        // with MB at a lower index than KB.
-                        DatabaseCurrentSize = RecalculateValueBetweenUnits(sizeValue, dbUnit, UnitSpace.MB);
+                        DatabaseCurrentSize = totalSize;
                     }
                 }
 
