@@ -572,6 +572,8 @@ namespace ELDETEC.SOLLALOR.Service
             if (document.ID != 0)
             {
                 result = new MetaDocumentEntity(document.ID);
+                result.PrimaryType = (int)document.Type.PrimaryType;
+                result.SecondaryType = document.Type.SecondaryType;
             }
             else
             {
@@ -916,8 +918,11 @@ namespace ELDETEC.SOLLALOR.Service
         {
             lock (lockObject)
             {
-                if (assignedPrototypesCache == null)
+                if (assignedPrototypesCache == null || assignedPrototypesCacheType == null
+                    || assignedPrototypesCacheType.PrimaryType != document.Type.PrimaryType
+                    || assignedPrototypesCacheType.SecondaryType != document.Type.SecondaryType)
                 {
+                    assignedPrototypesCacheType = new MetaDocumentTypeVO(document.Type.PrimaryType, document.Type.SecondaryType);
                     assignedPrototypesCache = Prototypes.GetAssignedDefinedFields(new MetaDocumentTypeVO(document.Type.PrimaryType, document.Type.SecondaryType));
                 }
 
@@ -1397,6 +1402,11 @@ namespace ELDETEC.SOLLALOR.Service
                                     if (relationEdge.Active == null)
                                     {
                                         metaDocumentIDTest = long.Parse(relationEdge.Passive);
+                                        ICollection<MetaDocumentVO> metaDocsFilterResult = ProxyManager.DocumentProxy.GetMetaDocuments(new FilterCarrierVO() { Identifiers = new List<long>() { metaDocumentIDTest } });
+                                        if (metaDocsFilterResult.Count == 0 || !ProxyManager.DocumentProxy.HasAccess(metaDocsFilterResult.ToList()[0], ELDETEC.Savant.Security.AccessType.Modify))
+                                        {
+                                            continue;
+                                        }
                                     }
 
                                     if (relationEdge.Passive == null)
@@ -1924,13 +1934,13 @@ namespace ELDETEC.SOLLALOR.Service
                                                     metaItem.Delete();
                                                     metaDataItemEntity.Delete();
                                                     relationEdge.Delete();
-                                                    metaDataEntity.Delete();
                                                     break;
                                                 }
                                             }
                                         }
                                     }
                                 }
+                                metaDataEntity.Delete();
                                 break;
                             case DefinedFieldType.PublicationPlace:
                                 metaDataEntity.Delete();
@@ -1991,6 +2001,7 @@ namespace ELDETEC.SOLLALOR.Service
         #region Private Fields
         private static object lockObject = new object();
         private static ICollection<AssignedDefinedFieldPrototypeVO> assignedPrototypesCache = null;
+        private static MetaDocumentTypeVO assignedPrototypesCacheType = null;
         private static ILog _logger = null;
         #endregion
     }
