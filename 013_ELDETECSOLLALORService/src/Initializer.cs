@@ -437,6 +437,18 @@ namespace ELDETEC.SOLLALOR.Service
         // INTERNAL_DOCUMENT are overridden. Every field of any other type ends up obligatory.
         AssignedFieldState defaultState = AssignedFieldState.obligatory;
 
+        if ( ( type.PrimaryType == MetaDocumentType.EXTERNAL_DOCUMENT || type.PrimaryType == MetaDocumentType.INTERNAL_DOCUMENT ) &&
+             ( field.Prototype.Name == "Ostatnio modyfikowany przez" ||
+               field.Prototype.Name == "Data ostatniej modyfikacji" ||
+               field.Prototype.Name == "Data dodania" ||
+               field.Prototype.Name == "Dodany przez" ||
+               field.Prototype.Name == "Opublikowany w BIP" ||
+               field.Prototype.Name == "Data opublikowania w BIP" ||
+               field.Prototype.Name == "Opublikowany w BIP przez" ) )
+        {
+          defaultState = AssignedFieldState.notVisible;
+        }
+
         if ( type.PrimaryType == MetaDocumentType.EXTERNAL_DOCUMENT )
         {
           if ( field.Prototype.Name == "Miejsce publikacji" )
