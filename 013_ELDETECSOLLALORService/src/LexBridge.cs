@@ -215,8 +215,10 @@ namespace ELDETEC.SOLLALOR.Service
 			// Invoke NativeMethod
 			ThrowError(dajTytulAktu.Invoke(id, nullPointer, ref result));
 
-			// The returned native string is read but never released here.
+			// The returned native string is read and then released here.
 			string title = Marshal.PtrToStringAuto(result);
+			if (result != IntPtr.Zero)
+				freeString.Invoke(result);
 
 			Logger.Debug("GetLexTitle(id: " + id + ") return title: " + title + " - BEGIN");
 			return title;
@@ -234,6 +236,8 @@ namespace ELDETEC.SOLLALOR.Service
 			ThrowError(formatSignature.Invoke(id, nullPointer, 0, ref result));
 
 			string name = Marshal.PtrToStringAuto(result);
+			if (result != IntPtr.Zero)
+				freeString.Invoke(result);
 
 			Logger.Debug("GetLexName(id: " + id + ") return: " + name + " - END");
 			return name;
@@ -267,6 +271,8 @@ namespace ELDETEC.SOLLALOR.Service
 			ThrowError(returned);
 
 			string pointerAsString = Marshal.PtrToStringAuto(result);
+			if (result != IntPtr.Zero)
+				freeString.Invoke(result);
 
 			if (pointerAsString != null)
 			{
@@ -385,6 +391,8 @@ namespace ELDETEC.SOLLALOR.Service
 			ThrowError(dajWydawnictwa.Invoke(type, ref result));
 
 			string pointerAsString = Marshal.PtrToStringAuto(result);
+			if (result != IntPtr.Zero)
+				freeString.Invoke(result);
 
 			if (pointerAsString != null)
 			{
