@@ -384,7 +384,8 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                 // is not re-sorted, so the new word keeps the old word's position.
                 if (oldText.CompareTo(obj) == 0)
                 {
-                  iTVOs[dictionaryName][i] = newText;
+                  enumerator[i] = newText;
+                  iTVOs[dictionaryName] = enumerator;
                   return;
                 }
               }
@@ -427,7 +428,8 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                 {
                   // Only the first entry that compares equal is removed. Sort order is kept
                   // because removal does not reorder the list.
-                  iTVOs[dictionaryName].RemoveAt(i);
+                  enumerator.RemoveAt(i);
+                  iTVOs[dictionaryName] = enumerator;
                   return;
                 }
               }
