@@ -33,7 +33,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
 
         private static ILog _logger;
 
-        private static LexBridge _instance;
+        private static volatile LexBridge _instance;
 
         /// <summary>
         /// Gets a value indicating whether the API is initialized.
@@ -49,10 +49,17 @@ namespace ELDETEC.SOLLALOR.Service.Modules
             {
                 if (_instance == null)
                 {
-                    // Creation and initialization happen on first access. The instance is returned
-                    // even if InitializeApi failed.
-                    _instance = new LexBridge();
-                    _instance.InitializeApi();
+                    lock (PROTECTOR)
+                    {
+                        if (_instance == null)
+                        {
+                            // Creation and initialization happen on first access. The instance is returned
+                            // even if InitializeApi failed.
+                            var instance = new LexBridge();
+                            instance.InitializeApi();
+                            _instance = instance;
+                        }
+                    }
                 }
 
                 return _instance;
