@@ -679,18 +679,21 @@ namespace ELDETEC.SOLLALOR.Service.Modules
 
 		/// <summary>
 		/// The subtree is captured with its documents before DeletePhrase(force) strips the old
-		/// paths. AddPhrase then rebuilds it, and UpdateDocumentsPhrases writes the new paths.
+		/// paths. AddPhrase then rebuilds it, and UpdateDocumentsPhrases writes the new paths on
+		/// the documents read again from the new place. A name already used under the destination
+		/// stops the move before anything is deleted.
 		/// </summary>
 		public static void MovePhrase(PhraseVO source, PhraseVO destination)
 		{
             var result = GetPhrase( source, EffectStatus.All, new DateVO(DateTime.Now) );
             // Moving a phrase under its own descendant does nothing.
             if (destination.IsParentOf(source)) return;
+            if (!destination.Equals(source.Parent)) AssertDoesNotContain(GetPhraseDictionary(destination).Keys, source.Name);
             
 			DeletePhrase(source, true);
 			AddPhrase(destination, result);
 
-			UpdateDocumentsPhrases(result);
+			UpdateDocumentsPhrases(GetPhrase(new PhraseVO() { Name = result.Name, Parent = destination }, EffectStatus.All, new DateVO(DateTime.Now)));
 		}
 
         /// <summary>
