@@ -56,6 +56,8 @@ namespace ELDETEC.SOLLALOR.Service.Modules
             // the caller that nothing was stored.
             if (userLoginToken != "" && documentsList != null && documentsList.Count > 0)
             {
+                lock (CACH_LIST_FOR_PRINT)
+                {
                 if (ORDER_FIELD_FOR_LIST.ContainsKey(userLoginToken) && !string.IsNullOrEmpty(filterCarrier.OrderByFieldName))
                 {
                     ORDER_FIELD_FOR_LIST[userLoginToken] = filterCarrier.OrderByFieldName;
@@ -73,6 +75,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                 {
                     CACH_LIST_FOR_PRINT.Add(userLoginToken, documentsList);
                 }
+                }
                 return userLoginToken;
             }
             return string.Empty;
@@ -85,8 +88,12 @@ namespace ELDETEC.SOLLALOR.Service.Modules
         public static byte[] CsvDocumentsExport(string userLoginToken, string currentDate) {
             // Needs an earlier AddToCachListForPrint call with the same token that cached a
             // non-empty list. A token that is not cached makes these lookups throw.
-            var documentsList = CACH_LIST_FOR_PRINT[userLoginToken];
-            var additionalField = ORDER_FIELD_FOR_LIST[userLoginToken];
+            List<MetaDocumentVO> documentsList;
+            string additionalField;
+            lock (CACH_LIST_FOR_PRINT) {
+                documentsList = CACH_LIST_FOR_PRINT[userLoginToken];
+                additionalField = ORDER_FIELD_FOR_LIST[userLoginToken];
+            }
             var listCount = documentsList.Count;
             var csv = new CsvExport();
             for (int i = 0; i < documentsList.Count; i++) {
@@ -157,9 +164,11 @@ namespace ELDETEC.SOLLALOR.Service.Modules
             try {
                 return csv.ExportToBytes();
             } finally {
-                CACH_LIST_FOR_PRINT.Remove(userLoginToken);
-                if (!string.IsNullOrEmpty(additionalField))
-                    ORDER_FIELD_FOR_LIST.Remove(userLoginToken);
+                lock (CACH_LIST_FOR_PRINT) {
+                    CACH_LIST_FOR_PRINT.Remove(userLoginToken);
+                    if (!string.IsNullOrEmpty(additionalField))
+                        ORDER_FIELD_FOR_LIST.Remove(userLoginToken);
+                }
             }
         }
 
