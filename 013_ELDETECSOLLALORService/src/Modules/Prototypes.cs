@@ -327,7 +327,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
             added.PrototypeFields = SortAssignedDefinedFields(added.PrototypeFields);
             
             SaveAssignedDefinedFields(added.DocumentFields, GetSollalorDocumentType(added.Name));
-            SaveAssignedDefinedFields(added.PrototypeFields, GetSollalorDocumentPrototypeType(added.Name));
+            SaveAssignedDefinedFields(added.PrototypeFields, GetSollalorProjectType(added.Name));
         }
 
         public static void DeleteKind(string name)
@@ -598,6 +598,11 @@ namespace ELDETEC.SOLLALOR.Service.Modules
 
             // Renames the prototype first and then each document found under the old name, and
             // finally clears the document cache so that readers see the new name.
+            if (newType.SecondaryType != oldType.SecondaryType &&
+                GetMetaPrototypeEntity(new MetaDocumentTypeVO(oldType.PrimaryType, newType.SecondaryType, oldType.Priority)) != null)
+            {
+                throw new SollalorUserException(ErrorMessage.THERE_IS_ALREADY_A_DOCUMENTS_TYPE_WITH_THIS_NAME);
+            }
             var prototype = GetMetaPrototypeEntity(oldType);
             prototype.SecondaryType = newType.SecondaryType;
             prototype.Save();
@@ -955,9 +960,10 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                 var documents = new MetaDocumentCollection();
                 var filter = new PredicateExpression();
 
-                // Filters by secondary type only, so documents of every primary type that share
-                // this kind name are affected.
+                // Filters by the document primary type and the kind name, so only documents of
+                // this variant of the kind are affected.
                 filter.AddWithAnd(MetaDocumentFields.SecondaryType == type.SecondaryType);
+                filter.AddWithAnd(MetaDocumentFields.PrimaryType == GetDocumentType(type.PrimaryType));
 
                 var bulkFetcher = new PrefetchPath((int)EntityType.MetaDocumentEntity);
                 bulkFetcher.Add(MetaDocumentEntity.PrefetchPathMetaDatas).SubPath.Add(MetaDataEntity.PrefetchPathMetaDataItems);
@@ -1307,6 +1313,8 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                     prototypeMetaDataItems.GetMulti(filter5);
                     foreach (var metaDataItem in prototypeMetaDataItems)
                     {
+                        if (metaDataItem.Name.Split('_')[0] != field.Name)
+                            continue;
                         // Because names of stored values use "_" as the only separator, a field
                         // name may not contain "_". A name that splits into three or more parts
                         // cannot be renamed safely, so the whole rename stops before anything is
