@@ -261,8 +261,8 @@ namespace ELDETEC.SOLLALOR.Service
 		/// <summary>
 		/// Rebuilds the list so the ids named in order take the slots they held before, in the
 		/// given sequence, while every other id keeps its place between them. Example: old
-		/// [1,2,3,4,5], order [4,2] gives marks [[1],[3]] and result [1,4,3,2]. Ids after the last
-		/// ordered one are not carried over.
+		/// [1,2,3,4,5], order [4,2] gives marks [[1],[3]] and result [1,4,3,2,5]. Ids after the last
+		/// ordered one are appended at the end.
 		/// </summary>
 		public static List<long> GetNewOrder(List<long> oldOrder, List<long> order)
 		{
@@ -290,6 +290,7 @@ namespace ELDETEC.SOLLALOR.Service
 				result.AddRange(marks[i]);
 				result.Add(order[i]);
 			}
+			result.AddRange(sublist);
 			return result;
 
 		}
@@ -405,9 +406,8 @@ namespace ELDETEC.SOLLALOR.Service
             }
 
 			FilterCarrierVO filterCarrier;
-            // A cached count of zero is treated as unknown and refetched, so only non-zero counts
-            // are reused across calls. The cache is static and keyed by result.ToString(), so
-            // entries outlive edits to the tree.
+            // A cached count of zero is treated as unknown and refetched. The cache is static,
+            // keyed by result.ToString(), and cleared at the start of each tree query.
             if (!IsPhraseFilledWithOpenAccessDocument[status].ContainsKey(result.ToString()) || IsPhraseFilledWithOpenAccessDocument[status][result.ToString()] == 0)			
 			{
 				if (node.CurrentNodeValue.Count > 0) 
@@ -537,8 +537,10 @@ namespace ELDETEC.SOLLALOR.Service
 				return null;
 		}
         
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static PhraseVO GetPhrase(PhraseVO destination, EffectStatus status, DateVO date, Boolean withDocuments, Boolean showEmptyPhrases, int depth)
 		{
+			IsPhraseFilledWithOpenAccessDocument = null;
 			ComplexDictionary<string, List<long>> dictionary = GetPhraseDictionary(destination);
 			PhraseVO parent = null;
 			if (destination != null)
