@@ -361,6 +361,7 @@ namespace ELDETEC.SOLLALOR.Service
 				MetaDocumentCollection metaDocumentCollection = new MetaDocumentCollection();
 				IPredicateExpression filter = new PredicateExpression();
 				filter.AddWithAnd(MetaDocumentFields.SecondaryType == type.SecondaryType);
+				filter.AddWithAnd(MetaDocumentFields.PrimaryType == type.PrimaryType);
 				IPrefetchPath prefetchPath = new PrefetchPath(3);
 				prefetchPath.Add(MetaDocumentEntity.PrefetchPathMetaDatas).SubPath.Add(MetaDataEntity.PrefetchPathMetaDataItems);
 				metaDocumentCollection.GetMulti(filter, prefetchPath);
@@ -673,6 +674,10 @@ namespace ELDETEC.SOLLALOR.Service
 					foreach (var metaData in collection)
 					{
 						string[] names = metaData.Name.Split('_');
+						if (names[0] != ent.Name)
+						{
+							continue;
+						}
 						if (names.Length > 2)
 						{
 							throw new SollalorSystemExcpetion(ErrorMessage.FATAL);
