@@ -30,15 +30,14 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.Documents
             {
                 lock (_cacheRefreshLockObject)
                 {
-                    // Loaded lazily from the inner proxy on first use under the lock. Only the
-                    // load is guarded; the returned list is later read and changed by the save,
-                    // delete and refresh methods without the lock.
+                    // Loaded lazily from the inner proxy on first use under the lock. Callers
+                    // take the same lock while they read or change the returned list.
                     if (_cache == null) _cache = InnerProxy.GetMetaDocuments().ToList();
                 }
                 return _cache;
             }
             // Setting null, as RefreshCache does, forces a full reload on the next read.
-            set { _cache = value; }
+            set { lock (_cacheRefreshLockObject) { _cache = value; } }
         }
 
         /// <summary>
@@ -170,9 +169,13 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.Documents
             if (filterCarrier.FilesQuery != null && filterCarrier.FilesQuery == "")
                 filterCarrier.FilesQuery = null;
 
-            // The list is read once into a local so that indexes into the flag array and the list
-            // stay aligned for the whole call.
-            List<MetaDocumentVO> cache = Cache;
+            // The list is copied once into a local under the lock so that indexes into the flag
+            // array and the list stay aligned for the whole call.
+            List<MetaDocumentVO> cache;
+            lock (_cacheRefreshLockObject)
+            {
+                cache = new List<MetaDocumentVO>(Cache);
+            }
 
             bool[] doesmeetCriteria = new bool[cache.Count];
             for (int i = 0; i < doesmeetCriteria.Length; i++)
@@ -641,10 +644,15 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.Documents
             {
                 // Served from the cache when it has documents; an empty cache falls through to the
                 // inner proxy. A null or empty secondary type gives null, not an empty list.
-                if (Cache != null && Cache.Count > 0)
+                List<MetaDocumentVO> cache;
+                lock (_cacheRefreshLockObject)
+                {
+                    cache = new List<MetaDocumentVO>(Cache);
+                }
+                if (cache.Count > 0)
                 {
                     List<MetaDocumentVO> result = new List<MetaDocumentVO>();
-                    foreach (MetaDocumentVO documentVO in Cache)
+                    foreach (MetaDocumentVO documentVO in cache)
                     {
                         if (documentVO.Type.SecondaryType == secondaryType)
                         {
@@ -700,7 +708,7 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.Documents
                             {
                                 PublicationPlaceVO documentPublicationPlace = metaDocumentVO.GetPublicationPlaceVO();
 
-                                if (documentPublicationPlace.EqualsTo(publicationPlace) && metaDocumentVO.ID != document.ID)
+                                if (documentPublicationPlace != null && documentPublicationPlace.EqualsTo(publicationPlace) && metaDocumentVO.ID != document.ID)
                                 {
                                     foundCount++;
                                 }
@@ -824,6 +832,7 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.Documents
             try
             {
                 // usunięcie dokumentu z cache
+                lock (_cacheRefreshLockObject)
                 foreach (var id in documentsIDsToCacheRefresh)
                 {
                     // Removes only the first cached entry per ID. IDs collected before the save
@@ -854,6 +863,7 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.Documents
                 // pobranie odpowiednich dokumentów z bazy
                 List<MetaDocumentVO> documents = InnerProxy.GetMetaDocuments(documentsIDsToCacheRefresh);
                 // odświeżenie cache-a
+                lock (_cacheRefreshLockObject)
                 foreach (MetaDocumentVO metaDocumentVo in documents)
                 {
                     Cache.Add(metaDocumentVo);
@@ -878,11 +888,14 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.Documents
                 MetaDocumentVO metaDocumentPriority = InnerProxy.SaveMetaDocumentPriority(document);
                 // After RemoveAt the index still advances, so an entry right after a removed one
                 // is not checked.
-                for (int i = 0; i < Cache.Count; i++)
+                lock (_cacheRefreshLockObject)
                 {
-                    if (Cache[i].ID == metaDocumentPriority.ID) Cache.RemoveAt(i);
+                    for (int i = 0; i < Cache.Count; i++)
+                    {
+                        if (Cache[i].ID == metaDocumentPriority.ID) Cache.RemoveAt(i);
+                    }
+                    Cache.Add(metaDocumentPriority);
                 }
-                Cache.Add(metaDocumentPriority);
                 return metaDocumentPriority;
             }
             return null;
@@ -890,6 +903,7 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.Documents
 
         public MetaDocumentVO RefreshInCache(MetaDocumentVO document)
         {
+            lock (_cacheRefreshLockObject)
             for (int i = 0; i < Cache.Count; i++)
             {
                 if (Cache[i].ID == document.ID)
@@ -901,7 +915,7 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.Documents
             // Removes the cached copy, then reloads straight from the inner proxy; if nothing is
             // found the document stays out of the cache.
             MetaDocumentVO metaDocumentVO = GetMetaDocumentById(document.ID);
-            if (metaDocumentVO != null) Cache.Add(metaDocumentVO);
+            if (metaDocumentVO != null) lock (_cacheRefreshLockObject) Cache.Add(metaDocumentVO);
             return metaDocumentVO;
         }
 
@@ -930,6 +944,7 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.Documents
         public override void Refresh(MetaDocumentVO document, bool publishToBip)
         {
             int idxToRemove;
+            lock (_cacheRefreshLockObject)
             for (idxToRemove = 0; idxToRemove < Cache.Count; idxToRemove++)
             {
                 if (Cache[idxToRemove].ID == document.ID)
@@ -941,6 +956,7 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.Documents
             // Every document returned for the ID is re-added before the base class handles the
             // refresh.
             List<MetaDocumentVO> documentList = InnerProxy.GetMetaDocuments(new List<long>() { document.ID });
+            lock (_cacheRefreshLockObject)
             foreach (MetaDocumentVO metaDocumentVo in documentList)
             {
                 Cache.Add(metaDocumentVo);
@@ -969,6 +985,7 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.Documents
             {
                 // The loop breaks right after Remove, so the list is not enumerated again after
                 // being changed.
+                lock (_cacheRefreshLockObject)
                 foreach (MetaDocumentVO metaDocumentVo in Cache)
                 {
                     MetaDocumentVO metaDocumentVO = metaDocumentVo;
@@ -999,6 +1016,7 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.Documents
 
                 if (documentList != null)
                 {
+                    lock (_cacheRefreshLockObject)
                     foreach (MetaDocumentVO metaDocumentVo in documentList)
                     {
                         MetaDocumentVO metaDocumentVO = metaDocumentVo;
@@ -1028,6 +1046,7 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.Documents
             // The type change is made first, then the cached copy is swapped for a fresh load, so
             // the cache shows the new type.
             MetaDocumentVO result = InnerProxy.ChangeMetaDocumentType(document, type, publishToBip);
+            lock (_cacheRefreshLockObject)
             foreach (MetaDocumentVO metaDocumentVo in Cache)
             {
                 MetaDocumentVO metaDocumentVO = metaDocumentVo;
@@ -1038,6 +1057,7 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.Documents
                 }
             }
             List<MetaDocumentVO> documentList = InnerProxy.GetMetaDocuments(new List<long>() { document.ID });
+            lock (_cacheRefreshLockObject)
             foreach (MetaDocumentVO metaDocumentVo in documentList)
             {
                 MetaDocumentVO metaDocumentVO = metaDocumentVo;
@@ -1055,6 +1075,7 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.Documents
         {
             List<MetaDocumentVO> result = new List<MetaDocumentVO>();
 
+            lock (_cacheRefreshLockObject)
             if ((Cache != null) && (Cache.Count > 0))
             {
                 foreach (MetaDocumentVO metaDocumentVo in Cache)
@@ -1077,6 +1098,7 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.Documents
 
             // Works on the backing field so that an unloaded cache is not loaded just to remove
             // from it.
+            lock (_cacheRefreshLockObject)
             if (_cache != null && (_cache.Count > 0))
             {
                 for (int i = 0; i < _cache.Count; i++)
