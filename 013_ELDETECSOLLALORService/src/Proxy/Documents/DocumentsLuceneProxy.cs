@@ -299,12 +299,31 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.Documents
                                         {
                                             var sb = new StringBuilder();
 
-                                            // Only workbook-part children are read. Their
-                                            // InnerText does not include the cell values kept in
-                                            // worksheet parts.
+                                            // Workbook-part children are read first, then the cell
+                                            // values kept in worksheet parts, with shared strings
+                                            // resolved to their text.
                                             foreach (var childElement in document.WorkbookPart.Workbook.ChildElements)
                                             {
                                                 sb.AppendLine(childElement.InnerText);
+                                            }
+
+                                            var sharedStrings = document.WorkbookPart.SharedStringTablePart;
+                                            foreach (var worksheetPart in document.WorkbookPart.WorksheetParts)
+                                            {
+                                                if (worksheetPart.Worksheet == null) continue;
+                                                foreach (var cell in worksheetPart.Worksheet.Descendants<DocumentFormat.OpenXml.Spreadsheet.Cell>())
+                                                {
+                                                    var value = cell.CellValue != null ? cell.CellValue.Text : cell.InnerText;
+                                                    int index;
+                                                    if (cell.DataType != null && cell.DataType.Value == DocumentFormat.OpenXml.Spreadsheet.CellValues.SharedString
+                                                        && sharedStrings != null && sharedStrings.SharedStringTable != null
+                                                        && int.TryParse(value, out index)
+                                                        && index >= 0 && index < sharedStrings.SharedStringTable.ChildElements.Count)
+                                                    {
+                                                        value = sharedStrings.SharedStringTable.ChildElements[index].InnerText;
+                                                    }
+                                                    sb.AppendLine(value);
+                                                }
                                             }
 
                                             return sb.ToString();
