@@ -18,6 +18,7 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.Documents
     {
     	private static bool _useAlternativeStorage;
         private static Dictionary<string, PageVO> _alternativeStorage;
+        private static readonly object _alternativeStorageLock = new object();
 
         private static ILog _logger;
 
@@ -60,7 +61,10 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.Documents
                     Logger.Debug("UseAlternativeStorage");
                     // The dictionary indexer throws on a missing key. The catch below then
                     // rebuilds the page.
-                    toRet = _alternativeStorage[page.GetUniqueID()];
+                    lock (_alternativeStorageLock)
+                    {
+                        toRet = _alternativeStorage[page.GetUniqueID()];
+                    }
                 }
                 else
                 {
@@ -162,7 +166,10 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.Documents
             {
                 if (UseAlternativeStorage)
                 {
-                    _alternativeStorage[toRet.GetUniqueID()] = toRet;
+                    lock (_alternativeStorageLock)
+                    {
+                        _alternativeStorage[toRet.GetUniqueID()] = toRet;
+                    }
                 }
                 else
                 {
