@@ -39,7 +39,7 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.Documents
         private List<MetaDocumentVO> FilterDocumentsPublic(List<MetaDocumentVO> allDocuments)
         {
             var result = new List<MetaDocumentVO>();
-            var user = new UserVO { Login = "Admin" };
+            var user = new UserVO { Login = Gateway.ANONYMOUS_USER_DEFAULT_LOGIN };
             foreach (MetaDocumentVO document in allDocuments)
             {
                 if (HasAccess(user, document, AccessType.Read))
@@ -145,7 +145,7 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.Documents
         public override bool MetaDocumentsPublicExist(FilterCarrierVO filterCarrier)
         {
             List<MetaDocumentVO> result = InnerProxy.GetMetaDocuments(filterCarrier);
-            var user = new UserVO { Login = "Admin" };
+            var user = new UserVO { Login = Gateway.ANONYMOUS_USER_DEFAULT_LOGIN };
             foreach (MetaDocumentVO document in result)
             {
                 if (HasAccess(user, document, AccessType.Read))
