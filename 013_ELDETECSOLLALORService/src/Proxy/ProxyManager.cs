@@ -10,20 +10,24 @@ namespace ELDETEC.SOLLALOR.Service.Proxy
         private static IDocumentProxy _documentProxy;
         private static IDocumentProxy _unsecuredDocumentProxy;
         private static IPublicationPlacesProxy _publicationPlacesProxy;
+        private static readonly object _syncRoot = new object();
 
         public static IPublicationPlacesProxy PublicationPlacesProxy
         {
             get
             {
-                if (_publicationPlacesProxy == null)
+                lock (_syncRoot)
                 {
-                    _publicationPlacesProxy = new PublicationPlacesStartProxy();
-                    _publicationPlacesProxy = new PublicationPlacesCacheProxy { InnerProxy = _publicationPlacesProxy };
-                    _publicationPlacesProxy = new PublicationPlacesSecurityProxy { InnerProxy = _publicationPlacesProxy };
-                    _publicationPlacesProxy = new PublicationPlacesReportingProxy { InnerProxy = _publicationPlacesProxy };
-                    _publicationPlacesProxy = new PublicationPlacesYearbookProxy { InnerProxy = _publicationPlacesProxy };
+                    if (_publicationPlacesProxy == null)
+                    {
+                        _publicationPlacesProxy = new PublicationPlacesStartProxy();
+                        _publicationPlacesProxy = new PublicationPlacesCacheProxy { InnerProxy = _publicationPlacesProxy };
+                        _publicationPlacesProxy = new PublicationPlacesSecurityProxy { InnerProxy = _publicationPlacesProxy };
+                        _publicationPlacesProxy = new PublicationPlacesReportingProxy { InnerProxy = _publicationPlacesProxy };
+                        _publicationPlacesProxy = new PublicationPlacesYearbookProxy { InnerProxy = _publicationPlacesProxy };
+                    }
+                    return _publicationPlacesProxy;
                 }
-                return _publicationPlacesProxy;
             }
         }
 
@@ -31,19 +35,22 @@ namespace ELDETEC.SOLLALOR.Service.Proxy
         {
             get
             {
-                if (_documentProxy == null)
+                lock (_syncRoot)
                 {
-                    _documentProxy = new DocumentStartProxy();
+                    if (_documentProxy == null)
+                    {
+                        _documentProxy = new DocumentStartProxy();
 
-                    _documentProxy = new DocumentIntegrityProxy { SkipMode = true, InnerProxy = _documentProxy };
-                    _documentProxy = new DocumentsCacheProxy { InnerProxy = _documentProxy };
-                    _documentProxy = new DocumentsLuceneProxy { InnerProxy = _documentProxy };
-                    _documentProxy = new DocumentsReportingProxy { InnerProxy = _documentProxy };
-                    _unsecuredDocumentProxy = _documentProxy;
-                    _documentProxy = new DocumentsSecurityProxy { InnerProxy = _documentProxy };
-                    _documentProxy = new DocumentsPageProxy { InnerProxy = _documentProxy };
+                        _documentProxy = new DocumentIntegrityProxy { SkipMode = true, InnerProxy = _documentProxy };
+                        _documentProxy = new DocumentsCacheProxy { InnerProxy = _documentProxy };
+                        _documentProxy = new DocumentsLuceneProxy { InnerProxy = _documentProxy };
+                        _documentProxy = new DocumentsReportingProxy { InnerProxy = _documentProxy };
+                        _unsecuredDocumentProxy = _documentProxy;
+                        _documentProxy = new DocumentsSecurityProxy { InnerProxy = _documentProxy };
+                        _documentProxy = new DocumentsPageProxy { InnerProxy = _documentProxy };
+                    }
+                    return _documentProxy;
                 }
-                return _documentProxy;
             }
         }
 
