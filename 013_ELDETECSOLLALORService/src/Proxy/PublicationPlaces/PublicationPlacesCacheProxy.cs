@@ -13,15 +13,17 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.PublicationPlaces
         {
             get
             {
+                List<PublicationPlacePrototypeVO> snapshot;
                 lock(_cacheRefreshLockObject)
                 {
                     if (_cache == null)
                     {
                         _cache = InnerProxy.GetPublicationPlacePrototypes().ToList();
                     }
+                    snapshot = _cache;
                 }
                 var tmp = new List<PublicationPlacePrototypeVO>();
-                foreach (var p in _cache)
+                foreach (var p in snapshot)
                 {
                     tmp.Add((PublicationPlacePrototypeVO)p.Clone());
                 }
@@ -29,7 +31,10 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.PublicationPlaces
             }
             set
             {
-                _cache = value;
+                lock(_cacheRefreshLockObject)
+                {
+                    _cache = value;
+                }
             }
         }
 
