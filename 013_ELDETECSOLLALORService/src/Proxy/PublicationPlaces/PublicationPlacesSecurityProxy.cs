@@ -87,6 +87,7 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.PublicationPlaces
 
         public override List<PublicationPlacePrototypeVO> GetUsedPublicationPlacePrototypes()
         {
+            var security = new Gateway();
             var filter = new FilterCarrierVO
             {
                 Kinds = new List<MetaDocumentTypeVO> { new MetaDocumentTypeVO( MetaDocumentType.SollalorDocument, null ) }
@@ -118,7 +119,7 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.PublicationPlaces
                             bOk = true;
                         }
                     }
-                    if (!bOk)
+                    if (!bOk && security.HasAccess(ppps[publicationPlace.Prototype.ID].GetUniqueID(), AccessType.Read))
                     {
                         result.Add(ppps[publicationPlace.Prototype.ID]);
                     }                    
