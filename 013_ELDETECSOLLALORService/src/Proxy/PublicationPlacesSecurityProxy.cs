@@ -104,6 +104,7 @@ namespace ELDETEC.SOLLALOR.Service.Proxy
             // The prototypes are taken from the inner layer without the SEE_IT filter used in
             // GetPublicationPlacePrototypes.
             ICollection<PublicationPlacePrototypeVO> prototypes = InnerProxy.GetPublicationPlacePrototypes();
+            Gateway gateway = new Gateway();
             List<PublicationPlacePrototypeVO> result = new List<PublicationPlacePrototypeVO>();
             Dictionary<Int64, PublicationPlacePrototypeVO> places = new Dictionary<long, PublicationPlacePrototypeVO>();
 
@@ -131,7 +132,7 @@ namespace ELDETEC.SOLLALOR.Service.Proxy
                         }
                     }
 
-                    if (!exist)
+                    if (!exist && gateway.HasAccess(places[place.Prototype.ID].GetUniqueID(), AccessType.SEE_IT))
                     {
                         // If a document refers to a prototype ID missing from the inner list, the
                         // indexer throws KeyNotFoundException.
