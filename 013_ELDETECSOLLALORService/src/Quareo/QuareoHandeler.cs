@@ -162,7 +162,8 @@ namespace ELDETEC.SOLLALOR.Service.Quareo
                     // token.
                     if (text.Length >= 3)
                     {
-                        if (text[0] == 'N' && text[1] == 'O' && text[2] == 'T')
+                        if (text[0] == 'N' && text[1] == 'O' && text[2] == 'T'
+                            && (text.Length == 3 || char.IsWhiteSpace(text[3]) || text[3] == '(' || text[3] == '"'))
                         {
                             // A query made only of NOT clauses is purely negative and Lucene
                             // returns no hits for it. The token every indexed field starts with is
