@@ -989,15 +989,16 @@ WHERE
                         {
                             if (!runInSilentMode) System.Console.WriteLine("Błąd w trakcie updatu schematu bazy danych do wersji 2.3\n" + ex.Message);
                             Logger.Fatal("Błąd w trakcie updatu schematu bazy danych do wersji 2.3\n" + ex.Message, ex);
+                            throw;
                         }
 
                         try
                         {
                             if (!runInSilentMode) System.Console.WriteLine("Usunięcie z bazy niepotrzebnych kolumn zapytaniem:\n" + "ALTER TABLE [User] DROP COLUMN [Password];");
                             Logger.Debug("Usunięcie z bazy niepotrzebnych kolumn zapytaniem:\n" + "ALTER TABLE [User] DROP COLUMN [Password];");
-                            // Dropping the column removes the plain-text passwords. It runs even
-                            // if hashing failed, and in that case the old passwords are lost
-                            // without any hash.
+                            // Dropping the column removes the plain-text passwords. It runs only
+                            // after hashing succeeded, because a hashing failure is rethrown
+                            // above.
                             var script = "ALTER TABLE [User] DROP COLUMN [Password];";
                             serverConnection.ExecuteNonQuery(script);
 
@@ -1799,13 +1800,13 @@ WHERE
                 {
                     foreach (var kindVO in allKinds)
                     {
-                        // Both field lists are sorted, and the document list is written to both
-                        // the document type and the prototype type.
+                        // Both field lists are sorted, and each is written to its own type: the
+                        // document list to the document type, the prototype list to the project type.
                         kindVO.DocumentFields = Modules.Prototypes.SortAssignedDefinedFields(kindVO.DocumentFields);
                         kindVO.PrototypeFields = Modules.Prototypes.SortAssignedDefinedFields(kindVO.PrototypeFields);
 
                         Modules.Prototypes.SaveAssignedDefinedFields(kindVO.DocumentFields, Modules.Prototypes.GetSollalorDocumentType(kindVO.Name));
-                        Modules.Prototypes.SaveAssignedDefinedFields(kindVO.DocumentFields, Modules.Prototypes.GetSollalorDocumentPrototypeType(kindVO.Name));
+                        Modules.Prototypes.SaveAssignedDefinedFields(kindVO.PrototypeFields, Modules.Prototypes.GetSollalorProjectType(kindVO.Name));
                     }
                 }
                 EndUpdateFunction("2.8.0.0", "2.8.0.59", runInSilentMode);
@@ -1835,7 +1836,7 @@ WHERE
                         kindVO.PrototypeFields = Modules.Prototypes.SortAssignedDefinedFields(kindVO.PrototypeFields);
 
                         Modules.Prototypes.SaveAssignedDefinedFields(kindVO.DocumentFields, Modules.Prototypes.GetSollalorDocumentType(kindVO.Name));
-                        Modules.Prototypes.SaveAssignedDefinedFields(kindVO.DocumentFields, Modules.Prototypes.GetSollalorDocumentPrototypeType(kindVO.Name));
+                        Modules.Prototypes.SaveAssignedDefinedFields(kindVO.PrototypeFields, Modules.Prototypes.GetSollalorProjectType(kindVO.Name));
                     }
                 }
                 EndUpdateFunction("2.8.0.59", "2.8.0.65", runInSilentMode);
@@ -2154,6 +2155,7 @@ WHERE
 
                                             if( indecesToRemove.Count > 0 )
                                             {
+                                                indecesToRemove.Sort();
                                                 // Positions are removed from the highest down, so
                                                 // each earlier index stays valid. Example: matches
                                                 // at 1 and 3 remove 3 and then 1.
@@ -2354,7 +2356,7 @@ WHERE
             // ...a w przypadku BIPa alerta wszystkie BIPy
             else if (CurrentApplication.Type == ApplicationType.BIP)
             {
-                var connectionString = AppConfigManager.GetValueByKey(SollalorConfigParamsKeys.PRIMARY_BIP_CONNECTION_STRING_KEY, null).Trim();                
+                var connectionString = (AppConfigManager.GetValueByKey(SollalorConfigParamsKeys.PRIMARY_BIP_CONNECTION_STRING_KEY, null) ?? String.Empty).Trim();                
                 if (!String.IsNullOrEmpty(connectionString) && DatabaseUtils.DataBaseExist(connectionString))
                 {
                     if (!runInSilentMode) System.Console.WriteLine("Dodanie bazy [" + connectionString + "] do baz aktualizowanych");
@@ -2365,7 +2367,7 @@ WHERE
                     connectionStrings.Add(connectionString);
                 }
                 
-                connectionString = AppConfigManager.GetValueByKey(SollalorConfigParamsKeys.SECONDARY_BIP_CONNECTION_STRING_KEY, null).Trim();                
+                connectionString = (AppConfigManager.GetValueByKey(SollalorConfigParamsKeys.SECONDARY_BIP_CONNECTION_STRING_KEY, null) ?? String.Empty).Trim();                
                 if (!String.IsNullOrEmpty(connectionString) && DatabaseUtils.DataBaseExist(connectionString))
                 {
                     if (!runInSilentMode) System.Console.WriteLine("Dodanie bazy [" + connectionString + "] do baz aktualizowanych");
@@ -2374,7 +2376,7 @@ WHERE
                     connectionStrings.Add(connectionString);
                 }
 
-                connectionString = AppConfigManager.GetValueByKey(SollalorConfigParamsKeys.LOCAL_BIP_CONNECTION_STRING_KEY, null).Trim();                
+                connectionString = (AppConfigManager.GetValueByKey(SollalorConfigParamsKeys.LOCAL_BIP_CONNECTION_STRING_KEY, null) ?? String.Empty).Trim();                
                 if (!String.IsNullOrEmpty(connectionString) && DatabaseUtils.DataBaseExist(connectionString))
                 {
                     if (!runInSilentMode) System.Console.WriteLine("Dodanie bazy [" + connectionString + "] do baz aktualizowanych");
