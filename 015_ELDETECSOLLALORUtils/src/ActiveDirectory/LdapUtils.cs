@@ -308,7 +308,7 @@ namespace ELDETEC.SOLLALOR.Utils.ActiveDirectory
     }
 
     /// <summary>
-    /// Strips all spaces and collapses doubled separators before splitting, so " A ; B;;C" gives
+    /// Trims spaces around each name and collapses doubled separators before splitting, so " A ; B;;C" gives
     /// ["A","B","C"]. Three separators in a row still leave one empty entry, and a trailing
     /// separator leaves an empty last entry. Returns null for an empty name or missing value.
     /// </summary>
@@ -320,7 +320,7 @@ namespace ELDETEC.SOLLALOR.Utils.ActiveDirectory
 
         if (!string.IsNullOrEmpty(paramValue))
         {
-          string[] paramValues = paramValue.Trim().Replace(" ", "").Replace(Convert.ToString(LDAP_GROUP_SEPARATOR) + Convert.ToString(LDAP_GROUP_SEPARATOR), Convert.ToString(LDAP_GROUP_SEPARATOR)).Split(LDAP_GROUP_SEPARATOR);
+          string[] paramValues = string.Join(Convert.ToString(LDAP_GROUP_SEPARATOR), Array.ConvertAll(paramValue.Split(LDAP_GROUP_SEPARATOR), s => s.Trim())).Replace(Convert.ToString(LDAP_GROUP_SEPARATOR) + Convert.ToString(LDAP_GROUP_SEPARATOR), Convert.ToString(LDAP_GROUP_SEPARATOR)).Split(LDAP_GROUP_SEPARATOR);
 
           return paramValues;
         }
