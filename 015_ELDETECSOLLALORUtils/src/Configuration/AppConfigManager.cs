@@ -2244,10 +2244,9 @@ namespace ELDETEC.SOLLALOR.Utils.Configuration
             {
                 string value = GetValueByKeyOrTwrowExceptionWithoutLog(SollalorConfigParamsKeys.LOGO_ALPHA_KEY);
 
-                // Double.Parse uses the current culture. Swapping '.' for ',' lets "0.5" parse as
-                // 0.5 where the decimal separator is a comma. Under a culture that uses '.', the
-                // comma is read as a group separator instead.
-                if (value.Contains('.')) value = value.Replace('.', ',');
+                // Double.Parse uses the current culture. Swapping '.' for the culture's decimal
+                // separator lets "0.5" parse as 0.5 whichever separator the server uses.
+                if (value.Contains('.')) value = value.Replace(".", System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
 
                 // handling Optional key
 
@@ -2954,8 +2953,8 @@ namespace ELDETEC.SOLLALOR.Utils.Configuration
         }
 
         /// <summary>
-        /// The caller has already swapped '.' for ','. The result depends on the server's current
-        /// culture.
+        /// The caller has already swapped '.' for the current culture's decimal separator. The
+        /// result depends on the server's current culture.
         /// </summary>
         private static SollalorConfigParamsKeys.WebConfigKeyErrorMessage ValidateToDouble(string value)
         {
