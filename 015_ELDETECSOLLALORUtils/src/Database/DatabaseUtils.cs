@@ -397,8 +397,8 @@ namespace ELDETEC.SOLLALOR.Utils.Database
     {
       List<string> connectionStrings = new List<string>();
 
-      string primaryConnectionString = AppConfigManager
-          .GetValueByKey(SollalorConfigParamsKeys.PRIMARY_BIP_CONNECTION_STRING_KEY, null)
+      string primaryConnectionString = (AppConfigManager
+          .GetValueByKey(SollalorConfigParamsKeys.PRIMARY_BIP_CONNECTION_STRING_KEY, null) ?? string.Empty)
           .Trim();
 
       if (!string.IsNullOrEmpty(primaryConnectionString))
@@ -406,8 +406,8 @@ namespace ELDETEC.SOLLALOR.Utils.Database
         connectionStrings.Add(primaryConnectionString);
       }
 
-      string secondaryConnectionString = AppConfigManager
-          .GetValueByKey(SollalorConfigParamsKeys.SECONDARY_BIP_CONNECTION_STRING_KEY, null)
+      string secondaryConnectionString = (AppConfigManager
+          .GetValueByKey(SollalorConfigParamsKeys.SECONDARY_BIP_CONNECTION_STRING_KEY, null) ?? string.Empty)
           .Trim();
 
       if (!string.IsNullOrEmpty(secondaryConnectionString))
@@ -415,8 +415,8 @@ namespace ELDETEC.SOLLALOR.Utils.Database
         connectionStrings.Add(secondaryConnectionString);
       }
 
-      string localConnectionString = AppConfigManager
-          .GetValueByKey(SollalorConfigParamsKeys.LOCAL_BIP_CONNECTION_STRING_KEY, null)
+      string localConnectionString = (AppConfigManager
+          .GetValueByKey(SollalorConfigParamsKeys.LOCAL_BIP_CONNECTION_STRING_KEY, null) ?? string.Empty)
           .Trim();
 
       if (!string.IsNullOrEmpty(localConnectionString))
@@ -436,7 +436,7 @@ namespace ELDETEC.SOLLALOR.Utils.Database
     {
       // A failure is logged as fatal and then rethrown, unlike the existence checks, which return
       // false.
-      string connectionString = (AppConfigManager.GetValueByKey(SollalorConfigParamsKeys.LOCAL_BIP_CONNECTION_STRING_KEY, null)).Trim() ?? "";
+      string connectionString = (AppConfigManager.GetValueByKey(SollalorConfigParamsKeys.LOCAL_BIP_CONNECTION_STRING_KEY, null) ?? "").Trim();
 
       SqlConnection connection = new SqlConnection(connectionString);
 
@@ -477,7 +477,7 @@ namespace ELDETEC.SOLLALOR.Utils.Database
 
     public static bool TurnOnBipDatabaseClean()
     {
-      string connectionString = (AppConfigManager.GetValueByKey(SollalorConfigParamsKeys.LOCAL_BIP_CONNECTION_STRING_KEY, null)).Trim() ?? "";
+      string connectionString = (AppConfigManager.GetValueByKey(SollalorConfigParamsKeys.LOCAL_BIP_CONNECTION_STRING_KEY, null) ?? "").Trim();
 
       SqlConnection connection = new SqlConnection(connectionString);
 
@@ -510,7 +510,7 @@ namespace ELDETEC.SOLLALOR.Utils.Database
 
     public static bool TurnOffBipDatabaseClean()
     {
-      string connectionString = (AppConfigManager.GetValueByKey(SollalorConfigParamsKeys.LOCAL_BIP_CONNECTION_STRING_KEY, null)).Trim() ?? "";
+      string connectionString = (AppConfigManager.GetValueByKey(SollalorConfigParamsKeys.LOCAL_BIP_CONNECTION_STRING_KEY, null) ?? "").Trim();
 
       SqlConnection connection = new SqlConnection(connectionString);
 
