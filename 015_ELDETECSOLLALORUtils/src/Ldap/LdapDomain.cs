@@ -209,8 +209,6 @@ namespace ELDETEC.SOLLALOR.Utils.Ldap
         public string[] GetLdapGroupAttributes()
         {
             return new[]{
-              "attributetype ( 2.5.4.41 "+  
-                (string.IsNullOrEmpty(LdapGroupNameAttributeName) ? LDAP_GROUP_NAME_ATTRIBUTE_NAME : LdapGroupNameAttributeName) + " EQUALITY caseIgnoreMatch)",
                 (string.IsNullOrEmpty(LdapGroupNameAttributeName) ? LDAP_GROUP_NAME_ATTRIBUTE_NAME : LdapGroupNameAttributeName),
                 (string.IsNullOrEmpty(LdapGroupDisplayNameAttributeName) ? LDAP_GROUP_DISPLAY_NAME_ATTRIBUTE_NAME : LdapGroupDisplayNameAttributeName),
                 (string.IsNullOrEmpty(LdapGroupDescriptionAttributeName) ? LDAP_GROUP_DESCRIPTION_ATTRIBUTE_NAME : LdapGroupDescriptionAttributeName),
