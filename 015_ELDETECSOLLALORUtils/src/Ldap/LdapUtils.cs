@@ -588,9 +588,10 @@ namespace ELDETEC.SOLLALOR.Utils.Ldap
             if (ldapDomain.LdapSsl)
             {
                 connection.SessionOptions.SecureSocketLayer = true;
-                // With SSL on, the server certificate is accepted only when it is present and
-                // X509Certificate2.Verify succeeds against the machine's chain policy.
-                connection.SessionOptions.VerifyServerCertificate = new VerifyServerCertificateCallback((con, cer) => { return cer != null && new X509Certificate2(cer).Verify(); });
+                // With SSL on, the server certificate is accepted only when it is present,
+                // X509Certificate2.Verify succeeds against the machine's chain policy and it names
+                // the configured server.
+                connection.SessionOptions.VerifyServerCertificate = new VerifyServerCertificateCallback((con, cer) => { return cer != null && new X509Certificate2(cer).Verify() && CertificateMatchesHost(new X509Certificate2(cer), ldapDomain.Server); });
             }
 
             // If either the user name or the password is missing, the connection falls back to the
@@ -599,9 +600,48 @@ namespace ELDETEC.SOLLALOR.Utils.Ldap
             if (string.IsNullOrEmpty(username) || string.IsNullOrEmpty(password))
                 connection.Credential = new NetworkCredential(ldapDomain.LdapUserLogin, ldapDomain.LdapUserPassword);
             else
-                connection.Credential = new NetworkCredential(username, password, ldapDomain.BaseDn);
+                connection.Credential = new NetworkCredential(username, password, DomainFromBaseDn(ldapDomain.BaseDn));
 
             return connection;
+        }
+
+        private static bool CertificateMatchesHost(X509Certificate2 cert, string server)
+        {
+            // Without a configured server (serverless binding) there is no name to compare.
+            if (string.IsNullOrEmpty(server))
+                return true;
+            // "host:636" carries the port after a single colon; an IPv6 address has several.
+            string host = server.Trim();
+            if (host.IndexOf(':') > 0 && host.IndexOf(':') == host.LastIndexOf(':'))
+                host = host.Substring(0, host.IndexOf(':'));
+            if (NameMatchesHost(cert.GetNameInfo(X509NameType.DnsName, false), host))
+                return true;
+            foreach (X509Extension ext in cert.Extensions)
+                if (ext.Oid != null && ext.Oid.Value == "2.5.29.17")
+                    foreach (string part in ext.Format(false).Split(','))
+                    {
+                        int idx = part.IndexOf('=');
+                        if (idx >= 0 && NameMatchesHost(part.Substring(idx + 1).Trim(), host))
+                            return true;
+                    }
+            return false;
+        }
+
+        private static bool NameMatchesHost(string name, string host)
+        {
+            if (string.IsNullOrEmpty(name))
+                return false;
+            // "*.firma.local" stands for one label: it matches "dc1.firma.local", not "firma.local".
+            if (name.StartsWith("*.") && host.IndexOf('.') > 0)
+                return string.Equals(name.Substring(2), host.Substring(host.IndexOf('.') + 1), StringComparison.OrdinalIgnoreCase);
+            return string.Equals(name, host, StringComparison.OrdinalIgnoreCase);
+        }
+
+        private static string DomainFromBaseDn(string baseDn)
+        {
+            if (string.IsNullOrEmpty(baseDn))
+                return null;
+            return string.Join(".", baseDn.Split(',').Select(p => p.Trim()).Where(p => p.StartsWith("DC=", StringComparison.OrdinalIgnoreCase)).Select(p => p.Substring(3)).ToArray());
         }
 
         /// <summary>
