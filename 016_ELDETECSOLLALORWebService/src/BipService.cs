@@ -186,11 +186,11 @@ namespace ELDETEC.SOLLALOR.WebService
                         ++i;
                     }
 
-                    // Ascending by document date. The comparison reads DocumentDate.Value and the
-                    // entries themselves, so a null entry or a document without a date throws here
-                    // and the whole call fails. List.Sort is unstable, so documents with the same
+                    // Ascending by document date, with documents without a date first. The comparison
+                    // reads the entries themselves, so a null entry throws here and the whole call
+                    // fails. List.Sort is unstable, so documents with the same
                     // date can come out in any order.
-                    bipDocuments.Sort(delegate(BipDocumentVO o1, BipDocumentVO o2) { return o1.DocumentDate.Value.CompareTo(o2.DocumentDate.Value); });
+                    bipDocuments.Sort(delegate(BipDocumentVO o1, BipDocumentVO o2) { return Nullable.Compare(o1.DocumentDate, o2.DocumentDate); });
 
                     Logger.Debug("END > Sort(List<MetaDocumentVO> documents):");
                     return bipDocuments;
