@@ -271,10 +271,9 @@ namespace ELDETEC.SOLLALOR.WebService
                         var existingPrototypes = ELDETEC.SOLLALOR.Service.Modules.PublicationPlaces.GetPublicationPlacePrototypes();
                         // Ordering by priority lets Last() return the highest value. For example,
                         // existing priorities 1, 4 and 7 give a first new priority of 8. If no
-                        // templates exist, Last() throws, and the outer catch turns the whole call
-                        // into an error response.
+                        // templates exist, the first new priority is 1.
                         existingPrototypes = existingPrototypes.OrderBy(p => p.Priority).ToList();
-                        long nextPriority = existingPrototypes.Last().Priority + 1;
+                        long nextPriority = existingPrototypes.Count > 0 ? existingPrototypes.Last().Priority + 1 : 1;
 
                         foreach (var prototypeDTO in publicationPlacePrototypes)
                         {
@@ -583,9 +582,11 @@ namespace ELDETEC.SOLLALOR.WebService
                         // that is not assigned to the type is skipped without any message. Every
                         // GetAssignedDefinedField call queries the service again.
                         AssignedDefinedFieldPrototypeVO assigned = GetAssignedDefinedField("Miejsce publikacji", type);
+                        PublicationPlaceVO pp = null;
+                        List<ELDETEC.GARRIZA.VO.PublicationPlaceSequentialsVO> reservedValuesFromMetadocument = new List<ELDETEC.GARRIZA.VO.PublicationPlaceSequentialsVO>();
                         if (assigned != null)
                         {
-                            var pp = ToPublicationPlaceVO(metaDocument.PublicationPlace);
+                            pp = ToPublicationPlaceVO(metaDocument.PublicationPlace);
                             try
                             {
                                 // A duplicate publication place stops the import before any
@@ -613,14 +614,13 @@ namespace ELDETEC.SOLLALOR.WebService
                             var autoincrementalFields = pp.FieldValueByFieldType(ELDETEC.GARRIZA.VO.Enums.PublicationPlaceFieldType.Autoincrement);
                             if (autoincrementalFields != null && autoincrementalFields.Count > 0)
                             {
-                                List<ELDETEC.GARRIZA.VO.PublicationPlaceSequentialsVO> reservedValuesFromMetadocument = new List<ELDETEC.GARRIZA.VO.PublicationPlaceSequentialsVO>();
                                 foreach (var fieldName in autoincrementalFields.Keys)
                                 {
                                     try
                                     {
                                         // Convert.ToInt64 throws on text that is not a number. The
-                                        // catch below then returns without releasing reservations
-                                        // already made for earlier fields.
+                                        // catch below then releases reservations already made for
+                                        // earlier fields and returns.
                                         var valueToReservate = Convert.ToInt64(autoincrementalFields[fieldName]);
                                         var reservation = Service.ReserveAutoincrementIndexValue(pp, fieldName, valueToReservate);
                                         if (reservation.IndexValue == valueToReservate)
@@ -630,22 +630,7 @@ namespace ELDETEC.SOLLALOR.WebService
                                         }
                                         else
                                         {
-                                            if (reservedValuesFromMetadocument.Count > 0)
-                                            {
-                                                foreach (var reserved in reservedValuesFromMetadocument)
-                                                {
-                                                    try
-                                                    {
-                                                        Service.ReleaseAutoincrementIndexValue(pp, reserved.PublicationPlaceAutoincrementFieldName, reserved.IndexValue);
-                                                        messages.Add(new ResponseMessageDTO() { Resource = "Miejsce Publikacji - autonumeracja", ResourceName = "Dokument : '" + metaDocument + "', Miejsca Publikacji - pole autonumerowane '" + reserved.PublicationPlaceAutoincrementFieldName + "'", Message = "Zwolniono wartości [" + reserved.IndexValue + "] dla pola autonumerowanego", Type = ResponseMessageType.Success });
-                                                    }
-                                                    catch (Exception ex)
-                                                    {
-                                                        Logger.Error(ex.Message, ex);
-                                                        messages.Add(new ResponseMessageDTO() { Resource = "Miejsce Publikacji - autonumeracja", ResourceName = "Dokument : '" + metaDocument + "', Miejsca Publikacji - pole autonumerowane '" + reserved.PublicationPlaceAutoincrementFieldName + "'", Message = "Nie udało się zwolnić wartości [" + reserved.IndexValue + "] dla pola autonumerowanego", Type = ResponseMessageType.Failed });
-                                                    }
-                                                }
-                                            }
+                                            ReleaseReservedValues(pp, reservedValuesFromMetadocument, metaDocument, messages);
                                             messages.Add(new ResponseMessageDTO() { Resource = "Miejsce Publikacji - autonumeracja", ResourceName = "Dokument : '" + metaDocument + "', Miejsca Publikacji - pole autonumerowane '" + fieldName + "'", Message = "Wartość [" + autoincrementalFields[fieldName] + "] jest już zajęta dla tego pola autonumerowanego. Dokument nie został dodany.", Type = ResponseMessageType.Failed });
                                             retval.Result = messages.ToArray();
                                             return retval;
@@ -655,6 +640,7 @@ namespace ELDETEC.SOLLALOR.WebService
                                     {
                                         Logger.Error(ex.Message, ex);
                                         messages.Add(new ResponseMessageDTO() { Resource = "Miejsce Publikacji - autonumeracja", ResourceName = "Dokument : '" + metaDocument + "', Miejsca Publikacji - pole autonumerowane '" + fieldName + "'", Message = "Nie udało się zarezerwować wartości [" + autoincrementalFields[fieldName] + "]. Wystąpił błąd : " + ex.Message, Type = ResponseMessageType.Failed });
+                                        ReleaseReservedValues(pp, reservedValuesFromMetadocument, metaDocument, messages);
                                         retval.Result = messages.ToArray();
                                         return retval;
                                     }
@@ -1074,12 +1060,17 @@ namespace ELDETEC.SOLLALOR.WebService
                             else
                             {
                                 messages.Add(new ResponseMessageDTO() { Resource = "Dokument", ResourceName = metaDocument.ToString(), Message = "Nie udało się dodać dokumentu. Sprawdź logi GARRIZA aby uzyskać bardziej szczegółowe dane.", Type = ResponseMessageType.Failed });
+                                ReleaseReservedValues(pp, reservedValuesFromMetadocument, metaDocument, messages);
                             }
                         }
                         catch (Exception ex)
                         {
                             Logger.Error(ex.Message, ex);
                             messages.Add(new ResponseMessageDTO() { Resource = "Dokument", ResourceName = metaDocument.ToString(), Message = "Nie udało się dodać dokumentu. Wystąpił błąd: " + ex.Message, Type = ResponseMessageType.Failed });
+                            // The error may come after the document is stored (indexing, phrases):
+                            // then its place holds the numbers and they stay taken.
+                            if (reservedValuesFromMetadocument.Count > 0 && !Service.CheckIfPublicationPlaceExist(pp))
+                                ReleaseReservedValues(pp, reservedValuesFromMetadocument, metaDocument, messages);
                         }
                     }
                 }
@@ -1236,6 +1227,23 @@ namespace ELDETEC.SOLLALOR.WebService
             { 
                 Logger.Error("END > Logout() : Error[" + ex.Message + "]", ex);
                 return ex.Message;
+            }
+        }
+
+        private void ReleaseReservedValues(PublicationPlaceVO pp, List<ELDETEC.GARRIZA.VO.PublicationPlaceSequentialsVO> reservedValues, MetaDocumentDTO metaDocument, List<ResponseMessageDTO> messages)
+        {
+            foreach (var reserved in reservedValues)
+            {
+                try
+                {
+                    Service.ReleaseAutoincrementIndexValue(pp, reserved.PublicationPlaceAutoincrementFieldName, reserved.IndexValue);
+                    messages.Add(new ResponseMessageDTO() { Resource = "Miejsce Publikacji - autonumeracja", ResourceName = "Dokument : '" + metaDocument + "', Miejsca Publikacji - pole autonumerowane '" + reserved.PublicationPlaceAutoincrementFieldName + "'", Message = "Zwolniono wartości [" + reserved.IndexValue + "] dla pola autonumerowanego", Type = ResponseMessageType.Success });
+                }
+                catch (Exception ex)
+                {
+                    Logger.Error(ex.Message, ex);
+                    messages.Add(new ResponseMessageDTO() { Resource = "Miejsce Publikacji - autonumeracja", ResourceName = "Dokument : '" + metaDocument + "', Miejsca Publikacji - pole autonumerowane '" + reserved.PublicationPlaceAutoincrementFieldName + "'", Message = "Nie udało się zwolnić wartości [" + reserved.IndexValue + "] dla pola autonumerowanego", Type = ResponseMessageType.Failed });
+                }
             }
         }
 
