@@ -193,6 +193,7 @@ namespace ELDETEC.GARRIZA.LexIntegration.Implementation
                         return documentId;
                     }
 
+                    Start();
                     // The unmanaged copy made here is never freed, so each uncached lookup
                     // allocates more.
                     IntPtr name = Marshal.StringToHGlobalAuto(lexName);
@@ -229,6 +230,7 @@ namespace ELDETEC.GARRIZA.LexIntegration.Implementation
                         return name;
                     }
 
+                    Start();
                     IntPtr result = new IntPtr(0);
                     // A zero input pointer is passed so the library formats by id alone; the 0
                     // that follows asks for no extras.
@@ -262,6 +264,7 @@ namespace ELDETEC.GARRIZA.LexIntegration.Implementation
                         return title;
                     }
 
+                    Start();
                     IntPtr aktTitle = new IntPtr(0);
                     IntPtr emptySig = new IntPtr(0);
                     // Same contract as the signature call: an id plus a zero input pointer, with 1
@@ -317,6 +320,7 @@ namespace ELDETEC.GARRIZA.LexIntegration.Implementation
                 Logger.Debug("START >  GetLexUnifide(int lexId): lexId == " + lexId);
                 if (lexId > 0)
                 {
+                    Start();
                     IntPtr lexInput = new IntPtr(0);
                     IntPtr lexResult = new IntPtr(0);
                     Int32 error = _dajListeUjednolicajacych((Int32)lexId, lexInput, ref lexResult);
@@ -405,12 +409,15 @@ namespace ELDETEC.GARRIZA.LexIntegration.Implementation
         {
             Logger.Debug("End() - BEGIN");
 
-            if (_dllHandle != IntPtr.Zero)
+            lock (PROTECTOR)
             {
-                _bawskShutdown();
-                NativeMethods.FreeLibrary(_dllHandle);
+                if (_dllHandle != IntPtr.Zero)
+                {
+                    _bawskShutdown();
+                    NativeMethods.FreeLibrary(_dllHandle);
+                }
+                _dllHandle = IntPtr.Zero;
             }
-            _dllHandle = IntPtr.Zero;
 
             Logger.Debug("End() - END");
         }
@@ -516,6 +523,7 @@ namespace ELDETEC.GARRIZA.LexIntegration.Implementation
                 Logger.Debug("START > GetPublishersFromLex()");
                 IntPtr result = new IntPtr(0);
 
+                Start();
                 Logger.Debug("Invoke dajWydawnictwa(type, ref result) delegate");
                 ThrowError(_dajWydawnictwa(1, ref result));
 
