@@ -28,6 +28,7 @@ namespace ELDETEC.GARRIZA.LexIntegration.Implementation
         /// </summary>
         private static readonly Dictionary<long, string> LEX_DOCUMENTS_ID_CACHE = new Dictionary<long, string>();
         private static readonly Dictionary<string, LexDocument> LEX_DOCUMENTS = new Dictionary<string, LexDocument>();
+        private static readonly object LEX_DOCUMENTS_LOCK = new object();
 
         private static string LexUrl
         {
@@ -232,11 +233,14 @@ namespace ELDETEC.GARRIZA.LexIntegration.Implementation
         {
             if (!String.IsNullOrEmpty(signature))
             {
-                if (LEX_DOCUMENTS.ContainsKey(signature))
+                lock (LEX_DOCUMENTS_LOCK)
                 {
-                    return LEX_DOCUMENTS[signature];
+                    if (LEX_DOCUMENTS.ContainsKey(signature))
+                    {
+                        return LEX_DOCUMENTS[signature];
+                    }
+                    return null;
                 }
-                return null;
             }
             throw new ArgumentNullException("signature");
         }
@@ -244,16 +248,19 @@ namespace ELDETEC.GARRIZA.LexIntegration.Implementation
         {
             if (nro > 0)
             {
-                if (LEX_DOCUMENTS_ID_CACHE.ContainsKey(nro))
+                lock (LEX_DOCUMENTS_LOCK)
                 {
-                    // The second check covers an id entry whose signature has no document,
-                    // returning null rather than throwing KeyNotFoundException.
-                    if (LEX_DOCUMENTS.ContainsKey(LEX_DOCUMENTS_ID_CACHE[nro]))
+                    if (LEX_DOCUMENTS_ID_CACHE.ContainsKey(nro))
                     {
-                        return LEX_DOCUMENTS[LEX_DOCUMENTS_ID_CACHE[nro]];
+                        // The second check covers an id entry whose signature has no document,
+                        // returning null rather than throwing KeyNotFoundException.
+                        if (LEX_DOCUMENTS.ContainsKey(LEX_DOCUMENTS_ID_CACHE[nro]))
+                        {
+                            return LEX_DOCUMENTS[LEX_DOCUMENTS_ID_CACHE[nro]];
+                        }
                     }
+                    return null;
                 }
-                return null;
             }
             throw new ArgumentNullException("nro");
         }
@@ -267,16 +274,18 @@ namespace ELDETEC.GARRIZA.LexIntegration.Implementation
             {
                 if (!String.IsNullOrEmpty(lexDocument.signature) && lexDocument.nro>0)
                 {
-                    // Adds only when neither key is known. If just one is known, the lookup below
-                    // by signature can throw KeyNotFoundException when that signature is absent.
-                    if (!LEX_DOCUMENTS_ID_CACHE.ContainsKey(lexDocument.nro) && !LEX_DOCUMENTS.ContainsKey(lexDocument.signature))
+                    lock (LEX_DOCUMENTS_LOCK)
                     {
-                        LEX_DOCUMENTS.Add(lexDocument.signature, lexDocument);
-                        LEX_DOCUMENTS_ID_CACHE.Add(lexDocument.nro, lexDocument.signature);
+                        // Adds only when neither key is known. If just one is known, the lookup below
+                        // by signature can throw KeyNotFoundException when that signature is absent.
+                        if (!LEX_DOCUMENTS_ID_CACHE.ContainsKey(lexDocument.nro) && !LEX_DOCUMENTS.ContainsKey(lexDocument.signature))
+                        {
+                            LEX_DOCUMENTS.Add(lexDocument.signature, lexDocument);
+                            LEX_DOCUMENTS_ID_CACHE.Add(lexDocument.nro, lexDocument.signature);
+                        }
+
                         return LEX_DOCUMENTS[lexDocument.signature];
                     }
-                    
-                    return LEX_DOCUMENTS[lexDocument.signature];
                 }
                 throw new ArgumentException("Fields 'nro' and 'signature' must be correctly filled.", "lexDocument");
             }
