@@ -415,7 +415,7 @@ namespace ELDETEC.GARRIZA.Model.Repository
                     for (int i = 1; i <= Math.Ceiling(resultsCount / (double)PACKAGE_LIMIT_NUMBER); i++)
                     {
                         collection = new PublicationPlaceSequentialsCollection();
-                        collection.GetMulti(predicateExpression, 0, null, null, null, i, PACKAGE_LIMIT_NUMBER);
+                        collection.GetMulti(predicateExpression, 0, new SortExpression(PublicationPlaceSequentialsFields.Id | SortOperator.Ascending), null, null, i, PACKAGE_LIMIT_NUMBER);
                         resultList = resultList.Union(PublicationPlaceSequentialsCollectionToListVO(collection)).ToList();
 
                         GC.Collect();
