@@ -54,6 +54,11 @@ namespace ELDETEC.Savant.Collections.Dictionaries
         /// </summary>
         protected static Generic.Dictionary<string, object> CacheLock;
 
+        /// <summary>
+        /// Guards the creation of the shared static caches and of the per category locks
+        /// </summary>
+        private static readonly object StaticInitLock = new object();
+
         #region IDictionary<TKey,TValue> Members
         public override TValue this[TKey key]
         {
@@ -455,23 +460,26 @@ namespace ELDETEC.Savant.Collections.Dictionaries
         #region Constructors
         public CachedDictionary(string connectionString, string categoryName) : base(connectionString, categoryName) 
         {
-            if (CategoryValueCache == null)
-                CategoryValueCache = new Generic.Dictionary<string, Generic.Dictionary<Guid, Generic.Dictionary<TKey, TValue>>>();
+            lock (StaticInitLock)
+            {
+                if (CategoryValueCache == null)
+                    CategoryValueCache = new Generic.Dictionary<string, Generic.Dictionary<Guid, Generic.Dictionary<TKey, TValue>>>();
 
-            if (CategoryInheritanceCache == null)
-                CategoryInheritanceCache = new Generic.Dictionary<string, Generic.Dictionary<Guid, Generic.Dictionary<TKey, Guid>>>();
+                if (CategoryInheritanceCache == null)
+                    CategoryInheritanceCache = new Generic.Dictionary<string, Generic.Dictionary<Guid, Generic.Dictionary<TKey, Guid>>>();
 
-            if (CategoryRootValueCache == null)
-                CategoryRootValueCache = new Generic.Dictionary<string, Generic.Dictionary<TKey, TValue>>();
+                if (CategoryRootValueCache == null)
+                    CategoryRootValueCache = new Generic.Dictionary<string, Generic.Dictionary<TKey, TValue>>();
 
-            if (CategoryRootInheritanceCache == null)
-                CategoryRootInheritanceCache = new Generic.Dictionary<string, Generic.Dictionary<TKey, Guid>>();
+                if (CategoryRootInheritanceCache == null)
+                    CategoryRootInheritanceCache = new Generic.Dictionary<string, Generic.Dictionary<TKey, Guid>>();
 
-            if (CacheLock == null)
-                CacheLock = new Generic.Dictionary<string, object>();
+                if (CacheLock == null)
+                    CacheLock = new Generic.Dictionary<string, object>();
 
-            if (!CacheLock.ContainsKey(DictionaryName))
-                CacheLock[DictionaryName] = new object();
+                if (!CacheLock.ContainsKey(DictionaryName))
+                    CacheLock[DictionaryName] = new object();
+            }
             EnableCache = true;
         }
         #endregion
@@ -521,6 +529,9 @@ namespace ELDETEC.Savant.Collections.Dictionaries
                 {
                     fatherNodes.Push(CurrentNodeID);
                     CurrentNodeID = CurrentNodeInheritanceCache[keys.First()];
+
+                    if (keys.Count() > 1)
+                        Open(keys.Skip(1).ToArray());
                     
                 }
                 else
