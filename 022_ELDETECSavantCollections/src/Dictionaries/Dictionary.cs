@@ -106,8 +106,8 @@ namespace ELDETEC.Savant.Collections.Dictionaries
         /// </summary>
         virtual public void Add(TKey key, TValue value)
         {
-            // The duplicate check goes through ContainsKey. It matches case-insensitively on the
-            // unencoded key, so whether Add throws depends on how Encode relates to the raw key.
+            // The duplicate check goes through ContainsKey. It matches the encoded key, the same
+            // way the indexer looks the entry up.
             if (ContainsKey(key))
             {
                 throw new ArgumentException("An element with the same key already exists in the dictionary");
@@ -277,14 +277,12 @@ namespace ELDETEC.Savant.Collections.Dictionaries
         /// </summary>
         virtual public bool ContainsKey(TKey key)
         {
-            // The encoded key computed here is not used by the predicate below.
             var encodedKey = Encode(key);
 
             var items = new EntityCollection<ItemEntity>();
-            // Unlike the other lookups, this compares the raw key rather than its encoded form,
-            // and it ignores case. As a result, ContainsKey can disagree with TryGetValue. Add
-            // relies on it to reject duplicates.
-            FieldCompareValuePredicate bucketKey = new FieldCompareValuePredicate(ItemFields.Key, null, ComparisonOperator.Equal, key);
+            // Like the other lookups, this compares the encoded key, so ContainsKey agrees with
+            // TryGetValue. Add relies on it to reject duplicates.
+            FieldCompareValuePredicate bucketKey = new FieldCompareValuePredicate(ItemFields.Key, null, ComparisonOperator.Equal, encodedKey);
             bucketKey.CaseSensitiveCollation = false;
             IRelationPredicateBucket bucket = new RelationPredicateBucket();
             bucket.PredicateExpression.AddWithAnd(bucketKey);
