@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Runtime.Serialization;
 using SD.LLBLGen.Pro.ORMSupportClasses;
 using ELDETEC.Savant.MetaFramework.FactoryClasses;
@@ -135,7 +136,9 @@ namespace ELDETEC.Savant.MetaFramework.EntityClasses
                 {
                     // Boxed values such as long, bool or DateTime compare by value here, not by
                     // reference.
-                    if (!Fields[item.FieldIndex].CurrentValue.Equals(met.Fields[item.FieldIndex].CurrentValue))
+                    object value = Fields[item.FieldIndex].CurrentValue;
+                    object other = met.Fields[item.FieldIndex].CurrentValue;
+                    if (value is byte[] && other is byte[] ? !((byte[])value).SequenceEqual((byte[])other) : !value.Equals(other))
                     {
                         return false;
                     }
@@ -147,7 +150,7 @@ namespace ELDETEC.Savant.MetaFramework.EntityClasses
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return Name == null ? 0 : Name.GetHashCode();
         }
 
         public MetaDataEntity DeepClone()
