@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Runtime.Serialization;
 using SD.LLBLGen.Pro.ORMSupportClasses;
 
@@ -105,8 +106,8 @@ namespace ELDETEC.GARRIZA.Model.LLBLGen.Database.EntityClasses
 
 		/// <summary>
 		/// Two entities are equal only when every field matches by current value, including Id, and
-		/// both nulls count as equal. Fields holding arrays, such as Image, compare by reference,
-		/// so equal bytes in different arrays still count as unequal.
+		/// both nulls count as equal. Fields holding byte arrays, such as Image, compare by their
+		/// bytes.
 		/// </summary>
 		public override bool Equals(object obj)
 		{
@@ -130,7 +131,9 @@ namespace ELDETEC.GARRIZA.Model.LLBLGen.Database.EntityClasses
 				}
 
 				if (b.Fields[field.FieldIndex].CurrentValue != null && this.Fields[field.FieldIndex].CurrentValue != null) {
-					if(!this.Fields[field.FieldIndex].CurrentValue.Equals(b.Fields[field.FieldIndex].CurrentValue)) {
+					object value = this.Fields[field.FieldIndex].CurrentValue;
+					object other = b.Fields[field.FieldIndex].CurrentValue;
+					if(value is byte[] && other is byte[] ? !((byte[])value).SequenceEqual((byte[])other) : !value.Equals(other)) {
 						return false;
 					}
 				}
