@@ -173,7 +173,16 @@ namespace ELDETEC.GARRIZA.VO
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = Year;
+                hash = hash * 31 + Month;
+                hash = hash * 31 + Day;
+                hash = hash * 31 + Hour;
+                hash = hash * 31 + Minute;
+                hash = hash * 31 + Second;
+                return hash;
+            }
         }
 
         public int WildCardCompareTo(object obj)
