@@ -150,10 +150,11 @@ namespace ELDETEC.SOLLALOR.Service
                 text = text.Trim();
                 if (text.Length >= 3)
                 {
-                    // A trimmed query starting with "NOT" becomes "token NOT ...". Any other query
+                    // A trimmed query starting with the word NOT becomes "token NOT ...". Any other query
                     // becomes "token AND (query)". Queries shorter than 3 characters after
                     // trimming are passed on unchanged, without the token.
-                    if (text[0] == 'N' && text[1] == 'O' && text[2] == 'T')
+                    if (text[0] == 'N' && text[1] == 'O' && text[2] == 'T'
+                        && (text.Length == 3 || char.IsWhiteSpace(text[3]) || text[3] == '(' || text[3] == '"'))
                     {
                         text = "aUJO63IsHTc7 " + text;
                     }
