@@ -341,11 +341,13 @@ namespace ELDETEC.SOLLALOR.Service
 		{
 			// The subtree is read with NOT_YET_EFFECTIVE, date now and empty categories shown, so
 			// nothing is filtered away. It is then deleted and added again under destination, and
-			// nothing happens if destination is a parent of source.
+			// nothing happens if destination is a parent of source. A name already used under
+			// destination stops the move before anything is deleted.
 			PhraseVO savedChildren = Phrases.GetPhrase(source, EffectStatus.NOT_YET_EFFECTIVE, new DateVO(DateTime.Now));
 				
 			if (destination.IsParentOf(source) == false)
 			{
+				if (!destination.Equals(source.Parent)) AssertDoesNotContain(GetPhraseDictionary(destination).Keys, source.Name);
 				Phrases.DeletePhrase(source, true);
 				Phrases.AddPhrase(destination, savedChildren);
 			}
