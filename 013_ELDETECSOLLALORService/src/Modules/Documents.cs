@@ -45,6 +45,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
 
         private static Dictionary<long, PublicationPlacePrototypeVO> _publicationPlaceDictionary;
         private static List<AssignedDefinedFieldPrototypeVO> _assignedPrototypesCache;
+        private static MetaDocumentTypeVO _assignedPrototypesCacheType;
 
         /// <summary>
         /// Logger
@@ -1491,13 +1492,13 @@ namespace ELDETEC.SOLLALOR.Service.Modules
         {
             lock ( LOCK_OBJECT )
             {
-                // The prototype list is cached on the first call, using that document's type.
-                // Every later call reuses it whatever type it carries, so this path expects
-                // documents of a single type.
-                if ( _assignedPrototypesCache == null )
+                // The prototype list is cached for the type of the document that loaded it; a
+                // document of another type loads it again.
+                if ( _assignedPrototypesCache == null || _assignedPrototypesCacheType != document.Type )
                 {
+                    _assignedPrototypesCacheType = new MetaDocumentTypeVO( document.Type.PrimaryType, document.Type.SecondaryType, document.Type.Priority );
                     _assignedPrototypesCache =
-                        Prototypes.GetAssignedDefinedFields( new MetaDocumentTypeVO( document.Type.PrimaryType, document.Type.SecondaryType, document.Type.Priority ) );
+                        Prototypes.GetAssignedDefinedFields( _assignedPrototypesCacheType );
                 }
                 return SaveMetaDocument( document, _assignedPrototypesCache, publishToBip );
             }
@@ -1985,13 +1986,20 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                                 {
                                     long idDocument = 0;
 
-                                    // A missing endpoint means that side is this document. When
-                                    // Passive is missing, the other document is Active, and an
-                                    // edge to it is kept only if the user has full access to that
-                                    // document.
+                                    // A missing endpoint means that side is this document. An
+                                    // edge to the other document, on either side, is kept only if
+                                    // the user has full access to that document.
                                     if ( edgesItem.Active == null )
                                     {
                                         idDocument = long.Parse( edgesItem.Passive );
+                                        List<MetaDocumentVO> docs = ProxyManager.DocumentProxy.GetMetaDocuments( new FilterCarrierVO
+                                        {
+                                            Identifiers = new List<long> {
+                                                        idDocument
+                                                    }
+                                        } );
+                                        if ( docs.Count == 0 || !ProxyManager.DocumentProxy.HasAccess( docs.ToList()[0], AccessType.All ) )
+                                            continue;
                                     }
                                     if ( edgesItem.Passive == null )
                                     {
@@ -2982,8 +2990,8 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                                         {
                                             // The matching link is searched for in the second
                                             // document's rows with the same field name. Once it is
-                                            // found, both links, the edge and this row are
-                                            // deleted.
+                                            // found, both links and the edge are deleted; this
+                                            // row goes once all its links are handled.
                                             if ( secondMetaData.Name.Split( '_' )[0] == prototype.Prototype.Name )
                                             {
                                                 foreach ( var secondMetaDataItem in secondMetaData.MetaDataItems )
@@ -2994,7 +3002,6 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                                                         secondMetaDataItem.Delete();
                                                         mdItem.Delete();
                                                         oldEdge.Delete();
-                                                        metadata.Delete();
                                                         break;
                                                     }
                                                 }
@@ -3007,6 +3014,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                                     }
                                 }
 
+                                metadata.Delete();
                                 break;
                             }
 
