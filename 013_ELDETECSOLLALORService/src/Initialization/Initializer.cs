@@ -403,6 +403,11 @@ namespace ELDETEC.SOLLALOR.Service.Initialization
 
                 // Ustawienie stanu pola w przypadku typu wersja robocza
                 var state = AssignedFieldState.Visible;
+                // The audit and PSI fields stay hidden, as CreateStandardFields assigns them.
+                if (field.Prototype.Name == "Ostatnio modyfikowany przez" || field.Prototype.Name == "Data ostatniej modyfikacji" || field.Prototype.Name == "Data dodania" ||
+                    field.Prototype.Name == "Dodany przez" || field.Prototype.Name == "Opublikowany w PSI" || field.Prototype.Name == "Data opublikowania w PSI" ||
+                    field.Prototype.Name == "Opublikowany w PSI przez")
+                    state = AssignedFieldState.Invisible;
                 if (type.PrimaryType == MetaDocumentType.SollalorDocument)
                 {
                     if (field.Prototype.Name == "Miejsce publikacji")
@@ -925,7 +930,8 @@ namespace ELDETEC.SOLLALOR.Service.Initialization
                         defaultVal = AssignedFieldState.Invisible;
                     }
                     // ResetStandardDocumentLayout later overwrites Index, State and DefaultValue
-                    // for SollalorDocument and SollalorProject. The states set here hold only until that reset runs.
+                    // for SollalorDocument and SollalorProject. It keeps the audit and PSI fields hidden;
+                    // the other states set here hold only until that reset runs.
                     AssignedDefinedFieldPrototypeVO afp = new AssignedDefinedFieldPrototypeVO { Prototype = allFields[i], DefaultValue = "", Index = indexDraft, State = state, IsSystemAssigned = true};
                     AssignedDefinedFieldPrototypeVO afp2 = new AssignedDefinedFieldPrototypeVO { Prototype = allFields[i], DefaultValue = "", Index = indexDraft, State = defaultVal, IsSystemAssigned = true};
                     Modules.Prototypes.AssignDefinedFieldPrototype(afp, new MetaDocumentTypeVO(MetaDocumentType.SollalorDocument));
