@@ -20,23 +20,28 @@ namespace ELDETEC.SOLLALOR.Service.Proxy
         {
             set
             {
-                _cache = value;
+                lock (CacheRefreshLockObject)
+                {
+                    _cache = value;
+                }
             }
 
             get
             {
                 // The lock makes the null check and the load one step. Concurrent first readers
                 // therefore trigger a single load, not one each.
+                List<PublicationPlacePrototypeVO> snapshot;
                 lock (CacheRefreshLockObject)
                 {
                     if (_cache == null)
                         _cache = InnerProxy.GetPublicationPlacePrototypes().ToList();
+                    snapshot = _cache;
                 }
 
                 // Callers get clones, so changes made to the returned items, such as outer layers
                 // setting EventerList, never reach the cached copies.
                 var result = new List<PublicationPlacePrototypeVO>();
-                foreach (var item in _cache)
+                foreach (var item in snapshot)
                     result.Add((PublicationPlacePrototypeVO)item.Clone());
 
                 return result;
