@@ -96,6 +96,14 @@ namespace Backend.Tests.Setup
         }
 
         [Fact]
+        public void A_drop_that_fails_ends_the_run_with_its_code()
+        {
+            // Here -d stops at the SqlClient connection on the PostgreSQL connection string: -i must not run.
+            var result = Run("-d -i -s");
+            AssertCode(-1400, result);
+        }
+
+        [Fact]
         public void Licence_check_refuses_bad_arguments_a_missing_and_a_damaged_licence()
         {
             AssertCode(-2200, Run("-clv 2.5 -s"));

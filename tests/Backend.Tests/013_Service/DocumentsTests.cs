@@ -76,6 +76,12 @@ namespace Backend.Tests.Service
             Assert.Equal(newer.ID, first.CurrentPageDocuments.Single().ID);
             first.CurrentPageNumber = 1;
             Assert.Equal(older.ID, fixture.Service.GetMetaDocumentsPage(first).CurrentPageDocuments.Single().ID);
+
+            // A page of the phrase tree's documents, sorted the same way.
+            var phrasePage = fixture.Service.GetMetaDocumentsPage(new FilterCarrierVO { Phrases = new List<PhraseVO> { new PhraseVO { Name = "Hasła" } } });
+            phrasePage.OrderByFieldName = "Data ostatniej modyfikacji";
+            phrasePage.SortOrder = SortOrder.Descending;
+            Assert.NotNull(fixture.Service.GetMetaDocumentsPage(phrasePage).CurrentPagePhrase);
         }
 
         [Fact]

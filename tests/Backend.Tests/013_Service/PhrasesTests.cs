@@ -2,10 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ELDETEC.GARRIZA.VO.Enums;
+using ELDETEC.Savant.Collections.Dictionaries;
 using ELDETEC.Savant.Service.VO;
+using ELDETEC.SOLLALOR.Service.Initialization;
 using ELDETEC.SOLLALOR.Service.VO;
 using ELDETEC.SOLLALOR.Utils.Exceptions;
 using Xunit;
+using Dictionaries = ELDETEC.SOLLALOR.Service.Modules.Dictionaries;
 
 namespace Backend.Tests.Service
 {
@@ -25,6 +28,12 @@ namespace Backend.Tests.Service
         {
             if (node.ToString() == path) return node;
             return node.Children.Select(c => Find(c, path)).FirstOrDefault(p => p != null);
+        }
+
+        /// <summary>A list as stored in the database, read past the shared cache.</summary>
+        private static List<WordVO> Stored(string list)
+        {
+            return new ComplexDictionary<string, List<WordVO>>(Initializer.ConnectionString, Dictionaries.IntelligentTextDictionaryName) { EnableCache = false }[list];
         }
 
         [Fact]
@@ -73,6 +82,27 @@ namespace Backend.Tests.Service
         }
 
         [Fact]
+        public void Moved_phrase_takes_its_documents_and_a_name_clash_keeps_it()
+        {
+            var s = fixture.Service;
+            s.AddPhrase(Find(Tree(), "Hasła\\Indeks zagadnień"), new PhraseVO("Opłaty"));
+            s.AddPhrase(Find(Tree(), "Hasła\\Indeks zagadnień"), new PhraseVO("Finanse"));
+            s.AddPhrase(Find(Tree(), "Hasła\\Indeks zagadnień\\Finanse"), new PhraseVO("opłaty"));
+            s.AddPhrase(Find(Tree(), "Hasła\\Indeks zagadnień"), new PhraseVO("Gospodarka"));
+            var document = fixture.SaveResolution("Uchwała w sprawie opłaty targowej", "2015", "12", new DateTime(2015, 6, 3));
+            s.AssignDocumentToPhrases(Find(Tree(), "Hasła\\Indeks zagadnień\\Opłaty"), document);
+
+            var clash = Assert.Throws<SollalorUserException>(() => s.ChangePhraseParent(Find(Tree(), "Hasła\\Indeks zagadnień\\Finanse"), Find(Tree(), "Hasła\\Indeks zagadnień\\Opłaty")));
+            Assert.Contains(ErrorMessage.ChildByTheSameNameAlreadyExists_104014.ToString(), clash.Message);
+            Assert.NotNull(Find(Tree(), "Hasła\\Indeks zagadnień\\Opłaty"));
+
+            s.ChangePhraseParent(Find(Tree(), "Hasła\\Indeks zagadnień\\Gospodarka"), Find(Tree(), "Hasła\\Indeks zagadnień\\Opłaty"));
+            var paths = s.GetMetaDocuments(new FilterCarrierVO { Identifiers = new List<long> { document.ID } }).Single().GetPhrasesList();
+            Assert.Contains("Hasła\\Indeks zagadnień\\Gospodarka\\Opłaty", paths);
+            Assert.DoesNotContain("Hasła\\Indeks zagadnień\\Opłaty", paths);
+        }
+
+        [Fact]
         public void Publication_place_dictionaries_are_created_filled_and_removed()
         {
             var s = fixture.Service;
@@ -85,8 +115,10 @@ namespace Backend.Tests.Service
             s.EditPublicationPlaceFieldDictionaryElement("Wydziały", new WordVO("Wydział Finansowy", "WF"), new WordVO("Wydział Budżetu", "WB"));
             var elements = s.GetPublicationPlaceDictionaryElements("Wydziały");
             Assert.Equal("WB", elements.DictionaryElements.Single().ShortName);
+            Assert.Equal("WB", Stored("Wydziały").Single().ShortName);
             s.DeletePublicationPlaceFieldDictionaryElement("Wydziały", new WordVO("Wydział Budżetu", "WB"));
             Assert.Empty(s.GetPublicationPlaceDictionaryElements("Wydziały").DictionaryElements);
+            Assert.Empty(Stored("Wydziały"));
 
             s.DeletePublicationPlaceFieldDictionary("Wydziały");
             Assert.DoesNotContain("Wydziały", s.GetPublicationPlacesDictionariesNames());

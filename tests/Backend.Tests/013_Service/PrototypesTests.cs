@@ -81,6 +81,19 @@ namespace Backend.Tests.Service
             var reset = s.GetAssignedDefinedFields(type).Single(f => f.Prototype.Name == "Tytuł");
             Assert.Equal(standardIndex, reset.Index);
             Assert.Equal(standardState, reset.State);
+            Assert.Equal(AssignedFieldState.Invisible, s.GetAssignedDefinedFields(type).Single(f => f.Prototype.Name == "Data dodania").State);
+        }
+
+        [Fact]
+        public void Renaming_a_field_leaves_the_values_of_a_field_whose_name_starts_with_it()
+        {
+            var s = fixture.Service;
+            var field = s.AddDefinedFieldPrototype(new DefinedFieldPrototypeVO { Name = "Data", Type = DefinedFieldType.Text });
+            var document = fixture.SaveResolution("Uchwała w sprawie targowiska", "2016", "3", new DateTime(2016, 1, 12));
+            field.Name = "Termin";
+            s.EditDefinedFieldPrototype(field);
+            var stored = s.GetMetaDocuments(new FilterCarrierVO { Identifiers = new List<long> { document.ID } }).Single();
+            Assert.Equal(new DateTime(2016, 1, 12), stored.GetDocumentDate());
         }
     }
 }

@@ -24,6 +24,10 @@ namespace Backend.Tests.Service
             Assert.Equal(new[] { 902L }, handler.Search("NOT najmu"));
             Assert.Equal(new[] { 901L }, handler.Search("\"najmu lokalu\""));
             Assert.Equal(new[] { 901L, 902L }, handler.Search("najmu OR działki").OrderBy(id => id));
+            // A first word that only begins with NOT is a search word, not a negation.
+            handler.Add(903, "Notatka służbowa z kontroli", "Notatka służbowa", "kontrola");
+            Assert.Equal(new[] { 903L }, handler.Search("NOTATKA OR dzierżawy"));
+            handler.Remove(903);
 
             handler.Remove(901);
             Assert.Empty(handler.Search("najmu"));
