@@ -11,7 +11,7 @@ using Documents = ELDETEC.SOLLALOR.Service.Modules.Documents;
 
 namespace Backend.Tests.Service
 {
-    /// <summary>Documents with fields and a publication place (ServiceFacade, job group 3; the place counts and yearbook of group 1).</summary>
+    /// <summary>Documents with fields and a publication place (ServiceFacade; with the place counts and yearbook).</summary>
     [Collection("Service")]
     public class DocumentsTests
     {

@@ -19,7 +19,7 @@ using Files = ELDETEC.SOLLALOR.Service.Modules.Files;
 
 namespace Backend.Tests.Service
 {
-    /// <summary>Files, notification templates, reporting by mail and user activity (ServiceFacade, job groups 6 and 7).</summary>
+    /// <summary>Files, notification templates, reporting by mail and user activity (ServiceFacade).</summary>
     [Collection("Service")]
     public class FilesAndReportingTests
     {

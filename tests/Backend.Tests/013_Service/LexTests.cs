@@ -62,7 +62,7 @@ namespace Backend.Tests.Service
         }
     }
 
-    /// <summary>Lex integration online (018 through ServiceFacade, job group 8) against the stand-in at the configured LexUrl.</summary>
+    /// <summary>Lex integration online (018 through ServiceFacade) against the stand-in at the configured LexUrl.</summary>
     [Collection("Service")]
     public class LexTests
     {

@@ -12,7 +12,7 @@ using Dictionaries = ELDETEC.SOLLALOR.Service.Modules.Dictionaries;
 
 namespace Backend.Tests.Service
 {
-    /// <summary>Phrases, intelligent text lists and publication place dictionaries (ServiceFacade, job group 4; kept in 022's dictionaries).</summary>
+    /// <summary>Phrases, intelligent text lists and publication place dictionaries (ServiceFacade; kept in 022's dictionaries).</summary>
     [Collection("Service")]
     public class PhrasesTests
     {

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Backend.Tests.Service
 {
-    /// <summary>Document types, field prototypes and kinds (ServiceFacade, job group 2).</summary>
+    /// <summary>Document types, field prototypes and kinds (ServiceFacade).</summary>
     [Collection("Service")]
     public class PrototypesTests
     {

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Backend.Tests.Service
 {
-    /// <summary>Publication place prototypes and the places documents carry (ServiceFacade, job group 1).</summary>
+    /// <summary>Publication place prototypes and the places documents carry (ServiceFacade).</summary>
     [Collection("Service")]
     public class PublicationPlacesTests
     {

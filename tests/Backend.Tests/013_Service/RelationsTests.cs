@@ -9,7 +9,7 @@ using Relations = ELDETEC.SOLLALOR.Service.Modules.Relations;
 
 namespace Backend.Tests.Service
 {
-    /// <summary>Relations between documents (ServiceFacade and Modules.Relations on the 004 model, job group 5).</summary>
+    /// <summary>Relations between documents (ServiceFacade and Modules.Relations on the 004 model).</summary>
     [Collection("Service")]
     public class RelationsTests
     {
