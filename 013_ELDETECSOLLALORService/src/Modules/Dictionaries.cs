@@ -376,16 +376,16 @@ namespace ELDETEC.SOLLALOR.Service.Modules
             bool ppWordUsed = PublicationPlaces.IsPublicationPlacePrototypeDictionaryWordUsed(dictionaryName, oldText);
             if (!ppWordUsed)
             {
-              var enumerator = iTVOs[dictionaryName];
-              for (int i = 0; i < enumerator.Count; i++)
+              var words = iTVOs[dictionaryName];
+              for (int i = 0; i < words.Count; i++)
               {
-                var obj = enumerator[i];
+                var obj = words[i];
                 // The match uses WordVO.CompareTo, and only the first match is replaced. The list
                 // is not re-sorted, so the new word keeps the old word's position.
                 if (oldText.CompareTo(obj) == 0)
                 {
-                  enumerator[i] = newText;
-                  iTVOs[dictionaryName] = enumerator;
+                  words[i] = newText;
+                  iTVOs[dictionaryName] = words;
                   return;
                 }
               }
@@ -420,16 +420,16 @@ namespace ELDETEC.SOLLALOR.Service.Modules
             bool ppWordUsed = PublicationPlaces.IsPublicationPlacePrototypeDictionaryWordUsed(dictionaryName, text);
             if (!ppWordUsed)
             {
-              var enumerator = iTVOs[dictionaryName];
-              for (int i = 0; i < enumerator.Count; i++)
+              var words = iTVOs[dictionaryName];
+              for (int i = 0; i < words.Count; i++)
               {
-                var obj = enumerator[i];
+                var obj = words[i];
                 if (text.CompareTo(obj) == 0)
                 {
                   // Only the first entry that compares equal is removed. Sort order is kept
                   // because removal does not reorder the list.
-                  enumerator.RemoveAt(i);
-                  iTVOs[dictionaryName] = enumerator;
+                  words.RemoveAt(i);
+                  iTVOs[dictionaryName] = words;
                   return;
                 }
               }
