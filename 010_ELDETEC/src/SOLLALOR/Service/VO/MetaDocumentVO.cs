@@ -467,10 +467,9 @@ namespace ELDETEC.SOLLALOR.Service.VO
                             aList = aList.GetRange(1, aList.Count - 1);
                             bList = bList.GetRange(1, bList.Count - 1);
 
-                            var result = avalue.CompareTo(bvalue) * (sortOrder == SortOrder.Ascending ? 1 : -1);
-                            compare = result;
+                            compare = avalue.CompareTo(bvalue) * (sortOrder == SortOrder.Ascending ? 1 : -1);
                             if (compare != 0)
-                                return result;                               
+                                return compare;
                         }
 
                         return SortByNextNumber(a, b) * (sortOrder == SortOrder.Ascending ? 1 : -1);
