@@ -97,11 +97,10 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.PublicationPlaces
             var prototypes = InnerProxy.GetPublicationPlacePrototypes();
             var result = new List<PublicationPlacePrototypeVO>();
             
-            var ppps = new Dictionary<long, PublicationPlacePrototypeVO>();
+            var prototypesById = new Dictionary<long, PublicationPlacePrototypeVO>();
             foreach (var p in prototypes)
             {
-                var ppp = p;
-                ppps[ppp.ID] = ppp;
+                prototypesById[p.ID] = p;
             }
 
             foreach (var md in metaDocumentVOs)
@@ -110,18 +109,17 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.PublicationPlaces
 
                 if (publicationPlace != null && publicationPlace.Prototype != null)
                 {
-                    var bOk = false;
+                    var listed = false;
                     foreach (var r in result)
                     {
-                        var rr = r;
-                        if (rr.ID == publicationPlace.Prototype.ID)
+                        if (r.ID == publicationPlace.Prototype.ID)
                         {
-                            bOk = true;
+                            listed = true;
                         }
                     }
-                    if (!bOk && security.HasAccess(ppps[publicationPlace.Prototype.ID].GetUniqueID(), AccessType.Read))
+                    if (!listed && security.HasAccess(prototypesById[publicationPlace.Prototype.ID].GetUniqueID(), AccessType.Read))
                     {
-                        result.Add(ppps[publicationPlace.Prototype.ID]);
+                        result.Add(prototypesById[publicationPlace.Prototype.ID]);
                     }                    
                 }
             }
