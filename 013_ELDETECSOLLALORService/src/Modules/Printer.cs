@@ -58,23 +58,23 @@ namespace ELDETEC.SOLLALOR.Service.Modules
             {
                 lock (CACH_LIST_FOR_PRINT)
                 {
-                if (ORDER_FIELD_FOR_LIST.ContainsKey(userLoginToken) && !string.IsNullOrEmpty(filterCarrier.OrderByFieldName))
-                {
-                    ORDER_FIELD_FOR_LIST[userLoginToken] = filterCarrier.OrderByFieldName;
-                }
-                else
-                {
-                    ORDER_FIELD_FOR_LIST[userLoginToken] = filterCarrier.OrderByFieldName;
-                }
+                    if (ORDER_FIELD_FOR_LIST.ContainsKey(userLoginToken) && !string.IsNullOrEmpty(filterCarrier.OrderByFieldName))
+                    {
+                        ORDER_FIELD_FOR_LIST[userLoginToken] = filterCarrier.OrderByFieldName;
+                    }
+                    else
+                    {
+                        ORDER_FIELD_FOR_LIST[userLoginToken] = filterCarrier.OrderByFieldName;
+                    }
 
-                if (CACH_LIST_FOR_PRINT.ContainsKey(userLoginToken))
-                {
-                    CACH_LIST_FOR_PRINT[userLoginToken] = documentsList;
-                }
-                else
-                {
-                    CACH_LIST_FOR_PRINT.Add(userLoginToken, documentsList);
-                }
+                    if (CACH_LIST_FOR_PRINT.ContainsKey(userLoginToken))
+                    {
+                        CACH_LIST_FOR_PRINT[userLoginToken] = documentsList;
+                    }
+                    else
+                    {
+                        CACH_LIST_FOR_PRINT.Add(userLoginToken, documentsList);
+                    }
                 }
                 return userLoginToken;
             }
