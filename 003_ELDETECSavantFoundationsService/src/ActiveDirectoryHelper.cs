@@ -282,52 +282,52 @@ namespace ELDETEC.Savant.Foundations.Service
             using (DirectoryEntry rootEntry = LdapUtils.GetInitializedDirectoryEntry())
             using (DirectorySearcher deSearch = new DirectorySearcher())
             {
-            deSearch.SearchRoot = rootEntry;
-            // If more than one entry has this samAccountName, only the first match is used.
-            deSearch.Filter = "(samAccountName=" + EscapeLdapFilterValue(username) + ")";
-            deSearch.PropertiesToLoad.Add("displayName");
+                deSearch.SearchRoot = rootEntry;
+                // If more than one entry has this samAccountName, only the first match is used.
+                deSearch.Filter = "(samAccountName=" + EscapeLdapFilterValue(username) + ")";
+                deSearch.PropertiesToLoad.Add("displayName");
 
-            SearchResult result = deSearch.FindOne();
-            if (result != null)
-            {
-                using (DirectoryEntry root = result.GetDirectoryEntry())
+                SearchResult result = deSearch.FindOne();
+                if (result != null)
                 {
-                // tokenGroups is a constructed attribute that a normal search does not return, so
-                // it has to be fetched explicitly on the user's own entry. It holds the SIDs of
-                // all security groups the user belongs to, nested groups included.
-                root.RefreshCache(new string[] { "tokenGroups" });
-
-
-                foreach (byte[] tokenGroup in root.Properties["tokenGroups"])
-                {
-                    SecurityIdentifier group = new SecurityIdentifier(tokenGroup, 0);
-
-                    using (DirectorySearcher groupDeSearch = new DirectorySearcher())
+                    using (DirectoryEntry root = result.GetDirectoryEntry())
                     {
-                    groupDeSearch.SearchRoot = rootEntry;
-                    // The string form of a SID starts with "S-" and holds only letters, digits and
-                    // hyphens, so it can go into the filter unescaped.
-                    groupDeSearch.Filter = "(objectSid=" + group.Value + ")";
-                    groupDeSearch.PropertiesToLoad.Add("distinguishedName");
-                    groupDeSearch.PropertiesToLoad.Add("displayName");
-                    groupDeSearch.PropertiesToLoad.Add("description");
-                    groupDeSearch.PropertiesToLoad.Add("samAccountName");
+                        // tokenGroups is a constructed attribute that a normal search does not return, so
+                        // it has to be fetched explicitly on the user's own entry. It holds the SIDs of
+                        // all security groups the user belongs to, nested groups included.
+                        root.RefreshCache(new string[] { "tokenGroups" });
 
-                    SearchResult groupResult = groupDeSearch.FindOne();
-                    if (groupResult != null)
-                    {
-                        AdGroupVO group1 = new AdGroupVO().InitFromProperties(groupResult.Properties);
-                        // Groups without a samAccountName are dropped, because matching against
-                        // configured roles uses only that name.
-                        if (group1.IsValid())
+
+                        foreach (byte[] tokenGroup in root.Properties["tokenGroups"])
                         {
-                            roles.Add(group1);
+                            SecurityIdentifier group = new SecurityIdentifier(tokenGroup, 0);
+
+                            using (DirectorySearcher groupDeSearch = new DirectorySearcher())
+                            {
+                                groupDeSearch.SearchRoot = rootEntry;
+                                // The string form of a SID starts with "S-" and holds only letters, digits and
+                                // hyphens, so it can go into the filter unescaped.
+                                groupDeSearch.Filter = "(objectSid=" + group.Value + ")";
+                                groupDeSearch.PropertiesToLoad.Add("distinguishedName");
+                                groupDeSearch.PropertiesToLoad.Add("displayName");
+                                groupDeSearch.PropertiesToLoad.Add("description");
+                                groupDeSearch.PropertiesToLoad.Add("samAccountName");
+
+                                SearchResult groupResult = groupDeSearch.FindOne();
+                                if (groupResult != null)
+                                {
+                                    AdGroupVO group1 = new AdGroupVO().InitFromProperties(groupResult.Properties);
+                                    // Groups without a samAccountName are dropped, because matching against
+                                    // configured roles uses only that name.
+                                    if (group1.IsValid())
+                                    {
+                                        roles.Add(group1);
+                                    }
+                                }
+                            }
                         }
                     }
-                    }
                 }
-                }
-            }
             }
             return roles;
         }
