@@ -1992,18 +1992,13 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                                     if ( edgesItem.Active == null )
                                     {
                                         idDocument = long.Parse( edgesItem.Passive );
-                                        List<MetaDocumentVO> docs = ProxyManager.DocumentProxy.GetMetaDocuments( new FilterCarrierVO
-                                        {
-                                            Identifiers = new List<long> {
-                                                        idDocument
-                                                    }
-                                        } );
-                                        if ( docs.Count == 0 || !ProxyManager.DocumentProxy.HasAccess( docs.ToList()[0], AccessType.All ) )
-                                            continue;
                                     }
                                     if ( edgesItem.Passive == null )
                                     {
                                         idDocument = long.Parse( edgesItem.Active );
+                                    }
+                                    if ( edgesItem.Active == null || edgesItem.Passive == null )
+                                    {
                                         List<MetaDocumentVO> docs = ProxyManager.DocumentProxy.GetMetaDocuments( new FilterCarrierVO
                                         {
                                             Identifiers = new List<long> {
