@@ -40,6 +40,15 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.Documents
             set { lock (_cacheRefreshLockObject) { _cache = value; } }
         }
 
+        /// <summary>A copy of the cache taken under its lock, to read without holding it.</summary>
+        private List<MetaDocumentVO> CacheCopy()
+        {
+            lock (_cacheRefreshLockObject)
+            {
+                return new List<MetaDocumentVO>(Cache);
+            }
+        }
+
         /// <summary>
         /// Sprawdza czy podany interwał dat zawiera w sobie daną datę
         /// </summary>
@@ -171,11 +180,7 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.Documents
 
             // The list is copied once into a local under the lock so that indexes into the flag
             // array and the list stay aligned for the whole call.
-            List<MetaDocumentVO> cache;
-            lock (_cacheRefreshLockObject)
-            {
-                cache = new List<MetaDocumentVO>(Cache);
-            }
+            List<MetaDocumentVO> cache = CacheCopy();
 
             bool[] doesmeetCriteria = new bool[cache.Count];
             for (int i = 0; i < doesmeetCriteria.Length; i++)
@@ -644,11 +649,7 @@ namespace ELDETEC.SOLLALOR.Service.Proxy.Documents
             {
                 // Served from the cache when it has documents; an empty cache falls through to the
                 // inner proxy. A null or empty secondary type gives null, not an empty list.
-                List<MetaDocumentVO> cache;
-                lock (_cacheRefreshLockObject)
-                {
-                    cache = new List<MetaDocumentVO>(Cache);
-                }
+                List<MetaDocumentVO> cache = CacheCopy();
                 if (cache.Count > 0)
                 {
                     List<MetaDocumentVO> result = new List<MetaDocumentVO>();
