@@ -140,7 +140,11 @@ namespace ELDETEC.Savant.Foundations.Service
 				{
 					var basicLdapSettings = LdapUtils.BasicLdapSettings;
 
-					if (basicLdapSettings.IsSsoOn() && !string.IsNullOrEmpty(password) && password == "SSO_USER_PASSWORD")
+					// The SSO password stands in for one only when the web server has already
+					// authenticated this very Windows user for the request.
+					if (basicLdapSettings.IsSsoOn() && !string.IsNullOrEmpty(password) && password == "SSO_USER_PASSWORD"
+						&& System.Web.HttpContext.Current != null
+						&& string.Equals(System.Web.HttpContext.Current.Request.ServerVariables["LOGON_USER"], username, StringComparison.OrdinalIgnoreCase))
 						SsoLogin(username);
 					else
 						LdapLogin(username, password);
