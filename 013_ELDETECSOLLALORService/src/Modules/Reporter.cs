@@ -678,39 +678,42 @@ namespace ELDETEC.SOLLALOR.Service.Modules
         {
             if (Enabled)
             {
-                if (!TIMERS.ContainsKey(document.GetUniqueID()))
+                // Elapsed runs on a thread-pool thread while DocumentChanged runs on the caller's
+                // thread; both read and change the static TIMERS dictionary under its lock.
+                lock (TIMERS)
                 {
-                    TIMERS.Add(document.GetUniqueID(), new Timer());
-                    TIMERS[document.GetUniqueID()].Interval = ReporterDelay;
-                    // The timer captures this document instance; later changes within the delay
-                    // only restart the timer, so the report is built from the first document
-                    // object passed in, not the latest one.
-                    TIMERS[document.GetUniqueID()].Elapsed += delegate(object sender, ElapsedEventArgs e2)
+                    if (!TIMERS.ContainsKey(document.GetUniqueID()))
                     {
-                        // Elapsed runs on a thread-pool thread while DocumentChanged runs on the
-                        // caller's thread; the same static TIMERS dictionary is read and changed
-                        // from both without a lock.
-                        if (Reporter.TIMERS.ContainsKey(document.GetUniqueID()))
+                        TIMERS.Add(document.GetUniqueID(), new Timer());
+                        TIMERS[document.GetUniqueID()].Interval = ReporterDelay;
+                        // The timer captures this document instance; later changes within the delay
+                        // only restart the timer, so the report is built from the first document
+                        // object passed in, not the latest one.
+                        TIMERS[document.GetUniqueID()].Elapsed += delegate(object sender, ElapsedEventArgs e2)
                         {
-                            // The timer is stopped before reporting so a slow Report call does not
-                            // let it fire again; the entry is removed only after Report returns,
-                            // so a change arriving during the report restarts this same timer
-                            // instead of creating a new one.
-                            Reporter.TIMERS[document.GetUniqueID()].Stop();
+                            lock (Reporter.TIMERS)
+                            {
+                                if (!Reporter.TIMERS.ContainsKey(document.GetUniqueID()))
+                                    return;
+                                // The timer is stopped and its entry removed before reporting, so a
+                                // slow Report call does not let it fire again, and a change arriving
+                                // during the report starts a new timer that reports it.
+                                Reporter.TIMERS[document.GetUniqueID()].Stop();
+                                Reporter.TIMERS.Remove(document.GetUniqueID());
+                            }
                             ServiceFacade sf = new ServiceFacade();
                             sf.Report(document);
-                            Reporter.TIMERS.Remove(document.GetUniqueID());
-                        }
-                    };
-                    TIMERS[document.GetUniqueID()].Start();
-                }
-                else
-                {
-                    // Stop then Start restarts the countdown, so a steady stream of changes closer
-                    // together than the delay postpones the report indefinitely; one message is
-                    // sent only after the document has been quiet for the full delay.
-                    TIMERS[document.GetUniqueID()].Stop();
-                    TIMERS[document.GetUniqueID()].Start();
+                        };
+                        TIMERS[document.GetUniqueID()].Start();
+                    }
+                    else
+                    {
+                        // Stop then Start restarts the countdown, so a steady stream of changes closer
+                        // together than the delay postpones the report indefinitely; one message is
+                        // sent only after the document has been quiet for the full delay.
+                        TIMERS[document.GetUniqueID()].Stop();
+                        TIMERS[document.GetUniqueID()].Start();
+                    }
                 }
             }
         }
