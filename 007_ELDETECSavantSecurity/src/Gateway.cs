@@ -25,12 +25,15 @@ namespace ELDETEC.Savant.Security
 
         public Gateway()
         {
-            if (USERS.ContainsKey(AppContext.CurrentLoggedUserWithoutDomain))
-                _currentUser = USERS[AppContext.CurrentLoggedUserWithoutDomain];
-            else
+            lock (USERS)
             {
-                _currentUser = GatewayHelpers.GetUserByName(AppContext.CurrentLoggedUserWithoutDomain);
-                USERS.Add(AppContext.CurrentLoggedUserWithoutDomain, _currentUser);
+                if (USERS.ContainsKey(AppContext.CurrentLoggedUserWithoutDomain))
+                    _currentUser = USERS[AppContext.CurrentLoggedUserWithoutDomain];
+                else
+                {
+                    _currentUser = GatewayHelpers.GetUserByName(AppContext.CurrentLoggedUserWithoutDomain);
+                    USERS.Add(AppContext.CurrentLoggedUserWithoutDomain, _currentUser);
+                }
             }
 
             if (_cacheRefreshTimer == null)
@@ -111,12 +114,15 @@ namespace ELDETEC.Savant.Security
         public AccessType HasAccess(UserVO user, string name)
         {
             UserEntity userEnt;
-            if (USERS.ContainsKey(user.Login))
-                userEnt = USERS[user.Login];
-            else
+            lock (USERS)
             {
-                userEnt = GatewayHelpers.GetUserByName(user.Login);
-                USERS.Add(user.Login, userEnt);
+                if (USERS.ContainsKey(user.Login))
+                    userEnt = USERS[user.Login];
+                else
+                {
+                    userEnt = GatewayHelpers.GetUserByName(user.Login);
+                    USERS.Add(user.Login, userEnt);
+                }
             }
 
             var rr = HasAccessToResourceViaRolePro(userEnt, name);
