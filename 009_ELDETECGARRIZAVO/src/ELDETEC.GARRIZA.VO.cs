@@ -330,9 +330,8 @@ namespace ELDETEC.GARRIZA.VO {
     #region Additional Operations
 
     /// <summary>
-    /// Logins are compared ignoring case, but GetHashCode uses the login as typed. Two users that
-    /// are equal but differ in case can therefore hash differently, which matters as dictionary
-    /// keys. A null Login throws.
+    /// Logins are compared ignoring case, and GetHashCode hashes the lower-cased login to agree.
+    /// A null Login throws.
     /// </summary>
     public override bool Equals(object obj) {
       if (obj is UserVO) {
@@ -341,7 +340,7 @@ namespace ELDETEC.GARRIZA.VO {
     }
 
     public override int GetHashCode() {
-      return Login.GetHashCode();
+      return Login.ToLower().GetHashCode();
     }
     #endregion Additional Operations
   }

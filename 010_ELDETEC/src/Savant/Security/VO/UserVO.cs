@@ -67,7 +67,7 @@ namespace ELDETEC.Savant.Security.VO
 
         public override int GetHashCode()
         {
-            return Login.GetHashCode();
+            return Login.ToLower().GetHashCode();
         }
     }
 }
