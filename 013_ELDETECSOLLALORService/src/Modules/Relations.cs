@@ -432,13 +432,13 @@ namespace ELDETEC.SOLLALOR.Service.Modules
         }
 
         /// <summary>
-        /// The relationPrototype argument is not used in the query; every edge prototype is loaded.
+        /// Loads the edge prototypes of the given relation prototype.
         /// </summary>
         public static List<RelationEdgePrototypeVO> GetRelationEdgePrototypes(RelationPrototypeVO relationPrototype)
         {
             RelationEdgePrototypeCollection relationEdgePrototypes = 
                 new RelationEdgePrototypeCollection();
-            relationEdgePrototypes.GetMulti(null);
+            relationEdgePrototypes.GetMulti(RelationEdgePrototypeFields.RelationPrototypeId == relationPrototype.ID);
 
             List<RelationEdgePrototypeVO> relationPrototypeVOs = new List<RelationEdgePrototypeVO>();
             foreach (RelationEdgePrototypeEntity entity in relationEdgePrototypes)

@@ -28,6 +28,7 @@ namespace Backend.Tests.Service
             var edgePrototype = s.AddRelationEdgePrototype(MetaDocumentType.SollalorDocument, MetaDocumentType.SollalorProject, true, cites);
             Assert.Contains(s.GetRelationEdgePrototypes(MetaDocumentType.SollalorDocument, MetaDocumentType.SollalorProject), p => p.ID == edgePrototype.ID && p.DateField);
             Assert.Contains(s.GetRelationEdgePrototypes(MetaDocumentType.Unspecified, MetaDocumentType.SollalorProject), p => p.ID == edgePrototype.ID);
+            Assert.Equal(edgePrototype.ID, Relations.GetRelationEdgePrototypes(cites).Single().ID);
             var twice = Assert.Throws<SollalorUserException>(() => s.AddRelationEdgePrototype(MetaDocumentType.SollalorDocument, MetaDocumentType.SollalorProject, false, cites));
             Assert.Contains(ErrorMessage.ITEM_ALREADY_EXISTS.ToString(), twice.Message);
 
