@@ -18,15 +18,15 @@ namespace ELDETEC.SOLLALOR.Service.Proxy
             if (Cache == null)
                 Cache = new Dictionary<string, List<WordVO>>();
 
-            // Only a name already cached is cleared and deleted in the module; an uncached name is
-            // ignored entirely.
+            // Only a name already cached is cleared here; the module deletes the list whether or
+            // not the name was cached.
             if (Cache.Keys.Contains(name))
             {
                 // The entry stays present but empty, so later reads return an empty list rather
                 // than reloading from the module.
                 Cache[name] = new List<WordVO>();
-                Modules.Dictionaries.DeleteIntelligentTextList(name);
             }
+            Modules.Dictionaries.DeleteIntelligentTextList(name);
         }
 
         public static void DeleteIntelligentTextList(DefinedFieldPrototypeVO item)
