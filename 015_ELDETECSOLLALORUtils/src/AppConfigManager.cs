@@ -117,9 +117,6 @@ namespace ELDETEC.SOLLALOR.Utils
     {
       try
       {
-        // Sets the in-memory value first so the current process sees it even before the file save.
-        ConfigurationManager.AppSettings[key] = val;
-
         System.Configuration.Configuration cfg = WebConfigurationManager.OpenWebConfiguration(HttpContext.Current.Request.ApplicationPath);
         AppSettingsSection asRe = cfg.AppSettings;
 

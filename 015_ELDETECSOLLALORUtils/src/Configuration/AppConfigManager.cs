@@ -331,17 +331,14 @@ namespace ELDETEC.SOLLALOR.Utils.Configuration
 
 
         /// <summary>
-        /// Writes the value to the in-memory AppSettings and to the web.config file of the current
-        /// request's application. It needs an HttpContext, and the key must already exist in the
+        /// Writes the value to the web.config file of the current request's application and reloads
+        /// AppSettings from it. It needs an HttpContext, and the key must already exist in the
         /// file, or the Settings indexer returns null. Any failure is logged and rethrown.
         /// </summary>
         public static void SetValueByKey(string key, string val)
         {
             try
             {
-                // for web test
-                ConfigurationManager.AppSettings[key] = val;
-
                 // save to config file
                 System.Configuration.Configuration config = System.Web.Configuration.WebConfigurationManager.OpenWebConfiguration(System.Web.HttpContext.Current.Request.ApplicationPath);
                 AppSettingsSection appSettings = config.AppSettings;
