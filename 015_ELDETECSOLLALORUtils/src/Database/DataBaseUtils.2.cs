@@ -390,12 +390,12 @@ namespace ELDETEC.SOLLALOR.Utils.DataBase
     }
 
     /// <summary>
-    /// Deletes every row in the table, not just the marker, and returns true only when exactly one
-    /// row was removed; zero or several rows give false even though they were cleared.
+    /// Deletes the marker rows only, and returns true only when exactly one row was removed;
+    /// zero or several marker rows give false even though they were cleared.
     /// </summary>
     public static bool TurnOffBipDatabaseclean()
     {
-      string commandText = "DELETE FROM [dbo].[TestTable];";
+      string commandText = "DELETE FROM [dbo].[TestTable] WHERE [TestField1] = 'BipClean';";
 
       string bipConnectionString = (AppConfigManager.GetValueByKey(SollalorConfigParamsKeys.LOCAL_BIP_CONNECTION_STRING_KEY, null) ?? "").Trim();
 

@@ -503,10 +503,10 @@ namespace ELDETEC.SOLLALOR.Utils.Database
     }
 
     /// <summary>
-    /// This deletes every row in the table, not only the flag row. It returns true only when
-    /// exactly one row was removed, so it returns false when there were duplicate flags or none.
+    /// This deletes the flag rows only. It returns true only when exactly one row was removed,
+    /// so it returns false when there were duplicate flags or none.
     /// </summary>
-    private const string TURN_OFF_BIP_CLEAN_DELETE = "DELETE FROM [dbo].[TestTable];";
+    private const string TURN_OFF_BIP_CLEAN_DELETE = "DELETE FROM [dbo].[TestTable] WHERE [TestField1] = 'BipClean';";
 
     public static bool TurnOffBipDatabaseClean()
     {
