@@ -47,8 +47,8 @@ namespace ELDETEC.GARRIZA.Model
                 if (errorOccured)
                 {
                     List<PublicationPlaceSequentialsVO> listaStareWartości = new List<PublicationPlaceSequentialsVO>();
-                    // The release results go only into the local list; the caller still gets the
-                    // reservation results, including entries that were released.
+                    // The caller gets the release results in place of the reservations that were
+                    // released, and the Invalid results as they are.
                     foreach (PublicationPlaceSequentialsVO resultat in listaResultados)
                     {
                         if (resultat.IndexValueState != PublicationPlaceSequentialIndexState.Invalid)
@@ -60,6 +60,7 @@ namespace ELDETEC.GARRIZA.Model
                         else
                             listaStareWartości.Add(resultat);
                     }
+                    listaResultados = listaStareWartości;
                 }
                 return listaResultados;
             }
