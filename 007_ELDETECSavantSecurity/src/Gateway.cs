@@ -25,16 +25,7 @@ namespace ELDETEC.Savant.Security
 
         public Gateway()
         {
-            lock (USERS)
-            {
-                if (USERS.ContainsKey(AppContext.CurrentLoggedUserWithoutDomain))
-                    _currentUser = USERS[AppContext.CurrentLoggedUserWithoutDomain];
-                else
-                {
-                    _currentUser = GatewayHelpers.GetUserByName(AppContext.CurrentLoggedUserWithoutDomain);
-                    USERS.Add(AppContext.CurrentLoggedUserWithoutDomain, _currentUser);
-                }
-            }
+            _currentUser = GetCachedUser(AppContext.CurrentLoggedUserWithoutDomain);
 
             if (_cacheRefreshTimer == null)
             {
@@ -52,6 +43,20 @@ namespace ELDETEC.Savant.Security
                     _cacheRefreshTimer.Interval = tsUpd.TotalMilliseconds + 60000;
                 });
                 _cacheRefreshTimer.Start();
+            }
+        }
+
+        /// <summary>The user of this login from the process-wide cache, read from the database and
+        /// cached on first use; the cache is read and filled under its lock.</summary>
+        private static UserEntity GetCachedUser(string login)
+        {
+            lock (USERS)
+            {
+                if (USERS.ContainsKey(login))
+                    return USERS[login];
+                UserEntity user = GatewayHelpers.GetUserByName(login);
+                USERS.Add(login, user);
+                return user;
             }
         }
 
@@ -113,17 +118,7 @@ namespace ELDETEC.Savant.Security
 
         public AccessType HasAccess(UserVO user, string name)
         {
-            UserEntity userEnt;
-            lock (USERS)
-            {
-                if (USERS.ContainsKey(user.Login))
-                    userEnt = USERS[user.Login];
-                else
-                {
-                    userEnt = GatewayHelpers.GetUserByName(user.Login);
-                    USERS.Add(user.Login, userEnt);
-                }
-            }
+            UserEntity userEnt = GetCachedUser(user.Login);
 
             var rr = HasAccessToResourceViaRolePro(userEnt, name);
             AccessType result = (AccessType)0;
