@@ -139,8 +139,8 @@ namespace ELDETEC.SOLLALOR.Service.Modules
 			// the oldText should be multiple copied in a document:
 			var filter = new FilterCarrierVO();
 			filter.IntelligentTexts = new List<PairVO> { new PairVO(item.Name, oldText) };
-			// Documents are found by the field name and old word pair and are rewritten before the
-			// dictionary itself changes.
+			// Documents are found by the field name and old word pair and are rewritten and saved
+			// before the dictionary itself changes.
 			var documentToEdit = ProxyManager.UnsecuredDocumentProxy.GetMetaDocuments(filter);
 			foreach (var document in documentToEdit)
 			{
@@ -164,6 +164,7 @@ namespace ELDETEC.SOLLALOR.Service.Modules
 						}
 					}
 				}
+				Documents.SaveMetaDocumentByApp(document);
 			}
 			var iTVOs = GetIntelligentTextDictionary();
 			// The indexer is read without a key check, so this relies on the dictionary's

@@ -775,9 +775,9 @@ namespace ELDETEC.SOLLALOR.Service.Modules
         }
 
 		/// <summary>
-		/// With both paths given, the old path is replaced as a substring in every entry that
-		/// contains it, which also updates the descendants' paths. Otherwise the phrase path is
-		/// added if missing. Only legal documents are changed.
+		/// With both paths given, the old path is replaced at the start of every entry that is it
+		/// or lies below it, which also updates the descendants' paths. Otherwise the phrase path
+		/// is added if missing. Only legal documents are changed.
 		/// </summary>
 		public static void UpdateDocumentsPhrases(PhraseVO phrase, string oldPhrasePath = null, string newPhrasePath = null)
 		{
@@ -796,8 +796,8 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                             {
                                 for (int i = 0; i < phrareList.Count; i++)
                                 {
-                                    if (phrareList[i].Contains(oldPhrasePath))
-                                        phrareList[i] = phrareList[i].Replace(oldPhrasePath, newPhrasePath);
+                                    if (phrareList[i] == oldPhrasePath || phrareList[i].StartsWith(oldPhrasePath + "\\", StringComparison.Ordinal))
+                                        phrareList[i] = newPhrasePath + phrareList[i].Substring(oldPhrasePath.Length);
                                 }
                             }
                             else if (!phrareList.Contains(path)) phrareList.Add(path);

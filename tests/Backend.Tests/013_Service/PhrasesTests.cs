@@ -9,6 +9,7 @@ using ELDETEC.SOLLALOR.Service.VO;
 using ELDETEC.SOLLALOR.Utils.Exceptions;
 using Xunit;
 using Dictionaries = ELDETEC.SOLLALOR.Service.Modules.Dictionaries;
+using Documents = ELDETEC.SOLLALOR.Service.Modules.Documents;
 
 namespace Backend.Tests.Service
 {
@@ -58,6 +59,14 @@ namespace Backend.Tests.Service
             Assert.Equal(new List<long> { document.ID }, phrase.Value);
             Assert.Contains(phrase.ToString(), fixture.Service.GetMetaDocuments(new FilterCarrierVO { Identifiers = new List<long> { document.ID } }).Single().GetPhrasesList());
 
+            // Renaming a sibling whose name is the start of this phrase's name leaves this phrase's path in the document.
+            s.AddPhrase(Find(Tree(), "Hasła\\Indeks zagadnień"), new PhraseVO("Podatki"));
+            s.AssignDocumentToPhrases(Find(Tree(), "Hasła\\Indeks zagadnień\\Podatki"), s.GetMetaDocuments(new FilterCarrierVO { Identifiers = new List<long> { document.ID } }).Single());
+            s.EditPhrase(Find(Tree(), "Hasła\\Indeks zagadnień\\Podatki"), "Daniny", null);
+            var paths = s.GetMetaDocuments(new FilterCarrierVO { Identifiers = new List<long> { document.ID } }).Single().GetPhrasesList();
+            Assert.Contains("Hasła\\Indeks zagadnień\\Podatki lokalne", paths);
+            Assert.Contains("Hasła\\Indeks zagadnień\\Daniny", paths);
+
             var inUse = Assert.Throws<SollalorUserException>(() => s.DeletePhrase(phrase, false));
             Assert.Contains(ErrorMessage.CanNotRemovePhraseWithDocuments_104018.ToString(), inUse.Message);
             s.UnassignDocumentFromPhrases(document);
@@ -76,7 +85,14 @@ namespace Backend.Tests.Service
             var duplicate = Assert.Throws<SollalorUserException>(() => s.AddIntelligentText(field, new WordVO("Burmistrz", "B")));
             Assert.Contains(ErrorMessage.DuplicatedElementFoundWithGivenKey.ToString(), duplicate.Message);
 
+            // A document that holds the edited word keeps it under its new name in the database.
+            s.AssignDefinedFieldPrototype(new AssignedDefinedFieldPrototypeVO { Prototype = field, Index = 1, State = AssignedFieldState.Visible, DefaultValue = "" }, ServiceFixture.Resolution);
+            var document = fixture.SaveResolution("Uchwała w sprawie targów", "2017", "5", new DateTime(2017, 3, 1), null, new System.Collections.Generic.Dictionary<string, object> { { "Organ wydający", new WordVO("Burmistrz", "B") } });
+
             s.EditIntelligentText(field, new WordVO("Burmistrz", "B"), new WordVO("Wójt", "W"));
+            Assert.Equal("Wójt", ((WordVO)Documents.GetMetaDocumentFromDatabase(document.ID).DocumentFieldValue("Organ wydający")).FullName);
+            s.DeleteMetaDocument(document);
+            s.UnassignDefinedFieldPrototype(s.GetAssignedDefinedFields(ServiceFixture.Resolution).Single(f => f.Prototype.Name == "Organ wydający"), ServiceFixture.Resolution, false);
             s.DeleteIntelligentText(field, new WordVO("Rada Gminy", "RG"));
             Assert.Equal(new[] { "Wójt" }, s.GetIntelligentTextList("Organ wydający").Select(w => w.FullName).ToArray());
         }

@@ -93,10 +93,10 @@ namespace Backend.Tests.Service
 
         public static readonly MetaDocumentTypeVO Resolution = new MetaDocumentTypeVO(MetaDocumentType.SollalorDocument, "Uchwała");
 
-        /// <summary>Saves a resolution ("Uchwała", installed) in the place (default: the installed "Niepublikowane").</summary>
-        public MetaDocumentVO SaveResolution(string title, string year, string number, DateTime date, PublicationPlacePrototypeVO place = null)
+        /// <summary>Saves a resolution ("Uchwała", installed) in the place (default: the installed "Niepublikowane"), with any further field values.</summary>
+        public MetaDocumentVO SaveResolution(string title, string year, string number, DateTime date, PublicationPlacePrototypeVO place = null, Dictionary<string, object> values = null)
         {
-            var document = NewDocument(Resolution, new Dictionary<string, object>
+            var document = NewDocument(Resolution, new Dictionary<string, object>(values ?? new Dictionary<string, object>())
             {
                 { "Tytuł", title },
                 { "Miejsce publikacji", new PublicationPlaceVO { Prototype = place ?? Service.GetPublicationPlacePrototypes().Single(p => p.Name == "Niepublikowane"), FieldValue1 = year, FieldValue2 = number, FieldValue3 = "1" } },
