@@ -831,9 +831,9 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                 // happen only after it succeeds.
                 document.CompleteSave();
 
-                // The access list is not replaced here. It must be non-null, and an empty list
-                // gets the same default group entry as on add.
-                if (ppp.AccessList.Count == 0)
+                // The access list is not replaced here. A null list leaves the stored access as it
+                // is, and an empty list gets the same default group entry as on add.
+                if (ppp.AccessList != null && ppp.AccessList.Count == 0)
                     ppp.AccessList.Add
                     (
                         new AccessVO
@@ -938,9 +938,9 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                         document.SetMetadata(PublicationPlaceFields.Priority.ToString(), MetaDataFields.Integer, p.Priority);
                         document.CompleteSave();
 
-                        // AccessList must be non-null here. Empty lists get the default group
-                        // entry as in the edit path.
-                        if (p.AccessList.Count == 0)
+                        // A null AccessList leaves the stored access as it is. Empty lists get the
+                        // default group entry as in the edit path.
+                        if (p.AccessList != null && p.AccessList.Count == 0)
                             p.AccessList.Add
                             (
                                 new AccessVO
