@@ -427,18 +427,21 @@ namespace ELDETEC.SOLLALOR.Service.Modules
         /// </summary>
         public static void RemoveReporting(Guid guid)
         {
-            if (RequestUserNameDictionary.ContainsKey(guid))
+            lock (RequestUserNameDictionary)
             {
-                String userName = RequestUserNameDictionary[guid];
-                // Both request maps are always filled together in Report, so a key present in one
-                // is present in the other.
-                String resourceName = RequestResourceNameDictionary[guid];
+                if (RequestUserNameDictionary.ContainsKey(guid))
+                {
+                    String userName = RequestUserNameDictionary[guid];
+                    // Both request maps are always filled together in Report, so a key present in
+                    // one is present in the other.
+                    String resourceName = RequestResourceNameDictionary[guid];
 
-                Reporter.RemoveReportingFor(resourceName, new AccessVO() { Group = userName }, GroupType.User);
-                Reporter.AddReportingFor(resourceName, new AccessVO() { Group = userName, Deny = AccessType.All }, GroupType.User);
+                    Reporter.RemoveReportingFor(resourceName, new AccessVO() { Group = userName }, GroupType.User);
+                    Reporter.AddReportingFor(resourceName, new AccessVO() { Group = userName, Deny = AccessType.All }, GroupType.User);
 
-                RequestUserNameDictionary.Remove(guid);
-                RequestResourceNameDictionary.Remove(guid);
+                    RequestUserNameDictionary.Remove(guid);
+                    RequestResourceNameDictionary.Remove(guid);
+                }
             }
         }
 
@@ -906,10 +909,14 @@ namespace ELDETEC.SOLLALOR.Service.Modules
                     {
                         // A new guid is stored for every listed resource, even when
                         // ToSendOrNotToSend later stops the mail, so the request maps keep growing
-                        // with every report.
+                        // with every report. Reports of several documents may run at once, so the
+                        // maps are changed under a lock.
                         Guid guid = Guid.NewGuid();
-                        RequestUserNameDictionary[guid] = user.Login;
-                        RequestResourceNameDictionary[guid] = lPath;
+                        lock (RequestUserNameDictionary)
+                        {
+                            RequestUserNameDictionary[guid] = user.Login;
+                            RequestResourceNameDictionary[guid] = lPath;
+                        }
                         // Lookup by path assumes every resource in UNION has a registered name;
                         // the document, prototype and phrase ids all need entries.
                         userEmailMessageBuilder.AppendFormat("   * {0} {1}", globalNameDictionary[lPath], Environment.NewLine);
