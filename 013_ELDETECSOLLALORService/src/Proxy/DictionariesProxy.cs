@@ -6,25 +6,29 @@ using Modules = ELDETEC.SOLLALOR.Service.Modules;
 namespace ELDETEC.SOLLALOR.Service.Proxy
 {
     /// <summary>
-    /// Process-wide cache of suggestion-word lists, keyed by list name. Nothing here locks it, so
-    /// concurrent callers share one unsynchronized dictionary.
+    /// Process-wide cache of suggestion-word lists, keyed by list name. It is read, filled and
+    /// dropped under CacheLock, so concurrent callers never see it half changed.
     /// </summary>
     public static class DictionariesProxy
     {
         private static Dictionary<string, List<WordVO>> Cache;
+        private static readonly object CacheLock = new object();
 
         public static void DeleteIntelligentTextList(string name)
         {
-            if (Cache == null)
-                Cache = new Dictionary<string, List<WordVO>>();
-
-            // Only a name already cached is cleared here; the module deletes the list whether or
-            // not the name was cached.
-            if (Cache.Keys.Contains(name))
+            lock (CacheLock)
             {
-                // The entry stays present but empty, so later reads return an empty list rather
-                // than reloading from the module.
-                Cache[name] = new List<WordVO>();
+                if (Cache == null)
+                    Cache = new Dictionary<string, List<WordVO>>();
+
+                // Only a name already cached is cleared here; the module deletes the list whether
+                // or not the name was cached.
+                if (Cache.Keys.Contains(name))
+                {
+                    // The entry stays present but empty, so later reads return an empty list
+                    // rather than reloading from the module.
+                    Cache[name] = new List<WordVO>();
+                }
             }
             Modules.Dictionaries.DeleteIntelligentTextList(name);
         }
@@ -36,17 +40,20 @@ namespace ELDETEC.SOLLALOR.Service.Proxy
         
         public static List<WordVO> GetIntelligentTextList(string name)
         {
-            if (Cache == null)
-                Cache = new Dictionary<string, List<WordVO>>();
+            lock (CacheLock)
+            {
+                if (Cache == null)
+                    Cache = new Dictionary<string, List<WordVO>>();
 
-            // Loaded once per name; the module is consulted again only after an edit sets Cache to
-            // null.
-            if (!Cache.Keys.Contains(name))
-                Cache[name] = Modules.Dictionaries.GetIntelligentTextList(name);
+                // Loaded once per name; the module is consulted again only after an edit sets
+                // Cache to null.
+                if (!Cache.Keys.Contains(name))
+                    Cache[name] = Modules.Dictionaries.GetIntelligentTextList(name);
 
-            // The cached list instance itself is returned, so changes made by a caller show up for
-            // every later reader.
-            return Cache[name];
+                // The cached list instance itself is returned, so changes made by a caller show up
+                // for every later reader.
+                return Cache[name];
+            }
         }
 
         public static List<WordVO> GetIntelligentTextList(DefinedFieldPrototypeVO item)
@@ -72,25 +79,25 @@ namespace ELDETEC.SOLLALOR.Service.Proxy
             Modules.Dictionaries.AddIntelligentText(item, text);
             // Any edit drops the whole cache, not just the affected list, so every list reloads on
             // next read.
-            Cache = null;
+            lock (CacheLock) Cache = null;
         }
 
         public static void DeleteIntelligentText(DefinedFieldPrototypeVO item, WordVO text)
         {
             Modules.Dictionaries.DeleteIntelligentText(item, text);
-            Cache = null;
+            lock (CacheLock) Cache = null;
         }
         
         public static void DeleteIntelligentText(string fieldName, WordVO text)
         {
             Modules.Dictionaries.DeleteIntelligentText(fieldName, text);
-            Cache = null;
+            lock (CacheLock) Cache = null;
         }
 
         public static void EditIntelligentText(DefinedFieldPrototypeVO item, WordVO oldText, WordVO newText)
         {
             Modules.Dictionaries.EditIntelligentText(item, oldText, newText);
-            Cache = null;
+            lock (CacheLock) Cache = null;
         }
     }
 }
