@@ -211,9 +211,13 @@ namespace ELDETEC.SOLLALOR.Service.Modules
             {
                 throw new SollalorUserException(ErrorMessage.ITEM_IN_USE);
             }
-            // Each edge prototype goes through the public remove path, so a system edge prototype
-            // or one in use makes the whole removal throw. Edge prototypes already deleted before
-            // the throw stay deleted, because the parent delete is not reached.
+            // A system edge prototype refuses the whole removal before anything is deleted. Edge
+            // prototypes in use are refused by the check above, which covers every edge of the
+            // relation. Each edge prototype then goes through the public remove path.
+            if (relPrototypeE.RelationEdgePrototype.Any(e => e.IsSystemEdge > 0))
+            {
+                throw new SollalorUserException(ErrorMessage.ITEM_IS_SYSTEM);
+            }
             foreach (RelationEdgePrototypeEntity relationEdgePrototypeEntity in relPrototypeE.RelationEdgePrototype)
             {
                 RemoveRelationEdgePrototype(GetRelationEdgePrototype(relationEdgePrototypeEntity.Id));

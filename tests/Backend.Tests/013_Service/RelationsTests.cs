@@ -55,6 +55,14 @@ namespace Backend.Tests.Service
 
             s.RemoveRelationPrototype(cites);
             Assert.DoesNotContain(s.GetRelationPrototypes(), p => p.ID == cites.ID);
+
+            // A system edge prototype refuses the removal before any edge prototype of the relation is deleted.
+            var amends = s.AddRelationPrototype("zmienia", "zmieniany przez");
+            s.AddRelationEdgePrototype(MetaDocumentType.SollalorDocument, MetaDocumentType.SollalorProject, false, amends);
+            Relations.AddRelationEdgePrototype(MetaDocumentType.SollalorProject, MetaDocumentType.SollalorDocument, false, amends, true);
+            var systemEdge = Assert.Throws<SollalorUserException>(() => s.RemoveRelationPrototype(amends));
+            Assert.Contains(ErrorMessage.ITEM_IS_SYSTEM.ToString(), systemEdge.Message);
+            Assert.Equal(2, Relations.GetRelationEdgePrototypes(amends).Count());
             Assert.Empty(Relations.GetRelationEdgesForDocument(cited.ID, "cytowany przez", true));
         }
     }
