@@ -2,6 +2,7 @@ namespace ELDETEC.Savant.Foundations.Service
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using System.DirectoryServices;
     using System.DirectoryServices.AccountManagement;
     using System.Runtime.InteropServices;
@@ -176,17 +177,14 @@ namespace ELDETEC.Savant.Foundations.Service
 
             List<AdGroupVO> ldapRoles = NewGetUserGroupsFromAd(username);
             List<string> result = new List<string>();
-            // Each configured name is tested against each AD group and is added every time the
-            // test equals valid. Take a user in three groups, one of them "Admins": with
-            // valid=true "Admins" is added once, and with valid=false it is added twice.
+            // Each configured name is added once: with valid=true when the user is in an AD group
+            // of that name, with valid=false when the user is in none. Take a user in three
+            // groups, one of them "Admins": "Admins" is added with valid=true only.
             foreach (string g in customGroups)
             {
-                foreach (AdGroupVO adGroupVO in ldapRoles)
+                if (valid == ldapRoles.Any(adGroupVO => adGroupVO.IsRoleEqual(g)))
                 {
-                    if (valid == adGroupVO.IsRoleEqual(g))
-                    {
-                        result.Add(g);
-                    }
+                    result.Add(g);
                 }
             }
             return result;
