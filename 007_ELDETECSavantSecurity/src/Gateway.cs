@@ -22,6 +22,8 @@ namespace ELDETEC.Savant.Security
         public const string ANONYMOUS_USER_DEFAULT_LOGIN = SystemUsers.GUEST_LOGIN;
         private UserEntity _currentUser;
         private static readonly Dictionary<string, UserEntity> USERS = new Dictionary<string, UserEntity>();
+        /// <summary>The resource and access caches below are built, read and changed under this lock.</summary>
+        private static readonly object CACHE_LOCK = new object();
 
         public Gateway()
         {
@@ -35,10 +37,13 @@ namespace ELDETEC.Savant.Security
                 _cacheRefreshTimer.Interval = ts.TotalMilliseconds + 60000;
                 _cacheRefreshTimer.Elapsed += new ElapsedEventHandler((s, e) =>
                 {
-                    ResourceCache = null;
-                    ResourceCacheIndex = null;
-                    TaskPerResource = null;
-                    FastRolePerResource = null;
+                    lock (CACHE_LOCK)
+                    {
+                        ResourceCache = null;
+                        ResourceCacheIndex = null;
+                        TaskPerResource = null;
+                        FastRolePerResource = null;
+                    }
                     TimeSpan tsUpd = DateTime.Today.AddDays(1) - DateTime.Now;
                     _cacheRefreshTimer.Interval = tsUpd.TotalMilliseconds + 60000;
                 });
@@ -213,7 +218,10 @@ namespace ELDETEC.Savant.Security
         }
         public static bool IsRegistered(string resource)
         {
-            return ResourceCacheIndex.ContainsKey(resource);
+            lock (CACHE_LOCK)
+            {
+                return ResourceCacheIndex.ContainsKey(resource);
+            }
         }
 
 
@@ -319,35 +327,38 @@ namespace ELDETEC.Savant.Security
             List<UserToResourceViaRoleAccessRow> buf = new List<UserToResourceViaRoleAccessRow>();
 
             // Look for security reources by name
-            if (FastRolePerResource.ContainsKey(name))
+            lock (CACHE_LOCK)
             {
-                // If we have user to filter
-                if (user != null)
+                if (FastRolePerResource.ContainsKey(name))
                 {
-                    var key = user.Id.ToString() + ResourceType.CustomString.ToString() + name;
-                    if (FastRolePerResource[name].ContainsKey(key))
+                    // If we have user to filter
+                    if (user != null)
                     {
-                        buf.AddRange(FastRolePerResource[name][key]);
+                        var key = user.Id.ToString() + ResourceType.CustomString.ToString() + name;
+                        if (FastRolePerResource[name].ContainsKey(key))
+                        {
+                            buf.AddRange(FastRolePerResource[name][key]);
+                        }
+                    }
+                    else
+                    {
+                        // Usefull when we are testing access only
+                        return new AccessInfo()
+                        {
+                            Allow = AccessType.Read,
+                            Deny = AccessType.Execute | AccessType.Write | AccessType.Read,
+                        };
                     }
                 }
                 else
                 {
-                    // Usefull when we are testing access only
+                    // Resource is not in a cache, so no roles is assigned
                     return new AccessInfo()
                     {
-                        Allow = AccessType.Read,
-                        Deny = AccessType.Execute | AccessType.Write | AccessType.Read,
+                        Allow = (AccessType)0,
+                        Deny = (AccessType)0,
                     };
                 }
-            }
-            else
-            {
-                // Resource is not in a cache, so no roles is assigned
-                return new AccessInfo()
-                {
-                    Allow = (AccessType)0,
-                    Deny = (AccessType)0,
-                };
             }
 
             AccessType deny = (AccessType)0;
@@ -369,70 +380,76 @@ namespace ELDETEC.Savant.Security
         }
         public static void RefreshForAll()
         {
-            TaskPerResource = null;
-            ResourceCache = null;
-            ResourceCacheIndex = null;
-            FastRolePerResource = null;
+            lock (CACHE_LOCK)
+            {
+                TaskPerResource = null;
+                ResourceCache = null;
+                ResourceCacheIndex = null;
+                FastRolePerResource = null;
+            }
         }
 
         public static void RefreshForResource(string resource)
         {
-            if (FastRolePerResource.ContainsKey(resource))
+            lock (CACHE_LOCK)
             {
-                FastRolePerResource.Remove(resource);
-            }
-
-            if (TaskPerResource.ContainsKey(resource))
-            {
-                TaskPerResource.Remove(resource);
-            }
-
-            IPredicateExpression accFilter1 = new PredicateExpression();
-            accFilter1.AddWithAnd(UserToResourceViaTaskAccessFields.ResourceType == ResourceType.CustomString.ToString());
-            accFilter1.AddWithAnd(UserToResourceViaTaskAccessFields.ResourceSecondaryId == resource);
-
-            IPredicateExpression accFilter2 = new PredicateExpression();
-            accFilter2.AddWithAnd(UserToResourceViaRoleAccessFields.ResourceType == ResourceType.CustomString.ToString());
-            accFilter2.AddWithAnd(UserToResourceViaRoleAccessFields.ResourceSecondaryId == resource);
-
-
-            var userToResourceViaRoleCache = new UserToResourceViaRoleAccessTypedView();
-            userToResourceViaRoleCache.Fill(0, null, false, accFilter2);
-
-            var resViaTask = new UserToResourceViaTaskAccessTypedView();
-            resViaTask.Fill(0, null, false, accFilter1);
-
-            FillFastRolePerResource(userToResourceViaRoleCache);
-
-            foreach (var el in resViaTask)
-            {
-                if (!TaskPerResource.ContainsKey(el.ResourceSecondaryId))
+                if (FastRolePerResource.ContainsKey(resource))
                 {
-                    TaskPerResource.Add(el.ResourceSecondaryId, new List<UserToResourceViaTaskAccessRow>());
+                    FastRolePerResource.Remove(resource);
                 }
-                TaskPerResource[el.ResourceSecondaryId].Add(el);
-            }
 
-            // If res exist add it
-            if (GatewayHelpers.GetResourceBy(resource) != null)
-            {
-                if (!IsRegistered(resource))
+                if (TaskPerResource.ContainsKey(resource))
                 {
-                    var res = new ResourceVO() { Name = resource };
-                    ResourceCache.Add(res);
-                    ResourceCacheIndex.Add(res.Name, res);
+                    TaskPerResource.Remove(resource);
                 }
-            }
-            else
-            {
-                // If res does not exist, remove Cache
-                if (IsRegistered(resource))
-                {
-                    ResourceCache.Remove(ResourceCacheIndex[resource]);
-                    ResourceCacheIndex.Remove(resource);
-                }
-            }
 
+                IPredicateExpression accFilter1 = new PredicateExpression();
+                accFilter1.AddWithAnd(UserToResourceViaTaskAccessFields.ResourceType == ResourceType.CustomString.ToString());
+                accFilter1.AddWithAnd(UserToResourceViaTaskAccessFields.ResourceSecondaryId == resource);
+
+                IPredicateExpression accFilter2 = new PredicateExpression();
+                accFilter2.AddWithAnd(UserToResourceViaRoleAccessFields.ResourceType == ResourceType.CustomString.ToString());
+                accFilter2.AddWithAnd(UserToResourceViaRoleAccessFields.ResourceSecondaryId == resource);
+
+
+                var userToResourceViaRoleCache = new UserToResourceViaRoleAccessTypedView();
+                userToResourceViaRoleCache.Fill(0, null, false, accFilter2);
+
+                var resViaTask = new UserToResourceViaTaskAccessTypedView();
+                resViaTask.Fill(0, null, false, accFilter1);
+
+                FillFastRolePerResource(userToResourceViaRoleCache);
+
+                foreach (var el in resViaTask)
+                {
+                    if (!TaskPerResource.ContainsKey(el.ResourceSecondaryId))
+                    {
+                        TaskPerResource.Add(el.ResourceSecondaryId, new List<UserToResourceViaTaskAccessRow>());
+                    }
+                    TaskPerResource[el.ResourceSecondaryId].Add(el);
+                }
+
+                // If res exist add it
+                if (GatewayHelpers.GetResourceBy(resource) != null)
+                {
+                    if (!IsRegistered(resource))
+                    {
+                        var res = new ResourceVO() { Name = resource };
+                        ResourceCache.Add(res);
+                        ResourceCacheIndex.Add(res.Name, res);
+                    }
+                }
+                else
+                {
+                    // If res does not exist, remove Cache
+                    if (IsRegistered(resource))
+                    {
+                        ResourceCache.Remove(ResourceCacheIndex[resource]);
+                        ResourceCacheIndex.Remove(resource);
+                    }
+                }
+
+            }
         }
 
         // for timer
