@@ -184,8 +184,7 @@ namespace XmlExporter
                   ms.Seek(0, SeekOrigin.Begin);
                   byte[] buff = new byte[ms.Length];
                   ms.Read(buff, 0, (int)ms.Length);
-                  foreach(byte b in buff)
-                    sb.Append((char)b);
+                  sb.Append(Encoding.UTF8.GetString(buff));
 
                   AppendToResult(sb.ToString());
 
@@ -200,7 +199,7 @@ namespace XmlExporter
                 else
                 {
                   WriteStartTag(column.ColumnName, false);
-                  AppendToResult(row[column].ToString());
+                  AppendToResult(System.Security.SecurityElement.Escape(row[column].ToString()));
                   WriteEndTag(column.ColumnName, true, false);
                 }
               }

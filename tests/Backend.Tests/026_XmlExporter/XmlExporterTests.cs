@@ -67,6 +67,9 @@ namespace Backend.Tests.XmlExporter
             var dictionary = AddDictionary("Słownik");
             AddItem(dictionary, Encode("klucz"), Encode("wartosc"));
             AddItem(dictionary, "not encoded", null);
+            // Text is escaped for XML, and a serialized value keeps its Polish letters.
+            AddDictionary("Akty & <uchwały>");
+            AddItem(dictionary, Encode("gmina"), Encode("zażółć"));
             var file = Guid.NewGuid();
             Execute("INSERT INTO \"dbo\".\"File\" (\"ID\", \"Name\", \"Data\", \"Date\") VALUES (@p0, @p1, @p2, @p3)", file, "a.txt", new byte[] { 1, 2, 3 }, new DateTime(2013, 7, 24));
 
@@ -78,6 +81,8 @@ namespace Backend.Tests.XmlExporter
             Assert.Contains("<Name>\nSłownik\n</Name>", result.Output);
             Assert.Contains("<string>klucz</string>", result.Output);
             Assert.Contains("<string>wartosc</string>", result.Output);
+            Assert.Contains("<Name>\nAkty &amp; &lt;uchwały&gt;\n</Name>", result.Output);
+            Assert.Contains("<string>zażółć</string>", result.Output);
             Assert.Matches("<Key>\n\n *\n</Key>", result.Output);
             Assert.Contains("<VersionList>", result.Output);
             Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(dir, file + "__a.txt")));
