@@ -277,9 +277,9 @@ namespace ELDETEC.SOLLALOR.Service
 			if (pointerAsString != null)
 			{
 				Logger.Debug("GetLexUnified(id: " + id + ") return [" + pointerAsString + "].ToList - END");
-				// Splitting on '\n' only, so a trailing newline gives a last empty entry and "\r"
-				// stays in each line.
-				return pointerAsString.Split('\n').ToList();
+				// One entry per line; "\r" and empty lines, such as after a trailing newline, give
+				// no entry.
+				return pointerAsString.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).ToList();
 			}
 			else
 			{

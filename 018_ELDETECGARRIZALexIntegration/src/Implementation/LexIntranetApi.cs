@@ -338,9 +338,9 @@ namespace ELDETEC.GARRIZA.LexIntegration.Implementation
                     if (!String.IsNullOrEmpty(publicatorsList))
                     {
                         Logger.Warn("END > GetLexUnifide(int lexId): return " + publicatorsList.Replace('\n', ';') + ";");
-                        // The library returns one entry per line; for example "a\nb" becomes ["a",
-                        // "b"].
-                        return publicatorsList.Split('\n').ToList();
+                        // The library returns one entry per line; for example "a\r\nb\n" becomes
+                        // ["a", "b"].
+                        return publicatorsList.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).ToList();
                     }
                     Logger.Warn("END > GetLexUnifide(int lexId): return null[publicatorsList is NULL or EMPTY];");
                     return null;
