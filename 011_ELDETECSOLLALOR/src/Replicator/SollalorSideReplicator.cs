@@ -654,9 +654,9 @@ namespace ELDETEC.SOLLALOR.Replicator
             }
 
             Logger.Debug("END > UpdateBip()");
-            // Every path that runs to the end returns this same text, including disabled and
-            // failed runs. The actual outcome is only in LastUpdateStatus.
-            return "Sukces: aktualizacja zakończona pomyślnie";
+            // A run that reaches the end returns its outcome as recorded in LastUpdateStatus; a
+            // disabled replicator returns BIP_DISABLED.
+            return Enabled ? LastUpdateStatus : BIP_DISABLED;
         }
         #endregion
 

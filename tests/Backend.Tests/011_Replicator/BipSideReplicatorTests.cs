@@ -8,7 +8,8 @@ namespace Backend.Tests.BipReplication
     /// <summary>
     /// 011's BIP side of the replication protocol (the body of Bip.aspx): it answers each
     /// operation encrypted, and the SOLLALOR side decrypts the answer. The data transfer itself
-    /// needs the SQL Server bulk copy of the BIP databases and is not run here.
+    /// needs the SQL Server bulk copy of the BIP databases and is not run here. The SOLLALOR side's
+    /// update reports a disabled replicator.
     /// </summary>
     public class BipSideReplicatorTests
     {
@@ -26,6 +27,21 @@ namespace Backend.Tests.BipReplication
 
             string unknown = SecurityDatabase.InWebRequest("Bip.aspx", "AUTHORIZATION_TOKEN=123&OPERATION=CLEAN&VERSION=1.0.0.0", UpdateBip);
             Assert.Equal("UNKNOWN_OPERATION", Protocol.Decrypt(unknown));
+        }
+
+        [Fact]
+        public void Sollalor_side_update_of_a_disabled_replicator_reports_it_disabled()
+        {
+            bool enabled = SollalorSideReplicator.Enabled;
+            SollalorSideReplicator.Enabled = false;
+            try
+            {
+                Assert.Equal(SollalorSideReplicator.BIP_DISABLED, SollalorSideReplicator.UpdateBip());
+            }
+            finally
+            {
+                SollalorSideReplicator.Enabled = enabled;
+            }
         }
     }
 }
