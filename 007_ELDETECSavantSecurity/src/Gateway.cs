@@ -37,13 +37,7 @@ namespace ELDETEC.Savant.Security
                 _cacheRefreshTimer.Interval = ts.TotalMilliseconds + 60000;
                 _cacheRefreshTimer.Elapsed += new ElapsedEventHandler((s, e) =>
                 {
-                    lock (CACHE_LOCK)
-                    {
-                        ResourceCache = null;
-                        ResourceCacheIndex = null;
-                        TaskPerResource = null;
-                        FastRolePerResource = null;
-                    }
+                    RefreshForAll();
                     TimeSpan tsUpd = DateTime.Today.AddDays(1) - DateTime.Now;
                     _cacheRefreshTimer.Interval = tsUpd.TotalMilliseconds + 60000;
                 });
